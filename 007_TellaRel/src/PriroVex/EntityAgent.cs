@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 
 namespace PriroVex
 {
@@ -130,6 +132,45 @@ namespace PriroVex
     }
 
     #endregion
+
+    /// <summary>
+    /// 同步实体代理的基类：把服务端的一条实体写入本地库的各条命令
+    /// </summary>
+    public abstract class EntityAgent
+    {
+        protected IDbCommand _tempInsertCommand, _tempDeleteCommand, _tempDelDetailCmd, _deleteAllCmd, _deleteAllDetailCmd, _insertCommand, _updateCommand, _deleteCommand;
+        protected List<IDbCommand> _insertDetailsCommands;
+
+        protected object InnerEntity { get; set; }
+
+        /// <summary>
+        /// 本地库连接，由同步引擎设置
+        /// </summary>
+        public IDbConnection PosDataConn { protected get; set; }
+
+        public abstract string Name { get; }
+        public virtual string Code { get { return InnerEntity.GetType().Name.Replace("Entity", ""); } }
+        public virtual bool IsDelete { get { return false; } }
+        public virtual string KeyWordValue { get { return ""; } }
+        public abstract IDbCommand InsertCommand { get; }
+        public abstract IDbCommand DeleteCommand { get; }
+        public virtual IDbCommand UpdateCommand { get { return null; } }
+        public virtual IDbCommand TempInsertCommand { get { return null; } }
+        public virtual IDbCommand TempDeleteCommand { get { return null; } }
+        public virtual IDbCommand TempDelDetailCmd { get { return null; } }
+        public virtual IDbCommand DeleteAllCmd { get { return null; } }
+        public virtual IDbCommand DeleteAllDetailCmd { get { return null; } }
+        public virtual List<IDbCommand> InsertDetailsCommands { get { return new List<IDbCommand>(); } }
+        public abstract string PrimaryKeyFieldCode { get; }
+        public abstract string PrimaryKeyDbCode { get; }
+
+        /// <summary>
+        /// 一张表同步完成后的附加动作
+        /// </summary>
+        public virtual void ExecAdditionAction()
+        {
+        }
+    }
 
     [NeedUpload(false)]
     [NeedDelete(true)]

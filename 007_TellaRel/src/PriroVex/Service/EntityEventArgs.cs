@@ -1,0 +1,8 @@
+using System;
+
+namespace PriroVex.Service
+{
+    public class EntityEventArgs : EventArgs
+    {
+    }
+}
