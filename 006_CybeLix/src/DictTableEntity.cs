@@ -31,5 +31,12 @@ namespace CybeLix
         /// 备注
         /// </summary>
         public string remark { get; set; }
+        /// <summary>
+        /// 字典类型, 选项ID, 选项名称 and 流水号 as the sync list sends them
+        /// </summary>
+        public string DictType { get; set; }
+        public string OptionId { get; set; }
+        public string OptionName { get; set; }
+        public int FlowId { get; set; }
     }
 }

@@ -54,6 +54,21 @@ namespace CybeLix
         /// 要更新描述
         /// </summary>
         public string UpgradeFileDescript;        
+
+        /// <summary>
+        /// 服务器版本 as the upgrade check reports it
+        /// </summary>
+        public string ServerVersion;
+
+        /// <summary>
+        /// 升级文件所在目录 (sic)
+        /// </summary>
+        public string UpgradeFoder;
+
+        /// <summary>
+        /// 升级类型: 99 means an upgrade is ready
+        /// </summary>
+        public int UpgradeType;
         
     }
 }

@@ -20,5 +20,13 @@ namespace CybeLix
         /// 系统参数值
         /// </summary>
         public string settingVal { get; set; }
+        /// <summary>
+        /// 参数ID, 名称, 值, 是否可修改 and 说明 as the sync list sends them
+        /// </summary>
+        public string Id { get; set; }
+        public string Name { get; set; }
+        public string Value { get; set; }
+        public string ModifiableFlag { get; set; }
+        public string Description { get; set; }
     }
 }

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by ItemClient.GetBranchItemBoxEntityList; nothing reads its members.
+    /// </summary>
+    public class BranchItemBoxEntity
+    {
+    }
+}

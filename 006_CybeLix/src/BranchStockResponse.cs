@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by ItemClient.GetBranchStockNumTable; nothing reads its members.
+    /// </summary>
+    public class BranchStockResponse
+    {
+    }
+}

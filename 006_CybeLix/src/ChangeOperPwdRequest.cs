@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Sent by OperatorClient.ChangeOperPwd; nothing reads its members.
+    /// </summary>
+    public class ChangeOperPwdRequest
+    {
+    }
+}

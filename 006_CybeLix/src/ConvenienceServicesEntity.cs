@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Sent by RetailClient.SaveConvenienceServices; nothing reads its members.
+    /// </summary>
+    public class ConvenienceServicesEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by FreshDiscountCodeClient.GetFreshDiscountCodeEntity; nothing reads its members.
+    /// </summary>
+    public class FreshDiscountCodeEntity
+    {
+    }
+}

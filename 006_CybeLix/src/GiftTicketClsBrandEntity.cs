@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by GiftTicketClient.GetGiftTicketClsBrandEntity; nothing reads its members.
+    /// </summary>
+    public class GiftTicketClsBrandEntity
+    {
+    }
+}

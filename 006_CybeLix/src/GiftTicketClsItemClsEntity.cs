@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by GiftTicketClient.GetGiftTicketClsItemClsEntity; nothing reads its members.
+    /// </summary>
+    public class GiftTicketClsItemClsEntity
+    {
+    }
+}

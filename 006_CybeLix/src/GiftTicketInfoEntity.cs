@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by GiftTicketClient.GetGiftTicket; nothing reads its members.
+    /// </summary>
+    public class GiftTicketInfoEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by RetailClient.GetInvoicePrintTemplateEntityList; nothing reads its members.
+    /// </summary>
+    public class InvoicePrintTemplateEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by ItemClient.GetItemBarcodeEntityList; nothing reads its members.
+    /// </summary>
+    public class ItemBarcodeEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by ItemClient.GetItemBarcodeUnitEntityList; nothing reads its members.
+    /// </summary>
+    public class ItemBarcodeUnitEntity
+    {
+    }
+}

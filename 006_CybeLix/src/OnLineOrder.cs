@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by OnlineClient.GetOnlineOrderList and others; nothing reads its members.
+    /// </summary>
+    public class OnLineOrder
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by OnlineClient.GetOnlineOrder; nothing reads its members.
+    /// </summary>
+    public class OnLineSheetType
+    {
+    }
+}

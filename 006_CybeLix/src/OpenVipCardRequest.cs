@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Sent by VipClient.OpenVipCard; nothing reads its members.
+    /// </summary>
+    public class OpenVipCardRequest
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by PromotionClient.GetOverAlllimitEntityList; nothing reads its members.
+    /// </summary>
+    public class OverAlllimitEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by PaymentClient.GetPaymentEntityList; nothing reads its members.
+    /// </summary>
+    public class PaymentEntity
+    {
+    }
+}

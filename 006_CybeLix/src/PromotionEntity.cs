@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by PromotionClient.GetPromotionEntity; nothing reads its members.
+    /// </summary>
+    public class PromotionEntity
+    {
+    }
+}

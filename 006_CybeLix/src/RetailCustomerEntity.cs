@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by VipClient.GetCusInfoByMobile; nothing reads its members.
+    /// </summary>
+    public class RetailCustomerEntity
+    {
+    }
+}

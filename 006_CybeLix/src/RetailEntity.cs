@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by RetailClient.InsertRetailEntity and others; nothing reads its members.
+    /// </summary>
+    public class RetailEntity
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Sent by RetailClient.UpdateStateByReturnId; nothing reads its members.
+    /// </summary>
+    public class UpdateStateByReturnIdRequest
+    {
+    }
+}

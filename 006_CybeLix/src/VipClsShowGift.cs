@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by VipClient.GetShowSuperVipGift; nothing reads its members.
+    /// </summary>
+    public class VipClsShowGift
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by VipClient.PreConsumeCoupon and others; nothing reads its members.
+    /// </summary>
+    public class YSConsumeCouponResult
+    {
+    }
+}

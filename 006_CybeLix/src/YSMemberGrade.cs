@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by VipClient.GetYSVipClsData; nothing reads its members.
+    /// </summary>
+    public class YSMemberGrade
+    {
+    }
+}

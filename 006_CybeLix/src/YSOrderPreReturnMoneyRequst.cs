@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Sent by VipClient.OrderPreReturnMoney; nothing reads its members.
+    /// </summary>
+    public class YSOrderPreReturnMoneyRequst
+    {
+    }
+}

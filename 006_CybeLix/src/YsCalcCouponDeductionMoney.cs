@@ -1,0 +1,9 @@
+namespace CybeLix
+{
+    /// <summary>
+    /// Returned by VipClient.LockCoupon; nothing reads its members.
+    /// </summary>
+    public class YsCalcCouponDeductionMoney
+    {
+    }
+}
