@@ -1,10 +1,15 @@
 namespace CybeLix
 {
     /// <summary>
-    /// 生鲜待收货明细: sent inside SaveFreshReceiveRequest and returned by PickingClient.UploadFreshReceiveList.
+    /// 生鲜待收货明细: sent inside SaveFreshReceiveRequest, returned by PickingClient.UploadFreshReceiveList and synced by GetFreshNeedReceiveItemEntityList.
     /// </summary>
     public class FreshNeedReceiveItemEntity
     {
+        /// <summary>
+        /// "D" (either case) marks a row the server deleted (GetFreshNeedReceiveItemEntityList).
+        /// </summary>
+        public string Func { get; set; }
+        public System.DateTime OperDate { get; set; }
         public double FlowId { get; set; }
         public string SheetId { get; set; }
         public string BranchId { get; set; }
