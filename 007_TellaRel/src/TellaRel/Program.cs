@@ -1,5 +1,5 @@
 using PriroVex;
-using KMShop_BLL;
+using PelmeRa_BLL;
 using TellaRel.App_Code;
 using TellaRel.Pick;
 using TellaRel.Setting;
@@ -13,7 +13,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Data;
 using System.Xml;
-using KMShop_DAO;
+using PelmeRa_DAO;
 
 namespace TellaRel
 {
@@ -52,7 +52,7 @@ namespace TellaRel
             UpdateOrCreateAppSetting();
 
             //验证数据库完整性
-            KMShop_BLL.CommonBll bll = new CommonBll();
+            PelmeRa_BLL.CommonBll bll = new CommonBll();
             if (bll.DataIntegrityCheck())
             {
                 DialogResult res1 = new LoginFixDataSync().ShowDialog();

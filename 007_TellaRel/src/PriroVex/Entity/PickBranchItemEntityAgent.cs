@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using PriroVex.Methods.Tasks;
 using CybeLix;
 using Quanerel.Core;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 //
-using KMShop_Model;
 using Quanerel.Core;
 using System.Data.SQLite;
 using CybeLix;

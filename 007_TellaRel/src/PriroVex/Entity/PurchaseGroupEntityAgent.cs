@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using KMShop_Model;
 using Quanerel.Core;
-using KMPlatform.Enums;
 using CybeLix;
 using PriroVex.Entity;
 

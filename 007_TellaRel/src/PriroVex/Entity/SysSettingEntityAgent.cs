@@ -1,7 +1,5 @@
 using System.Linq;
-using KMShop_Model;
 using Quanerel.Core;
-using KMPlatform.Enums;
 using CybeLix;
 using PriroVex.Entity;
 

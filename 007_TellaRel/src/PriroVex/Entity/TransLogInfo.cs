@@ -1,5 +1,4 @@
 using System;
-using KMPlatform.Enums;
 
 namespace PriroVex.Entity
 {

@@ -1,7 +1,5 @@
 using System;
 using Quanerel.Core.Helper;
-using PriroVex.Properties;
-using KMPlatform.Enums;
 
 namespace PriroVex.Entity
 {

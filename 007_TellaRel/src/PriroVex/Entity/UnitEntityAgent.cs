@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using KMShop_Model;
 using Quanerel.Core;
-using KMPlatform.Enums;
 using CybeLix;
 using PriroVex.Entity;
 

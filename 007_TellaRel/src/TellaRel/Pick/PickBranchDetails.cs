@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Quanerel.Core;
 using PelmeRa_Model;
-using PelmeRa_Model.DTOModel;
 using TellaRel.App_Code;
 using TellaRel.Pick.Model;
 using TellaRel.Utils;

@@ -1,4 +1,4 @@
-using KMShop_Model;
+using PelmeRa_Model;
 using System.Collections.Generic;
 
 namespace TellaRel.Pick

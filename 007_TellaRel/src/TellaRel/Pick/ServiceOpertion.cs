@@ -1,6 +1,6 @@
 using CybeLix;
-using KMShop_BLL;
-using KMShop_Model;
+using PelmeRa_BLL;
+using PelmeRa_Model;
 using TellaRel.Setting;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using TellaRel.ReceivingPage.UserControls;
-using MKWFControl;
 
 namespace TellaRel.ReceivingPage
 {

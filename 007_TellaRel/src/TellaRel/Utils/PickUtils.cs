@@ -1,14 +1,12 @@
 using TellaRel.App_Code;
 using TellaRel.Pick;
-using KMShop_DAO;
 using PriroVex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using KMShop_Model;
-using KMShop_BLL;
+using PelmeRa_Model;
 
 namespace TellaRel.Utils
 {

@@ -2,7 +2,6 @@ using System;
 using TellaRel;
 using System.Xml;
 using Quanerel.Core;
-using PelmeRa_Model;
 using TellaRel.App_Code;
 using CalculateWeightScale;
 

@@ -1,6 +1,6 @@
 using PriroVex;
-using KMShop_BLL;
-using KMShop_Model;
+using PelmeRa_BLL;
+using PelmeRa_Model;
 using TellaRel;
 using TellaRel.App_Code;
 using System;

@@ -5,12 +5,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using PelmeRa_Upgrade;
-using CybeLix.Model;
 using CybeLix;
 using TellaRel.UserControls;
 using TellaRel.Setting;
 using TellaRel.UserControls.Btn;
-using TellaRel.Properties;
 
 namespace TellaRel.Pick.PickSetting
 {

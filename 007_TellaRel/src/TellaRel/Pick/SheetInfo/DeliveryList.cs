@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Management;
-using KMCalculateWeightScale;
 using System.Threading;
 using StringHelp;
 using KmCommndPrint.Result;

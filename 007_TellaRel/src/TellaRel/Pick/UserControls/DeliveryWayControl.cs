@@ -5,9 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using KMShop_Model;
+using PelmeRa_Model;
 using Quanerel.Core;
-using KMShop_Upgrade;
+using PelmeRa_Upgrade;
 using KMHZH_Controls;
 using TellaRel.App_Code;
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Quanerel.Core;
-using LANVITRO_Controls.CustomControls;
 using PelmeRa_BLL;
-using PelmeRa_BLL.Check;
 using PelmeRa_Model;
 
 namespace TellaRel.Pick.UserControls

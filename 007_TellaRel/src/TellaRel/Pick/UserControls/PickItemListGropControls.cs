@@ -1,6 +1,3 @@
-using PelmeRa_Controls.CustomControls;
-using PelmeRa_DAO;
-using PelmeRa_Model;
 using TellaRel.Pick.PickFormEx;
 using System;
 using System.Collections.Generic;

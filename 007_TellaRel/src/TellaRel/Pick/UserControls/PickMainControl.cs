@@ -1,10 +1,6 @@
 using CalculateWeightScale;
 using Quanerel.Core;
-using RalraVel.Database;
 using PriroVex;
-using CybeLix.EchoParams;
-using CybeLix.GetParams;
-using PelmeRa_Controls.CustomControls;
 using TellaRel.App_Code;
 using Newtonsoft.Json;
 using System;

@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PelmeRa_Model;
-using PelmeRa_BLL;
 using TellaRel.Utils;
 using TellaRel.App_Code;
-using TellaRel.Pick.PickForm;
-using TellaRel.Functions;
-using PelmeRa;
 using System.Drawing;
 using TellaRel.Pick.PickFormEx;
-using PelmeRa_Model.ToBeShelved;
 
 namespace TellaRel.Pick.UserControls
 {

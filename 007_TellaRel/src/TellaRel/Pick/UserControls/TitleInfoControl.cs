@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using HZH_Controls.Controls;
-using PelmeRa_Controls.CustomControls;
 using PelmeRa_Model;
-using PelmeRa_BLL;
 using TellaRel.Pick.PickFormEx;
 using TellaRel.App_Code;
 

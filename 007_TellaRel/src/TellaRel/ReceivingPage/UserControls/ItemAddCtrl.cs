@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using PelmeRa_Controls.CustomControls;
 
 namespace TellaRel.ReceivingPage.UserControls
 {

@@ -1,6 +1,4 @@
-using LANVITRO_Controls;
 using PriroVex;
-using PelmeRa_BLL;
 using PelmeRa_Controls;
 using PelmeRa_Model;
 using TellaRel.App_Code;
