@@ -164,6 +164,7 @@ namespace CalculateWeightScale
                 //for ACS-15AB
                 if (hexStringBuffer == "3F3F3F3F3F")
                 {
+                    WeightOut = -1;
                     MessageOut = "\n电子秤不稳定，获得称重商品的重量无效。";
                     return;
                 }
@@ -180,10 +181,11 @@ namespace CalculateWeightScale
                 if (!string.IsNullOrEmpty(hexStringBuffer))
                 {
                     // Takes hex characters 5–14 of the reply, so a hex string shorter than 15
-                    // characters throws into the general catch. The integer digit comes from
-                    // positions 0–1, reduced to the second character when they contain '3'. The
-                    // decimals come from positions 5, 7 and 9. E.g. pWeight "352E363233" gives "5"
-                    // + "." + "623", which is 5.623.
+                    // characters throws into the general catch. The units digit comes from
+                    // positions 0–1, reduced to the second character when they contain '3', and
+                    // the tens digit from the character before pWeight (hex 3–4, a space "20"
+                    // below 10 kg). The decimals come from positions 5, 7 and 9. E.g. pWeight
+                    // "352E363233" gives "5" + "." + "623", which is 5.623.
                     string pWeight = hexStringBuffer.Substring(5, 10);
                     if (!string.IsNullOrEmpty(pWeight))
                     {
@@ -192,6 +194,11 @@ namespace CalculateWeightScale
                         if (weightInt1.Contains("3"))
                         {
                             weightInt1 = weightInt1.Substring(1, 1);
+                        }
+                        string weightTens = hexStringBuffer.Substring(3, 2);
+                        if (weightTens.StartsWith("3"))
+                        {
+                            weightInt1 = weightTens.Substring(1, 1) + weightInt1;
                         }
 
                         string weightInt2 = pWeight.Substring(2, 2);

@@ -90,9 +90,7 @@ namespace CalculateWeightScale
                 foreach (var file in files)
                 {
                     long filesize = file.Length;
-                    // Integer division makes the threshold 2 MiB, not 1: a 1.9 MiB file gives 1,
-                    // which is not greater than 1.
-                    if (filesize / 1024 / 1024 > 1) {
+                    if (filesize > 1024 * 1024) {
                         //大于1M的文件,删除
                         file.Delete();
                     }

@@ -159,11 +159,15 @@ namespace CalculateWeightScale
                 int result = ReadWeight(ref weight, ref invalidRead);
                 string strReg = " 返回取重完整数据：" + weight.ToString();
                 Log.WriteLog("MStar", strReg);
-                // Only a ReadWeight result of 0 updates WeightOut, and invalidRead is not
-                // inspected.
+                // A ReadWeight result of 0 gives the weight; any other result is no reading (-1),
+                // which the check below reports. invalidRead is not inspected.
                 if (result == 0)
                 {
                     WeightOut = Convert.ToDecimal(weight);
+                }
+                else
+                {
+                    WeightOut = -1;
                 }
                 weightOut = WeightOut;
                 if (!string.IsNullOrEmpty(MessageOut))
@@ -192,6 +196,19 @@ namespace CalculateWeightScale
             MessageOut = string.Empty;
 
             Log.WriteLog("MStar", "GetWeightFromScaleEnd");
+        }
+
+        /// <summary>
+        /// 置零: PutZero on the device GetWeightFromScale opened; like ReadWeight it returns 0
+        /// when it worked.
+        /// </summary>
+        public override void SendFirstCommandToScale()
+        {
+            Log.WriteLog("MStar", "PutZero");
+            if (PutZero() != 0)
+            {
+                MessageOut = MessageOut + "\n置零失败。";
+            }
         }
 
         /// <summary>

@@ -88,6 +88,30 @@ namespace CalculateWeightScale
         [DllImport("pos_ad_dll.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
         public static extern int clear_tare(byte[] str);
 
+        /// <summary>
+        /// 置零
+        /// </summary>
+        /// <returns>240 success; 1 moving or a tare is set; 3 outside the zero range</returns>
+        [DllImport("pos_ad_dll.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
+        public static extern int set_zero();
+
+        /// <summary>
+        /// 设置打印浓度
+        /// </summary>
+        /// <param name="contrast">浓度</param>
+        /// <returns></returns>
+        [DllImport("pos_ad_dll.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
+        public static extern int SetPrintContrast(int contrast);
+
+        /// <summary>
+        /// 打印文本默认格式(文字): encoded as ScalePrintInfo encodes, ended by a 0 byte for the
+        /// library.
+        /// </summary>
+        public static int PrintTextByPaperWidth(string str, int FontSize, int PaperWidth)
+        {
+            return PrintTextByPaperWidth(System.Text.ASCIIEncoding.Default.GetBytes(str + "\0"), FontSize, PaperWidth);
+        }
+
         #endregion
 
         #region 构造器
@@ -103,8 +127,24 @@ namespace CalculateWeightScale
 
             //类型默认当前类名称
             ScaleType = this.GetType().Name;
+
+            //秤带打印机
+            IsPCPrint = true;
         }
         #endregion
+
+        /// <summary>
+        /// 置零
+        /// </summary>
+        public override void SendFirstCommandToScale()
+        {
+            int setResult = set_zero();
+            Log.WriteLog("ToledoISmartEvo", "SendFirstCommandToScale 置零返回电子秤状态：" + setResult.ToString());
+            if (setResult != 240)
+            {
+                MessageOut += "\n置零失败,称不稳定、有皮重或超出置零范围!";
+            }
+        }
 
         /// <summary>
         /// 打开端口process
@@ -340,8 +380,9 @@ namespace CalculateWeightScale
             Log.WriteLog("ToledoISmartEvo", "ScalePrintInfo" + str);            
 
             // The text is encoded with the system ANSI code page, so characters outside it are
-            // replaced before reaching the printer.
-            info = System.Text.ASCIIEncoding.Default.GetBytes(printInfo);
+            // replaced before reaching the printer. The library reads the text up to a 0 byte,
+            // which ends it here; without it whatever lies after the array was printed too.
+            info = System.Text.ASCIIEncoding.Default.GetBytes(printInfo + "\0");
             // A paper width of 0 selects the call without a width argument.
             if (PaperWidth==0)
             {                
@@ -450,9 +491,9 @@ namespace CalculateWeightScale
 
             byte[] getResult = new byte[32];
 
-            // The tare text is sent as ASCII bytes, so the buffer is exactly as long as the text;
-            // non-ASCII characters become '?'.
-            getResult = System.Text.ASCIIEncoding.ASCII.GetBytes(TareWeight);
+            // The tare text is sent as ASCII bytes ended by a 0 byte, up to which the library
+            // reads it; non-ASCII characters become '?'.
+            getResult = System.Text.ASCIIEncoding.ASCII.GetBytes(TareWeight + "\0");
 
             string errMsg = string.Empty;
             try

@@ -233,9 +233,11 @@ namespace CalculateWeightScale
                 SendDataToScale(pollingOrders);
                                            
                 //开始去读电子秤返回的数据
+                WeightOut = -1;
                 readThread.Start();
                 // Join right after Start makes the read finish before the port is closed. The
-                // thread hands back its result only through WeightOut and MessageOut.
+                // thread hands back its result only through WeightOut, -1 unless it read a frame,
+                // and MessageOut.
                 readThread.Join(); 
 
                //关闭串口通信
@@ -255,6 +257,8 @@ namespace CalculateWeightScale
                 MessageOut = "\n称重商品称重过程称重出错:" + Err.Message;
                 messageOut = MessageOut;
             }
+            // Cleared after copying so the next reading starts without earlier messages.
+            MessageOut = string.Empty;
         }
 
 
@@ -271,7 +275,7 @@ namespace CalculateWeightScale
                 string StringBuffer = SerialPortCurrentInstance.ReadExisting();  //从电子秤读取所有数据
                 byte[] ReceiveByte = CharTranslateUtil.StrToAsciiByte(StringBuffer);//转换成ASCII数据
                 // A null conversion and an empty reply get different messages, and in both cases
-                // WeightOut is left untouched.
+                // WeightOut keeps the -1 set before the read.
                 if (ReceiveByte == null)
                 {
                     MessageOut = "\n获得称重商品的重量无效。";                    

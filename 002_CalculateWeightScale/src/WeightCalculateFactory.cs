@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
 
 namespace CalculateWeightScale
 {
@@ -602,6 +605,163 @@ namespace CalculateWeightScale
         }
 
         #endregion
+
+        #endregion
+
+        #region 程序调用(端口参数取自ScaleInit)
+
+        /// <summary>
+        /// The scale for the calls that pass only its type, with the port parameters ScaleInit
+        /// kept; null for no scale ("0" or empty) and for an unknown type, so these calls do not
+        /// throw for them.
+        /// </summary>
+        private static CalulateWeight GetScale(string weightScaleType)
+        {
+            if (string.IsNullOrEmpty(weightScaleType) || weightScaleType.Trim() == "0")
+            {
+                ErrorMessage = "选择的称重设备无效,请检查设置项。";
+                return null;
+            }
+            return GetInstance(weightScaleType);
+        }
+
+        /// <summary>
+        /// 获取电子秤返回所有参数(端口参数取自ScaleInit)
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        /// <param name="dictParams">传出信息参数表; IsNoData "True" when no scale answered</param>
+        public static void GetScaleReturnParams(string weightScaleType, out Dictionary<string, string> dictParams)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            GetScaleReturnParams(weightScaleType, objCalculateWeight == null ? null : objCalculateWeight.ComParams, null, out dictParams);
+            if (!dictParams.ContainsKey("Weight"))
+            {
+                dictParams["IsNoData"] = true.ToString();
+                dictParams["IsOverLoad"] = false.ToString();
+                dictParams["IsBelowLoad"] = false.ToString();
+                dictParams["Weight"] = "0";
+            }
+        }
+
+        /// <summary>
+        /// 界面加载: opens the scale for the screen that then polls it. An open failure is
+        /// handed back as controlParams["ErrorMessage"].
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        /// <param name="controlParams">界面参数</param>
+        public static void UIControl(string weightScaleType, Dictionary<string, string> controlParams)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            if (objCalculateWeight == null)
+            {
+                return;
+            }
+            try
+            {
+                objCalculateWeight.Open();
+            }
+            catch (Exception ex)
+            {
+                objCalculateWeight.MessageOut += "\n请求打开端口过程出错。" + "\n错误原因：" + ex.Message;
+            }
+            if (!string.IsNullOrEmpty(objCalculateWeight.MessageOut))
+            {
+                controlParams["ErrorMessage"] = objCalculateWeight.MessageOut;
+                objCalculateWeight.MessageOut = string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 置零
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        public static void SendZero(string weightScaleType)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            if (objCalculateWeight != null)
+            {
+                objCalculateWeight.SendFirstCommandToScale();
+            }
+        }
+
+        /// <summary>
+        /// 换筐: the new crate on the scale is tared.
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        public static void FrameChange(string weightScaleType)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            if (objCalculateWeight != null)
+            {
+                objCalculateWeight.SendTareWeightCommandToScale();
+            }
+        }
+
+        /// <summary>
+        /// 是否使用秤的打印机; false for no scale and for a scale without a printer.
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        public static bool IsPCPrint(string weightScaleType)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            return objCalculateWeight != null && objCalculateWeight.IsPCPrint;
+        }
+
+        /// <summary>
+        /// 秤打印: prints the PrintXml.xml that VELTELIX PosPrint wrote on the scale's printer.
+        /// Each "ele" is one line, a "br" row a blank one; an "image" row (a Base64 BMP) is saved
+        /// into BarcodePath and printed as a bitmap after the lines before it. A failure is thrown
+        /// with the scale's message. The scale's printer tears off and has no cutter, so
+        /// isOpenCut (Print_Cut) has nothing to act on here.
+        /// </summary>
+        /// <param name="weightScaleType">称重设备类型</param>
+        /// <param name="param">charWidth, panelWidth(纸宽mm), PrintXmlName, BarcodePath</param>
+        /// <param name="isOpenCut">是否切纸</param>
+        public static void Print(string weightScaleType, Dictionary<string, string> param, string isOpenCut)
+        {
+            CalulateWeight objCalculateWeight = GetScale(weightScaleType);
+            if (objCalculateWeight == null)
+            {
+                throw new Exception(ErrorMessage);
+            }
+            // Font 24 and the paper width less 6 mm, as the scale print classes send them.
+            string[] printParams = new string[] { "24", (Convert.ToInt32(param["panelWidth"]) - 6).ToString(), "" };
+            XmlDocument doc = new XmlDocument();
+            doc.Load(param["PrintXmlName"]);
+
+            StringBuilder lines = new StringBuilder();
+            int imageNo = 0;
+            foreach (XmlElement ele in doc.DocumentElement.GetElementsByTagName("ele"))
+            {
+                string row = ele.GetAttribute("row");
+                if (row == "image")
+                {
+                    printParams[2] = param["BarcodePath"] + "image" + (++imageNo).ToString() + ".bmp";
+                    File.WriteAllBytes(printParams[2], Convert.FromBase64String(ele.InnerText));
+                    ScalePrint(objCalculateWeight, lines.ToString(), printParams);
+                    lines.Clear();
+                    printParams[2] = "";
+                }
+                else
+                {
+                    lines.Append(row == "br" ? " " : ele.InnerText).Append("\r\n");
+                }
+            }
+            if (lines.Length > 0 || imageNo == 0)
+            {
+                ScalePrint(objCalculateWeight, lines.ToString(), printParams);
+            }
+        }
+
+        private static void ScalePrint(CalulateWeight objCalculateWeight, string printInfo, string[] printParams)
+        {
+            string messageOut;
+            objCalculateWeight.ScalePrintInfo(objCalculateWeight.ComParams, null, printInfo, printParams, out messageOut);
+            if (!string.IsNullOrEmpty(messageOut))
+            {
+                throw new Exception(messageOut);
+            }
+        }
 
         #endregion
     }
