@@ -3,8 +3,6 @@ using CybeLix;
 using PelmeRa_Controls;
 using TellaRel.App_Code;
 using TellaRel.Pick;
-using TellaRel.RetailPos.Buffer;
-using TellaRel.RetailPos.Print;
 using TellaRel.RetailPos.RetailPosForm;
 using TellaRel.Setting;
 using System;
@@ -272,7 +270,7 @@ namespace TellaRel.App_Code
             string style_Path = Application.StartupPath + @"\RetailStyle.xml";
             if (File.Exists(style_Path))
             {
-                RetailStyle = XmlUtil.Deserialize(typeof(RetailPageStyle), File.ReadAllText(style_Path)) as RetailPageStyle;
+                RetailStyle = Quanerel.Core.XmlTypeUtil.Deserialize(typeof(RetailPageStyle), File.ReadAllText(style_Path)) as RetailPageStyle;
             }
             else
             {
@@ -340,7 +338,7 @@ namespace TellaRel.App_Code
             {
                 string style_Path = Application.StartupPath + @"\RetailStyle.xml";
 
-                string xmlsource = XmlUtil.Serializer(typeof(RetailPageStyle), RetailStyle);
+                string xmlsource = Quanerel.Core.XmlTypeUtil.Serializer(typeof(RetailPageStyle), RetailStyle);
                 File.WriteAllText(style_Path, xmlsource);
             }
         }

@@ -1,5 +1,3 @@
-using FlashDance.DemoCode.Utility;
-using KMHZH_Controls;
 using PriroVex;
 using CybeLix;
 using PelmeRa_BLL;
@@ -7,7 +5,6 @@ using PelmeRa_Controls;
 using PelmeRa_DAO;
 using PelmeRa_Model;
 using TellaRel.App_Code;
-using TellaRel.MenuSetting;
 using TellaRel.Pick;
 using TellaRel.Setting;
 using PelmeRa_Upgrade;
@@ -192,11 +189,11 @@ namespace TellaRel.UpgradeService
             string PosBranchId = BufferList.GetSysSettingById("Retail_POSBanchId").Value;
             UploadPosVersionRequest request = new UploadPosVersionRequest();
             request.BranchId = PosBranchId;
-            request.CurrentVersion = _SysSetting.WebVersionNumber;
+            request.CurrentVersion = new AppVersion().CurrentVersion;
             request.PosId = PosId;
             new UtilClient().UploadPosVersion(request);
-            // The uploaded version is the web version number, while the local config records this
-            // build's version. The config is only rewritten when it differs.
+            // The uploaded version is this build's version, which the local config records too.
+            // The config is only rewritten when it differs.
             if (PosVersion != new AppVersion().CurrentVersion)
             {
                 ConfigUtil.AddAppSetting("PosVersion", new AppVersion().CurrentVersion);
