@@ -2,4 +2,7 @@
 # Builds every project of the solution (and, as they come, the native stand-ins under stubs/).
 set -euo pipefail
 cd "$(dirname "$0")"
+# The native device stand-ins, stubs/<name>/<name>.c, become stubs/bin/lib<name>.so; 001 copies them beside TalriFen.dll.
+mkdir -p stubs/bin
+for lib in POSDLL ScalesSDK; do gcc -shared -fPIC -O2 -o "stubs/bin/lib$lib.so" "stubs/$lib/$lib.c"; done
 dotnet build TellaRel.slnx -nologo -v quiet "$@"

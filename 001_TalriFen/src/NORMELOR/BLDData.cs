@@ -123,6 +123,11 @@ namespace TalriFen.NORMELOR
             set
             {
                 _unitPrice = value;
+                // Filled as the four-argument constructor fills it.
+                if (_unitPrice > 0)
+                {
+                    Content = _unitPrice.ToString("N2");
+                }
             }
         }
 
@@ -391,7 +396,7 @@ namespace TalriFen.NORMELOR
         }
         /// <summary>
         /// Price is chosen in order: an explicit positive price first, then unit price times
-        /// weight, then the per-unit price scaled to 1000 units. Zero is returned when none of
+        /// weight, then the per-unit price applied to the weight. Zero is returned when none of
         /// these is positive.
         /// </summary>
         public double Price
@@ -412,9 +417,9 @@ namespace TalriFen.NORMELOR
                 
                 if(_unitPriceUnit.UnitPrice > 0)
                 {
-                    // Example: 2.50 per 100 g gives 2.50 / 100 * 1000 = 25.00 per 1000 g. A Unit
-                    // of 0 would divide by zero.
-                    return Math.Round(_unitPriceUnit.UnitPrice / _unitPriceUnit.Unit*1000, 2);
+                    // Example: 2.50 per 100 g on 0.5 kg gives 2.50 / 100 * 1000 * 0.5 = 12.50. A
+                    // Unit of 0 would divide by zero.
+                    return Math.Round(_unitPriceUnit.UnitPrice / _unitPriceUnit.Unit * 1000 * _weight, 2);
                 }
                 return 0;
             }

@@ -542,7 +542,8 @@ namespace TalriFen.Printers
 								this._printer.PrintNormal(0, text2);
 								break;
 							case 7:
-								if (product.Price != -10.0)
+								// Price reports 0, not -10.0, when no price is set.
+								if (product.Price > 0)
 								{
 									text2 = "^[7; " + product.Price.ToString("N2");
 								}

@@ -206,7 +206,9 @@ namespace TalriFen.Printers
         public override int SetPaperWidth(int width)
         {
             // Converts mm to dots at 8 per mm. For example, 80 mm gives 640.
-            return _resultCode = POS_S_SetAreaWidth(8 * width);
+            _resultCode = POS_S_SetAreaWidth(8 * width);
+
+            return _resultCode = (POS_SUCCESS == _resultCode) ? 0 : _resultCode;
         }
 
         /// <summary>

@@ -240,7 +240,7 @@ namespace TalriFen.Scales
         }
 
         /// <summary>
-        /// True for every status except 4, including status 2 (not stable).
+        /// False for the not-stable statuses 2 and 6, true for every other.
         /// </summary>
         public bool IsWeightStable()
         {
@@ -255,7 +255,7 @@ namespace TalriFen.Scales
             // 4: Item not on scale in underload
             // 5: Item on scale not in 10 ssseak and spot weight stable
             // 6: Item on scale not in 10 ssseak and spot weight not stable
-            if (status != 4)
+            if (status != 2 && status != 6)
             {
                 output = true;
             }

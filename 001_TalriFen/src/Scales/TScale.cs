@@ -149,9 +149,9 @@ namespace TalriFen.Scales
         private void _scalePort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             byte[] buf_recv = new Byte[RECV_BUFFER_SIZE];
-            // The whole 120-byte buffer goes to the parser even when Read returns fewer bytes, so
-            // the unfilled tail is fed in as zero bytes.
+            // Only the bytes that Read returned go to the parser.
             int count = _scalePort.Read(buf_recv, 0, RECV_BUFFER_SIZE);
+            Array.Resize(ref buf_recv, count);
 
             ProcessScalePortData(buf_recv);
         }
@@ -252,18 +252,18 @@ namespace TalriFen.Scales
             record.CopyTo(REC_DESC_PART_LEN, weightInfoBuff, 0, weightInfoBuff.Length);
             String wtInfo = Encoding.Default.GetString(weightInfoBuff);
 
-            _resultCode = ParseStatus(wtInfo);
+            _state = ParseStatus(wtInfo);
 
             //截取W:后的数据为称重信息
             int index = wtInfo.IndexOf(':') + 1;
 
             //如果去掉多余的0后，长度大于6就肯定不是有效的重量数据
-            _weight = (2 != _resultCode && 5 != _resultCode) && wtInfo.Length > 12 ?
+            _weight = (2 != _state && 5 != _state) && wtInfo.Length > 12 ?
                 double.Parse(Regex.Replace(wtInfo.Substring(index, 6), "[^\\d]*", "")) : _weight;
 
             // A gross reading means no tare is in effect.
             _tare = wtInfo.IndexOf(GROSS_FLAG) >= 0 ? 0 : _tare;
-            _resultCode = 0 == _weight ? (int)FilterResult.ZeroWeight : _resultCode;
+            _state = 0 == _weight ? (int)FilterResult.ZeroWeight : _state;
         }
 
         /// <summary>
@@ -274,12 +274,12 @@ namespace TalriFen.Scales
         {
             int resultCode = (int)FilterResult.OK;
             // The checks run in priority order: underload, then overload, then stable, then
-            // unstable. The first two need the flag past index 0.
-            if (wtInfo.IndexOf(UNDER_FLOW_FLAG) > 0)
+            // unstable. A flag counts at any position, index 0 included.
+            if (wtInfo.IndexOf(UNDER_FLOW_FLAG) >= 0)
             {
                 resultCode = (int)FilterResult.Underload;
             }
-            else if (wtInfo.IndexOf(OVER_FLOW_FLAG) > 0)
+            else if (wtInfo.IndexOf(OVER_FLOW_FLAG) >= 0)
             {
                 resultCode = (int)FilterResult.Overload;
             }
