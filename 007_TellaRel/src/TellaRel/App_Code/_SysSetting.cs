@@ -1,6 +1,5 @@
 using PriroVex;
 using CybeLix;
-using PelmeRa_Controls;
 using TellaRel.App_Code;
 using TellaRel.Pick;
 using TellaRel.RetailPos.RetailPosForm;

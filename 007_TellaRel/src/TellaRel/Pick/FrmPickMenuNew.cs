@@ -35,7 +35,7 @@ namespace TellaRel.Pick
             Font = new Font("微软雅黑", 12F);
             WindowState = FormWindowState.Maximized;
             StartPosition = FormStartPosition.CenterScreen;
-            Size = new Size(1024, 768);
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             Panel title = new Panel { Dock = DockStyle.Top, Height = 64, BackColor = Color.FromArgb(45, 108, 223) };
             title.Controls.Add(lblStatus);
             title.Controls.Add(new Label { Text = "配送中心分拣 — " + User.posBranchName, Dock = DockStyle.Fill, ForeColor = Color.White, Font = new Font("微软雅黑", 18F), TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(16, 0, 0, 0) });

@@ -1,7 +1,6 @@
 using PriroVex;
 using CybeLix;
 using PelmeRa_BLL;
-using PelmeRa_Controls;
 using PelmeRa_DAO;
 using PelmeRa_Model;
 using TellaRel.App_Code;
