@@ -33,7 +33,7 @@ namespace TellaRel
             loginPanel.Controls.Add(txtPassword);
             Button login = new Button { Text = "登 录", Location = new Point(140, 120), Size = new Size(130, 46) };
             Button exit = new Button { Text = "退 出", Location = new Point(290, 120), Size = new Size(130, 46), DialogResult = DialogResult.Cancel };
-            login.Click += (s, e) => Login();
+            login.Click += (s, e) => Login(txtUser.Text.Trim(), txtPassword.Text);
             loginPanel.Controls.Add(login);
             loginPanel.Controls.Add(exit);
             AcceptButton = login;
@@ -71,26 +71,25 @@ namespace TellaRel
         /// <summary>
         /// 按本地操作员表校验编号和密码
         /// </summary>
-        private void Login()
+        internal bool Login(string userId, string password)
         {
-            string userId = txtUser.Text.Trim();
             if (userId == "")
             {
                 MessageHelper.ShowInfo("请输入操作员编号", txtUser);
-                return;
+                return false;
             }
-            Operator oper = new OperatorBLL().Login(userId, txtPassword.Text);
+            Operator oper = new OperatorBLL().Login(userId, password);
             if (oper == null)
             {
                 MessageHelper.ShowInfo("操作员编号或密码错误", txtPassword);
                 txtPassword.SelectAll();
-                return;
+                return false;
             }
             User.oper = oper;
             User.userId = oper.Id;
             User.userName = oper.Name;
-            User.passWord = txtPassword.Text;
-            BufferList.HttpAuthorization = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(oper.Id + ":" + txtPassword.Text));
+            User.passWord = password;
+            BufferList.HttpAuthorization = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(oper.Id + ":" + password));
             if (FrmPickMenuNew.isInternet)
             {
                 try
@@ -104,6 +103,7 @@ namespace TellaRel
             }
             Share.Log("登录：" + User.userId, false);
             DialogResult = DialogResult.OK;
+            return true;
         }
     }
 }

@@ -57,7 +57,7 @@ namespace TellaRel.App_Code
         public static void ResetBufferList()
         {
             _settings = null;
-            LoadTareSettingList();
+            _tareSettingList = null;
         }
 
         /// <summary>
@@ -87,11 +87,21 @@ namespace TellaRel.App_Code
         /// <summary>
         /// 拣货界面可选的预置皮重（设置 Pick_TareSettingSelect 所选）
         /// </summary>
-        public static List<TareSetting> TareSettingList { get; private set; } = new List<TareSetting>();
+        public static List<TareSetting> TareSettingList
+        {
+            get
+            {
+                if (_tareSettingList == null)
+                    LoadTareSettingList();
+                return _tareSettingList;
+            }
+        }
+
+        private static List<TareSetting> _tareSettingList;
 
         public static void LoadTareSettingList()
         {
-            TareSettingList = new TareSettingBLL().GetSettingDataList();
+            _tareSettingList = new TareSettingBLL().GetSettingDataList();
         }
 
         /// <summary>

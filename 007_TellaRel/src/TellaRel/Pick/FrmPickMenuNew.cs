@@ -26,7 +26,7 @@ namespace TellaRel.Pick
         }
 
         private readonly FlowLayoutPanel tiles = new FlowLayoutPanel { Dock = DockStyle.Fill, Padding = new Padding(40), BackColor = Color.FromArgb(240, 244, 250) };
-        private readonly Label lblStatus = new Label { Dock = DockStyle.Right, Width = 420, TextAlign = ContentAlignment.MiddleRight, ForeColor = Color.White };
+        private readonly Label lblStatus = new Label { Dock = DockStyle.Right, Width = 560, TextAlign = ContentAlignment.MiddleRight, ForeColor = Color.White };
         private readonly Timer networkTimer = new Timer { Interval = 10000 };
 
         public FrmPickMenuNew()

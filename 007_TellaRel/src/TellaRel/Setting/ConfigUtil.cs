@@ -13,10 +13,10 @@ namespace TellaRel.Setting
     /// </summary>
     public static class ConfigUtil
     {
-        private static string ConfigFile
-        {
-            get { return Application.ExecutablePath + ".config"; }
-        }
+        /// <summary>
+        /// 程序的配置文件
+        /// </summary>
+        public static string ConfigFile { get; set; } = Application.ExecutablePath + ".config";
 
         /// <summary>
         /// 以参数 U 重新启动本程序，并结束当前进程
