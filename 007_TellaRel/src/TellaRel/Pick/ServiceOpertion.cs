@@ -243,14 +243,9 @@ namespace TellaRel.Pick
         /// <param name="entity">拣货条目</param>
         public static void SavePickSingleInfo(PickBranchItem entity)
         {
-            // UpdateFlag records only whether the service was reachable, not whether the server
-            // accepted the entry.
-            bool UpdateFlag = true;
-            if (PriroVex.NetworkSpy.IsWcfServiceAvaliable != "1")
-            {
-                UpdateFlag = false;
-            }
-            else
+            // UpdateFlag records whether the server accepted the entry; offline it stays false.
+            bool UpdateFlag = false;
+            if (PriroVex.NetworkSpy.IsWcfServiceAvaliable == "1")
             {
                 List<PickEntryEntity> entryList = new List<PickEntryEntity>();
                 entryList.Add(new PickEntryEntity()
@@ -271,6 +266,7 @@ namespace TellaRel.Pick
                     DiffQty = entity.DiffQty,
                     PickTime = entity.PickTime,
                     ShelfNo = 0,
+                    SaleFlag = entity.SaleFlag,
                     PickState = entity.PickState
                 });
                 CybeLix.PickEntity pickEntity = new CybeLix.PickEntity()
@@ -280,8 +276,8 @@ namespace TellaRel.Pick
                     ListPickEntity = entryList,
                     IsPicking = 0
                 };
-                // The save result is ignored; a server refusal still leaves UpdateFlag true.
-                SavePickInfo(pickEntity, User.userId);
+                // A server refusal leaves UpdateFlag false, so the batch upload resends the entry.
+                UpdateFlag = SavePickInfo(pickEntity, User.userId);
             }
             PickBranchItemBLL pickInfoBll = new PickBranchItemBLL();
             // The local row is written in both cases, online or offline, carrying the flag.
@@ -407,9 +403,10 @@ namespace TellaRel.Pick
             }
             catch (Exception ex)
             {
-                // Errors are shown and logged but the method still returns true after them.
+                // Errors are shown and logged, and the receipt counts as not saved.
                 MessageHelper.ShowInfo(ex.Message);
                 Share.Log(ex.Message);
+                return false;
             }
             return true;
         }
