@@ -11,4 +11,5 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/18080) 2>/dev/null; then
   trap 'kill $server 2>/dev/null' EXIT
   sleep 2
 fi
+stubs/cups-pdf/start-cups.sh  # the driver printer: CUPS and its PDF queue
 cd 007_TellaRel/bin/Debug && mono TellaRel.exe "$@"

@@ -4,6 +4,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 ./build.sh || exit 1
+stubs/cups-pdf/start-cups.sh || exit 1
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 log=$(mktemp)

@@ -35,6 +35,7 @@ create table if not exists DictTable (DictType TEXT, OptionId TEXT, OptionName T
 create table if not exists SysSetting (Id TEXT PRIMARY KEY, Name TEXT, Value TEXT, ModifiableFlag TEXT, Description TEXT);
 create table if not exists TareSetting (Id TEXT PRIMARY KEY, Name TEXT, TareWeight NUMERIC);
 create table if not exists Unit (Id TEXT PRIMARY KEY, Name TEXT, Memo TEXT);
+create table if not exists POSTemplatePic (TemplateId TEXT, Position TEXT, PicWidth TEXT, PicHeight TEXT, FileData BLOB);
 create table if not exists Item (Id TEXT PRIMARY KEY, ItemName TEXT, BarCode TEXT, ScaleCode TEXT, MnemonicCode TEXT, ItemClsId TEXT, UnitId TEXT, ValuationFlag TEXT, FreshFlag TEXT, ItemSize TEXT, ParentId TEXT, RetailPrice REAL, VipPrice REAL, PurchasePrice REAL, DeliveryFactor REAL);
 create table if not exists ItemCls (Id TEXT PRIMARY KEY, Name TEXT, ParentId TEXT, ClsLevel INTEGER);
 create table if not exists FreshNeedReceiveItem (FlowId REAL PRIMARY KEY, SheetId TEXT, BranchId TEXT, ItemId TEXT, Barcode TEXT, PurchaseQty REAL, ReceivingQty REAL, HasReceivingQty REAL, DiffQty REAL, PurchasePrice REAL, SubAmt REAL, SupplierId TEXT, SupplierName TEXT, OperId TEXT, OperName TEXT, TareWeight REAL, PurchaseFactor REAL, OperDate TEXT, ReceivingState TEXT DEFAULT '0');");

@@ -553,7 +553,7 @@ namespace TellaRel.SheetInfo
             }
             PosPrint ppt = new PosPrint();
             ppt.WriteCommonSheet("采购收货单", SheetAgent.SheetId, "", "", printItem);
-            PrintBase pb = FactoryPrint.GetPrintObj("");
+            PosPrint pb = FactoryPrint.GetPrintObj("");
             pb.ExecPrint();
         }
 

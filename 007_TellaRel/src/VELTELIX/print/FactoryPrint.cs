@@ -65,19 +65,20 @@ namespace VELTELIX.print
                         return new PosPrint();//bug 90923打印类型为空时台打
                     }
                     // For sheets only the Sheet_Print_Type setting decides: "1" means raw command,
-                    // "2" means scale printer, and anything else means the driver printer.
+                    // "2" means scale printer, and anything else means the driver printer. They
+                    // print on the sheet paper width.
                     string sheetPrintType = BufferList.GetSysSettingById("Sheet_Print_Type").Value;
                     if (sheetPrintType == "1")
                     {
-                        return new ZhiLingPrint();
+                        return new ZhiLingPrint() { IsSheetPrint = true };
                     }
                     else if (sheetPrintType == "2")
                     {
-                        return new PCScalePrint();
+                        return new PCScalePrint() { IsSheetPrint = true };
                     }
                     else
                     {
-                        return new QuDongPrint();
+                        return new QuDongPrint() { IsSheetPrint = true };
                     }
 
                 }
@@ -225,7 +226,8 @@ namespace VELTELIX.print
         {
             get
             {
-                // Sheet and retail printers can have different paper widths. IsSheetPrint decides
+                // Sheet and retail printers can have different paper widths. IsSheetPrint, set on
+                // the sheet writer and on the printers GetPrintObj("SheetPrint") returns, decides
                 // which width setting charWidth and PicWidth follow.
                 if (IsSheetPrint)
                 {
@@ -533,15 +535,19 @@ namespace VELTELIX.print
 
             xml.Add(CreatNewNode("商品:[" + BaseUtil.VarToStr(pick.ItemId) + "]" + BaseUtil.VarToStr(pick.ItemName) + "(" + BaseUtil.VarToStr(pick.Memo) + ")", fontSize));
             bool shjin = BufferList.GetSysSettingById("Pick_Shijin").Value == "1";
-            // Unlike the other item label, this one never checks ValuationFlag. Every item without
-            // a delivery factor is shown as a weight in jin or kg.
+            // As on the other item label, only items sold by weight (ValuationFlag "1") are shown
+            // in jin or kg; other items without a delivery factor show their own unit.
             if (pick.DeliveryFactor > 1)
             {
                 xml.Add(CreatNewNode("分拣:" + Math.Round(itemQty / pick.DeliveryFactor, 1).ToString() + "件", fontSize));
             }
-            else
+            else if (pick.ValuationFlag == "1")
             {
                 xml.Add(CreatNewNode("分拣:" + Math.Round((shjin ? itemQty * 2 : itemQty), 3).ToString() + (shjin ? "斤" : "kg"), fontSize));
+            }
+            else
+            {
+                xml.Add(CreatNewNode("分拣:" + Math.Round(itemQty, 3).ToString() + pick.ItemUnitName, fontSize));
             }
 
             xml.Add(CreatNewNode("分拣员:[" + BaseUtil.VarToStr(User.userId) + "]" + BaseUtil.VarToStr(User.userName), fontSize));

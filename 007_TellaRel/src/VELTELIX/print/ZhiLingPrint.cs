@@ -119,7 +119,7 @@ namespace VELTELIX.print
                                             continue;
                                         //换行
                                         zg.Write("\n\r");
-                                        var image = CreateBarcodeImage(eleStr);
+                                        var image = CreateBarcodeImage(eleStr, false);
                                         if (image != null)
                                         {
                                             Bitmap bp = new Bitmap(image); zg.WriteBitmap(bp);
@@ -306,7 +306,7 @@ namespace VELTELIX.print
                                         continue;
                                     //换行
                                     zg.Write("\n\r");
-                                    var image = CreateBarcodeImage(eleStr);
+                                    var image = CreateBarcodeImage(eleStr, false);
                                     if (image != null)
                                     {
                                         Bitmap bp = new Bitmap(image); zg.WriteBitmap(bp);
@@ -485,7 +485,7 @@ namespace VELTELIX.print
                                             continue;
                                         //换行
                                         zg.Write("\n\r");
-                                        var image = CreateBarcodeImage(eleStr);
+                                        var image = CreateBarcodeImage(eleStr, false);
                                         if (image != null)
                                         {
                                             Bitmap bp = new Bitmap(image); zg.WriteBitmap(bp);
