@@ -83,7 +83,7 @@ namespace TellaRel.FuctionForm
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(380, 460);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.Icon = global::TellaRel.Properties.Resources.InputNumberIcon;
             this.Name = "InputNumber";
             this.ShowIcon = false;
             this.Text = "InputNumber";

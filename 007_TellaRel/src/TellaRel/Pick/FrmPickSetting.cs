@@ -16,6 +16,7 @@ using TellaRel.Classes;
 using TellaRel.Config;
 using PelmeRa_Upgrade;
 using PelmeRa_Controls;
+using CustomControls = PelmeRa_Controls.CustomControls;
 
 namespace TellaRel.Pick
 {
