@@ -124,14 +124,23 @@ namespace HeadOfficeServer
             // Server facts.
             Get("/posapi/Util/GetServerDateTime", c => DateTime.Now);
             Get("/posapi/Util/GetSqlVersionService", c => SqlVersion);
-            Post("/posapi/Upgrade/CheckVersion", c => ServerInfo(c.Read<ClientPosInfo>().ClientVersion));
-            Post("/posapi/Upgrade/CheckUpgradeVersion", c => ServerInfo(c.Read<ClientUpgradeInfo>().ClientVersion));
+            Post("/posapi/Upgrade/CheckVersion", c => ServerInfo(c.Read<ClientPosInfo>().ClientVersion, ClientVersion));
+            // No other version of the upgrader is kept, so the caller's own comes back.
+            Post("/posapi/Upgrade/CheckUpgradeVersion", c =>
+            {
+                string own = c.Read<ClientUpgradeInfo>().ClientVersion;
+                return ServerInfo(own, own);
+            });
         }
 
-        /// <summary>No upgrade is served, so UpgradeType stays 0 whatever the versions.</summary>
-        private ServerInfo ServerInfo(string clientVersion)
+        /// <summary>
+        /// Offers a version: one other than the caller's comes as an upgrade (type 99, with its folder), and the
+        /// caller decides whether it is newer; the caller's own comes with type 0.
+        /// </summary>
+        private ServerInfo ServerInfo(string callerVersion, string offered)
         {
-            return new ServerInfo { ServerVersion = ClientVersion, LatestVersion = ClientVersion, UpgradeType = 0, UpgradeFoder = "" };
+            bool other = !string.IsNullOrEmpty(offered) && offered != callerVersion;
+            return new ServerInfo { ServerVersion = offered, LatestVersion = offered, UpgradeType = other ? 99 : 0, UpgradeFoder = other ? "Upgrade\\" + offered : "" };
         }
 
         /// <summary>Reads one column of a live row, or answers "missing record".</summary>

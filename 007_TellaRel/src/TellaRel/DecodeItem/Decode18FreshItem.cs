@@ -80,9 +80,8 @@ namespace TellaRel.DecodeItem
                     {
                         scaleItem.ItemQty = GetItemQtyByWeightStr(WeightStr);
                     }
-                    // Amount from the label, always rounded to 2 places even though the decimal
-                    // point follows Fresh_Money_Decimal.
-                    scaleItem.ItemAmt = Math.Round(Convert.ToDouble(ContStr.Insert(5 - this.Fresh_Money_Decimal, ".")), 2);
+                    // Amount from the label, with Fresh_Money_Decimal places.
+                    scaleItem.ItemAmt = Math.Round(Convert.ToDouble(ContStr.Insert(5 - this.Fresh_Money_Decimal, ".")), this.Fresh_Money_Decimal);
                     if (ScaleCode_18_CodePrice_Flag == "1")
                     {
                         // With code pricing on, the unit price is back-derived: 12.50 / 1.250 =
@@ -127,7 +126,7 @@ namespace TellaRel.DecodeItem
                     {
                         scaleItem.ItemQty = GetItemQtyByWeightStr(ContStr);
                     }
-                    scaleItem.ItemAmt = Math.Round(Convert.ToDouble(WeightStr.Insert(5 - this.Fresh_Money_Decimal, ".")), 2);
+                    scaleItem.ItemAmt = Math.Round(Convert.ToDouble(WeightStr.Insert(5 - this.Fresh_Money_Decimal, ".")), this.Fresh_Money_Decimal);
                     if (ScaleCode_18_CodePrice_Flag == "1")
                     {
                         scaleItem.ItemSellprice = scaleItem.ItemAmt / scaleItem.ItemQty;

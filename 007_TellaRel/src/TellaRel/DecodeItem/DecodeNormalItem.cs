@@ -127,8 +127,8 @@ namespace TellaRel.DecodeItem
                     }
                 }
 
-                // Items found both by short code and by unit barcode with the same id and barcode
-                // are dropped from the merged list so none appears twice.
+                // An item found both by short code and by unit barcode with the same id and barcode
+                // is kept once, as the unit-barcode match.
                 resItemList.ForEach(x =>
                 {
                     itemList.ForEach(y =>
@@ -140,7 +140,7 @@ namespace TellaRel.DecodeItem
                     });
                 });
                 resItemList.ForEach(x => itemList.Add(x));
-                SameItemList.ForEach(x => itemList.RemoveAll(y => x.Id == y.Id && x.BarCode == y.BarCode));
+                SameItemList.ForEach(x => itemList.Remove(x));
                 // A single match is taken straight away at retail price and quantity 1.
                 if (itemList.Count == 1)
                 {
