@@ -52,6 +52,7 @@ namespace HeadOfficeServer
                 return (string)Store.Scalar("select PosId from PosRegister where BranchId=@b and Mac=@m", "@b", c.Q("branchId"), "@m", c.Q("loginIp")) ?? "";
             });
             Post("/posapi/Branch/SavePos", c => SavePos(c.Read<SavePosRequest>()));
+            Get("/posapi/Branch/GetDCBranchListByParam", c => DCBranchList(c));
             Post("/posapi/Branch/UploadPosOpertion", c =>
             {
                 Store.Insert("PosOperation", JObject.FromObject(c.Read<UploadPosOpertionRequest>()));
@@ -317,6 +318,20 @@ namespace HeadOfficeServer
                 sheet.Details = Rows<DeliveryEntryEntity>(@"select i.ItemName, e.ActualQty, e.ActualPrice, e.SubAmt from DeliveryDetail e
                     left join Item i on i.Id=e.ItemId where e.SheetId=@s order by e.rowid", "@s", sheet.SheetId);
             return sheets;
+        }
+
+        /// <summary>
+        /// The branches in use that the distribution centre delivers to (Branch.DeliveryBranchId), for any
+        /// sheet type; branchId is the centre or one of its storages. Found by code prefix and name part.
+        /// </summary>
+        private DataTable DCBranchList(Call c)
+        {
+            Require("Operator", "Id", c.Q("operId"));
+            Require("Branch", "Id", c.Q("branchId"));
+            return Store.Query(@"select Id, Name from Branch where Deleted=0 and UseFlag='1'
+                and DeliveryBranchId=coalesce((select ParentId from Branch where Id=@dc and Property='9'), @dc)
+                and (@i='' or Id like @i||'%') and (@n='' or Name like '%'||@n||'%') order by Id",
+                "@dc", c.Q("branchId"), "@i", c.Q("searchBranchId"), "@n", c.Q("searchBranchName"));
         }
 
         /// <summary>Body {"Id", "sign": Sign("Id=" + Id)} and a non-empty Authorization header.</summary>

@@ -32,9 +32,9 @@ insert into Operator(Id, Name, BranchId, Password, SuperGrantFlag, SalesmanFlag,
   ('1001', '张伟', '001', '123', '1', '1', '1', 5),
   ('1002', '李娜', '001', '456', '0', '1', '0', 0);
 
--- Rights per operator and function (GetFunPower); 01035 is the supplier receiving sheet.
+-- Rights per operator and function (GetFunPower); 01035 is the supplier receiving sheet, 01036 the delivery list.
 create table OperFunc(OperId text, FuncId text, CanSave text, CanApprove text, CanPrint text, primary key(OperId, FuncId));
-insert into OperFunc values ('1001', '01035', '1', '1', '1'), ('1002', '01035', '1', '0', '1');
+insert into OperFunc values ('1001', '01035', '1', '1', '1'), ('1002', '01035', '1', '0', '1'), ('1001', '01036', '1', '1', '1'), ('1002', '01036', '1', '0', '1');
 
 -- Item categories (levels 1 and 2), units, items, tare presets.
 create table ItemCls(Id text primary key, Name text, ParentId text default '', ClsLevel integer, Ver integer, Deleted integer default 0);

@@ -1,8 +1,11 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using CybeLix;
 using PriroVex;
 using TellaRel.App_Code;
+using TellaRel.Pick.SheetInfo;
 using TellaRel.Setting;
 
 namespace TellaRel.Pick
@@ -29,6 +32,11 @@ namespace TellaRel.Pick
         private readonly Label lblStatus = new Label { Dock = DockStyle.Right, Width = 560, TextAlign = ContentAlignment.MiddleRight, ForeColor = Color.White };
         private readonly Timer networkTimer = new Timer { Interval = 10000 };
 
+        /// <summary>
+        /// 配送单的功能编号（操作员权限 GetFunPower）
+        /// </summary>
+        public const string DeliveryListFuncId = "01036";
+
         public FrmPickMenuNew()
         {
             Text = "TellaRel";
@@ -41,6 +49,7 @@ namespace TellaRel.Pick
             title.Controls.Add(new Label { Text = "配送中心分拣 — " + User.posBranchName, Dock = DockStyle.Fill, ForeColor = Color.White, Font = new Font("微软雅黑", 18F), TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(16, 0, 0, 0) });
             Controls.Add(tiles);
             Controls.Add(title);
+            AddTile("配送单", () => new DeliveryList { Power = GetFuncPower(DeliveryListFuncId) });
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
             networkTimer.Start();
@@ -62,6 +71,32 @@ namespace TellaRel.Pick
                 UpdateStatus();
             };
             tiles.Controls.Add(tile);
+        }
+
+        /// <summary>
+        /// 当前操作员对功能 funcId 的保存、审核、打印权限；断网或取不到时都没有
+        /// </summary>
+        internal static FuncPower GetFuncPower(string funcId)
+        {
+            FuncPower power = new FuncPower();
+            if (!isInternet)
+                return power;
+            try
+            {
+                DataTable table = new SysClient().GetFunPower(funcId, User.oper.Id);
+                if (table != null && table.Rows.Count > 0)
+                {
+                    DataRow row = table.Rows[0];
+                    power.CanSave = Convert.ToString(row["CanSave"]) == "1";
+                    power.CanApprove = Convert.ToString(row["CanApprove"]) == "1";
+                    power.CanPrint = Convert.ToString(row["CanPrint"]) == "1";
+                }
+            }
+            catch (Exception ex)
+            {
+                Share.Log("取功能权限失败: " + ex.Message, true);
+            }
+            return power;
         }
 
         private void UpdateStatus()

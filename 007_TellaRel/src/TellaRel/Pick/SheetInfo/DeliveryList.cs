@@ -15,8 +15,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Management;
 using System.Threading;
-using StringHelp;
-using KmCommndPrint.Result;
 using Newtonsoft.Json.Linq;
 
 namespace TellaRel.Pick.SheetInfo
