@@ -22,6 +22,7 @@ create table if not exists TransLog (flow_id INTEGER PRIMARY KEY AUTOINCREMENT, 
 create table if not exists Temp_Deleted (Id TEXT);
 create table if not exists Operator (Id TEXT PRIMARY KEY, Name TEXT, Status TEXT, BranchId TEXT, Password TEXT, SuperGrantFlag TEXT, SubordinateGrantFlag TEXT, ParticularGrantFlag TEXT, CashierGrant TEXT, HideCostPriceFlag TEXT, SortingMan TEXT, DiscountRate NUMERIC, RequireValidateMacAddr TEXT, RoleId TEXT, DiscountAmt NUMERIC, SheetDiscountAmtRate NUMERIC, DiscountAmtFlag TEXT, CashierFlag TEXT, SalesmanFlag TEXT, WeixinId TEXT, WeixinPhoto TEXT);
 create table if not exists PickBranchItem (FlowId REAL PRIMARY KEY, SheetId TEXT, Sequence INTEGER, PickState TEXT, BranchId TEXT, ItemId TEXT, Barcode TEXT, BoxId TEXT, OperId TEXT, PickTime TEXT, PsQty REAL, PickQty REAL, DiffQty REAL, Flag TEXT, OperDate TEXT, Memo TEXT, SaleFlag INTEGER, CustomerName TEXT, IsPrint TEXT DEFAULT '0', UpdateFlag INTEGER DEFAULT 0);
+create table if not exists PickTask (Id INTEGER, LoginUserId TEXT, No TEXT, PickFlowId REAL, SheetId TEXT, ItemId TEXT, Barcode TEXT, SheetDate TEXT, PickState TEXT);
 create table if not exists Picking (PickingNo TEXT PRIMARY KEY, PickingName TEXT);
 create table if not exists PickingItem (PickingNo TEXT, Sequence TEXT, ItemId TEXT, Barcode TEXT);
 create table if not exists PickingOperator (PickingNo TEXT, OperatoeId TEXT);

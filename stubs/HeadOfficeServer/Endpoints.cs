@@ -88,6 +88,14 @@ namespace HeadOfficeServer
                 return Rows<PickTaskRequest>("select * from PickTask where (@i='' or ItemId=@i) and (@b='' or Barcode=@b) and (@d='' or SheetDate=@d) order by Id",
                     "@i", r.ItemId ?? "", "@b", r.Barcode ?? "", "@d", r.SheetDate ?? "");
             });
+            Post("/posapi/Picking/SavePickTask", c => SavePickTask(c.Read<List<PickTaskRequest>>()));
+            Get("/posapi/Picking/SelectBySheetDate", c => Rows<PickTaskRequest>("select * from PickTask where SheetDate=@d order by Id", "@d", c.Q("sheetDate")));
+            Post("/posapi/Picking/UpdateState", c =>
+            {
+                PickTaskRequest r = c.Read<PickTaskRequest>();
+                return Store.Execute("update PickTask set PickState=@s where PickFlowId=@f and LoginUserId=@u and (@d='' or SheetDate=@d)",
+                    "@s", r.PickState, "@f", r.PickFlowId, "@u", r.LoginUserId, "@d", r.SheetDate ?? "") > 0;
+            });
 
             // Receiving, supplier sheets and delivery sheets.
             Post("/posapi/Picking/UploadFreshReceiveList", c => Receive(c.Read<SaveFreshReceiveRequest>()));
@@ -228,6 +236,20 @@ namespace HeadOfficeServer
                 }
                 return true;
             });
+        }
+
+        /// <summary>
+        /// Claims pick lines for pickers: a task is stored for each line that has none yet, numbered
+        /// by its Id; a line already held (or done) stays with its task. True when every line was claimed.
+        /// </summary>
+        private bool SavePickTask(List<PickTaskRequest> tasks)
+        {
+            if (tasks == null)
+                throw new ApiException(50, "no pick tasks");
+            return Store.InTransaction(() => tasks.Count(t => Store.Execute(@"insert into PickTask(LoginUserId, PickFlowId, SheetId, ItemId, Barcode, SheetDate, PickState)
+                select @u, @f, @s, @i, @b, @d, '0' where not exists(select 1 from PickTask where PickFlowId=@f and SheetDate=@d)",
+                "@u", t.LoginUserId, "@f", t.PickFlowId, "@s", t.SheetId, "@i", t.ItemId, "@b", t.Barcode, "@d", t.SheetDate) == 1
+                && Store.Execute("update PickTask set No=Id where Id=last_insert_rowid()") == 1) == tasks.Count);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace TellaRel.Pick
                 pickControl = new PickItemControl();
             }
             // PickType.PickByStore
-            else if (fPickType == PickTypeEnum.PickByStore)
+            else if (fPickType == PickTypeEnum.PickByBranch)
             {
                 pageBorder1.labStrText = "按门店分拣";
                 pickControl = new PickStoreControl();

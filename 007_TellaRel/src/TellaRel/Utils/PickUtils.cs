@@ -10,7 +10,7 @@ using PelmeRa_Model;
 
 namespace TellaRel.Utils
 {
-    public class PickUtils
+    public static class PickUtils
     {
         /// <summary>
         /// 将拣货状态转换为文字
@@ -37,7 +37,7 @@ namespace TellaRel.Utils
         /// </summary>
         /// <param name="itlist"></param>
         /// <returns></returns>
-        public static string GetLackStatus(List<PickBranchItem> itlist)
+        public static string GetLackStatus(this List<PickBranchItem> itlist)
         {
             if (itlist.Where(s => s.PickState == "2").Count() == itlist.Count)
             {

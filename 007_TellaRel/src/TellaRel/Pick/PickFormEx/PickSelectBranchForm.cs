@@ -25,9 +25,9 @@ namespace TellaRel.Pick.PickFormEx
         {
             fBranchList = branchList;
             fChildCtrl = new PickSelectBranchCtrl();
-            // With PickBranch the grid hides the order-number column and lists stores or
+            // With PickByBranch the grid hides the order-number column and lists stores or
             // customers; any other type shows it and lists order numbers.
-            if (pickType == PickTypeEnum.PickBranch)
+            if (pickType == PickTypeEnum.PickByBranch)
             {
                 this.Title = "选择门店/客户";
                 fChildCtrl.SetSheetColumn(false);

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using PelmeRa_Model;
 using Quanerel.Core;
 using PelmeRa_Upgrade;
-using KMHZH_Controls;
 using TellaRel.App_Code;
 
 namespace TellaRel.Pick.UserControls

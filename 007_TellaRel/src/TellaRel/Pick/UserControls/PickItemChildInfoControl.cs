@@ -255,7 +255,7 @@ namespace TellaRel.Pick.UserControls
         /// <summary>
         /// 拣货方式
         /// </summary>
-        public TellaRel.Pick.UserControls.PickTypeEnum pickType { get; set; }
+        public TellaRel.Pick.PickTypeEnum pickType { get; set; }
 
         /// <summary>
         /// 行

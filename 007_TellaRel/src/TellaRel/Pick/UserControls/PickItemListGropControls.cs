@@ -139,7 +139,7 @@ namespace TellaRel.Pick.UserControls
                // picked list.
                if (status == 2)
                {
-                   TellaRel.Pick.PickItemListControls.PickItemChildInfoControl control = fNoPick.RemoveActiveItem();
+                   TellaRel.Pick.UserControls.PickItemChildInfoControl control = fNoPick.RemoveActiveItem();
                    fFinishPick.AddActiveItemFrist(control);
                }
             }

@@ -61,7 +61,7 @@ namespace TellaRel.Pick.UserControls
         {
             // Row numbers start at 1.
             int i = 1;
-            var bcs = PickEntity.Select(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).GroupBy(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).Select(o => new BranchCls {
+            var bcs = PickEntity.GroupBy(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).Select(o => new BranchCls {
                 BranchId = o.Key.BranchId,
                 BranchName = o.Key.BranchName,
                 SheetId = o.Key.SheetId,

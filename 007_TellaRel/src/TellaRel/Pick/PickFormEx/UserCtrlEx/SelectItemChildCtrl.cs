@@ -15,6 +15,11 @@ namespace TellaRel.Pick.PickFormEx.UserCtrlEx
         /// </summary>
         private int CurrentItem { get; set; } = 0;
 
+        /// <summary>
+        /// Index into FindModels of the first item on the page shown.
+        /// </summary>
+        private int PageStart { get; set; } = 0;
+
         private List<SelectModel> SelectModels { get; set; }
 
         private List<SelectModel> FindModels { get; set; }
@@ -67,8 +72,10 @@ namespace TellaRel.Pick.PickFormEx.UserCtrlEx
             ItemListLayoutPanel.Controls.Add(SelectAll, col, row);
             NextItemIndex(ref row, ref col);
             int count = 0;
+            PageStart = CurrentItem;
             InitItemListData(selectButtons, ref row, ref col,ref count);
-            LoadTurnPageBtn(count, row, col);
+            // More items follow only when the page filled before the list ran out.
+            LoadTurnPageBtn(count, row, col, CurrentItem + 1 < selectButtons.Count);
         }
 
         private void InitItemListData(List<SelectModel> selectButtons,ref int row, ref int col,ref int count)
@@ -93,7 +100,7 @@ namespace TellaRel.Pick.PickFormEx.UserCtrlEx
                 CurrentItem++;
             }
         }
-        private void LoadTurnPageBtn(int count,int row, int col)
+        private void LoadTurnPageBtn(int count,int row, int col, bool more)
         {
             int RowColCount = ItemListLayoutPanel.ColumnCount * ItemListLayoutPanel.RowCount;
             // A first page that ran out of items needs no page buttons.
@@ -108,17 +115,20 @@ namespace TellaRel.Pick.PickFormEx.UserCtrlEx
                 NextItemIndex(ref row, ref col);
                 return;
             }
-            // A full later page gets both Previous and Next.
+            // A full later page gets Previous, and Next when more items follow.
             if (count == RowColCount - 3 && CurrentItem > RowColCount - 3)
             {
                 ItemListLayoutPanel.Controls.Add(PreviousBtn, col, row);
                 NextItemIndex(ref row, ref col);
-                ItemListLayoutPanel.Controls.Add(NextBtn, col, row);
-                NextItemIndex(ref row, ref col);
+                if (more)
+                {
+                    ItemListLayoutPanel.Controls.Add(NextBtn, col, row);
+                    NextItemIndex(ref row, ref col);
+                }
                 return;
             }
-            // A full first page gets only Next, in the last cell.
-            if (count == RowColCount - 2 && CurrentItem == RowColCount - 3)
+            // A full first page gets only Next, in the last cell, when more items follow.
+            if (more && count == RowColCount - 2 && CurrentItem == RowColCount - 3)
             {
                 ItemListLayoutPanel.Controls.Add(NextBtn, col, row);
                 NextItemIndex(ref row, ref col);
@@ -144,11 +154,9 @@ namespace TellaRel.Pick.PickFormEx.UserCtrlEx
         private void previousBtn_ClickEnent(object sender, SelectModel model)
         {
             int RowColCount = ItemListLayoutPanel.ColumnCount * ItemListLayoutPanel.RowCount;
-            // Example: a last page starting at item 67 shows 5 items and only Previous.
-            // CurrentItem is 72 and Controls.Count is 7, so 72 - 5 - 33 = 34, the start of the
-            // page before.
-            CurrentItem -= (ItemListLayoutPanel.Controls.Count - 2);
-            CurrentItem -= RowColCount - 3;
+            // The page before starts 33 items before this page's first item: from a page
+            // starting at item 67 it is 34; a start within the first page's 34 items resets to 0.
+            CurrentItem = PageStart - (RowColCount - 3);
             if (IsFrstPage(CurrentItem))
             {
                 CurrentItem = 0;
