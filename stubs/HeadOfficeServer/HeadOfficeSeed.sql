@@ -123,7 +123,7 @@ insert into DeliveryDetail values ('PS0020001', '100001', 12.5, 4.2, 52.5), ('PS
 -- Settings the program reads (System_Version_SQL is the terminal's own and is not sent).
 create table SysSetting(Id text primary key, Name text, Value text, ModifiableFlag text default '1', Description text default '', Ver integer, Deleted integer default 0);
 insert into SysSetting(Id, Name, Value) values
-  ('Fresh_Money_Decimal', '生鲜码金额小数位', '2'), ('Base_ItemCls_Levels', '收货商品类别级别', '1,2'), ('ShowItemListCount', '每页商品数', '10'),
+  ('Fresh_Money_Decimal', '生鲜码金额小数位', '2'), ('Base_ItemCls_Levels', '收货商品类别级别', '1,2'), ('ShowItemListCount', '商品列表显示列数', '1'),
   ('Fresh_13ScalesCode_Flag', '13位生鲜码含重量', '1'), ('Fresh_18ScalesCode_Flag', '18位生鲜码含重量', '1'), ('ScaleCode_18_CodePrice_Flag', '18位码含单价', '0'),
   ('Fresh_GetWeightIndex', '计件数量位数', '2'), ('Fresh_Weight_Int', '重量整数位数', '2'), ('Fresh_SendScales_SpecialPrice', '秤码使用特价', '0'),
   ('Fresh_Auto_Weighing', '自动称重', '0'), ('Pick_AutoJump', '拣货后自动跳转', '1'), ('Pick_Shijin', '按市斤显示', '0'), ('Print_OuterBox', '打印外箱标签', '0'),

@@ -59,6 +59,9 @@ namespace TellaRel.Pick
             tile.Click += (s, e) =>
             {
                 Form form = open();
+                // Without a window manager (Xvfb) nothing maximizes the form, so it gets the working area itself.
+                if (form != null && form.WindowState == FormWindowState.Maximized)
+                    form.Bounds = Screen.PrimaryScreen.WorkingArea;
                 if (form != null)
                     using (form)
                         form.ShowDialog(this);

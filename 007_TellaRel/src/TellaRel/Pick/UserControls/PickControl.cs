@@ -30,6 +30,11 @@ namespace TellaRel.Pick.UserControls
         protected bool IsAutoJump = true;
         protected List<PickBranchItem> PickEntity { get; set; }
 
+        /// <summary>
+        /// The items last loaded into the lists, picked and unpicked; the title counts them.
+        /// </summary>
+        private List<PickItemData> fLoadedItems = new List<PickItemData>();
+
         protected List<DeliveryWayItem> Waylist { get; set; }
 
         //拣货单类型
@@ -142,11 +147,12 @@ namespace TellaRel.Pick.UserControls
         protected void InitItemListData(List<PickBranchItem> pickEntity, int index = 0)
         {
             List<PickItemData> pickEntityList = ConvertData(pickEntity);
-            // Status 1 (picked) and 2 (out of stock) both count as done. Everything else goes to
-            // the unpicked list.
-            List<PickItemData> unpickeditemList = pickEntityList.Where(s => !(new int[] { 1, 2 }).Contains(PickUtils.GetItemStatus(s))).ToList();
+            fLoadedItems = pickEntityList;
+            // Only status 2 (every store done) goes to the picked list, as in
+            // ReloadActiveItemStatus; a partly picked item (1) stays unpicked.
+            List<PickItemData> unpickeditemList = pickEntityList.Where(s => PickUtils.GetItemStatus(s) != 2).ToList();
 
-            List<PickItemData> pickeditemList = pickEntityList.Where(s => (new int[] { 1, 2 }).Contains(PickUtils.GetItemStatus(s))).ToList();
+            List<PickItemData> pickeditemList = pickEntityList.Where(s => PickUtils.GetItemStatus(s) == 2).ToList();
             // PickTime is a "yyyy-MM-dd HH:mm:ss" string, so Max compares strings, and that format
             // sorts the same way as the times do. Max cannot see an empty StoreInfo, because
             // ConvertData gives every item at least one store.
@@ -189,9 +195,8 @@ namespace TellaRel.Pick.UserControls
             }
 
             titleInfoControl.StoreNum = fSelectItem.StoreInfo.Count;
-            // Only state "1" counts as picked here, so a store marked "2" falls into
-            // StoreToBepicked. InitItemTitleData instead counts both "1" and "2" as picked.
-            int picked = fSelectItem.StoreInfo.Where(s => s.PickState == "1").Count();
+            // States "1" and "2" (out of stock) both count as picked, as in InitItemTitleData.
+            int picked = fSelectItem.StoreInfo.Where(s => s.PickState == "1" || s.PickState == "2").Count();
             titleInfoControl.StorePicked = picked;
             titleInfoControl.StoreToBepicked = fSelectItem.StoreInfo.Count - picked;
         }
@@ -385,7 +390,7 @@ namespace TellaRel.Pick.UserControls
                 }
 
                 pickItemListControls.ReloadActiveItemStatus();
-                LoadTitleData(pickItemListControls.PickItemList);
+                LoadTitleData(fLoadedItems);
 
                 // Moves on only when auto-jump is on and the list reports the item as picked.
                 // Otherwise the same store is reloaded.
@@ -427,14 +432,19 @@ namespace TellaRel.Pick.UserControls
 
         /// <summary>
         /// The per-store fields are written onto the deserialized object, not onto
-        /// itemdata.PicEntity. PicEntity is the first row of its barcode group and is shared by
-        /// every store of that item.
+        /// itemdata.PicEntity, which is shared by every store of that item; they come from the
+        /// saved store.
         /// </summary>
         protected PickBranchItem ConverSaveData(PickItemData itemdata, StoreEntity store)
         {
             string data = Quanerel.Core.XmlTypeUtil.Serializer(typeof(PickBranchItem), itemdata.PicEntity);
             PickBranchItem ent = Quanerel.Core.XmlTypeUtil.Deserialize(typeof(PickBranchItem), data) as PickBranchItem;
             ent.FlowId = store.FlowId;
+            ent.SheetId = store.SheetId;
+            ent.BranchId = store.BranchId;
+            ent.BranchName = store.BranchName;
+            ent.SaleFlag = store.SaleFlag;
+            ent.Memo = store.Memo;
             ent.DiffQty = store.DiffQty;
             ent.PickQty = store.PickQty;
             ent.PickState = store.PickState;
@@ -492,12 +502,12 @@ namespace TellaRel.Pick.UserControls
                 return false;
             }
 
-            // Stepping back from the first store moves to the previous item and lands on its store
-            // 0, not its last store.
+            // Stepping back from the first store moves to the previous item and lands on its last
+            // store, the mirror of NextItem.
             if (IsFirstItem())
             {
                 pickItemListControls.PreItem();
-                fSelectStore = GetFirstItem();
+                fSelectStore = GetLastItem();
                 LoadMainData();
             }
             else
@@ -738,9 +748,9 @@ namespace TellaRel.Pick.UserControls
         protected void funBtnControl_MultipleBtnEvent(object sender,EventArgs e)
         {
             if (fSelectItem == null) return;
-            string title = $"{fSelectItem.PicEntity.ItemName}[{fSelectItem.PicEntity.BranchId}-{fSelectItem.PicEntity.BranchName}]";
-
             StoreEntity storeEntity = fSelectItem.StoreInfo[fSelectStore];
+            string title = $"{fSelectItem.PicEntity.ItemName}[{storeEntity.BranchId}-{storeEntity.BranchName}]";
+
             // The dialog works on storeEntity in place, so its PickQty and DiffQty are read back
             // only after OK.
             MultiplePicking multiple = new MultiplePicking(title, storeEntity, pickMainControl);

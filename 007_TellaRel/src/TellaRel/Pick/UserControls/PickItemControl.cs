@@ -58,19 +58,17 @@ namespace TellaRel.Pick.UserControls
                 if (DistributeFlowIds.Contains((int)item.FlowId))
                 {
                     var itemIndex = fSelectItem.StoreInfo.IndexOf(item);
-                    // LoadMainData runs only when the selection actually moves. If the first
-                    // assigned unpicked destination is already selected, the loop keeps going and
-                    // the method falls through to GetFirstItem.
+                    // The first assigned unpicked destination is selected; LoadMainData runs only
+                    // when the selection actually moves, as in PickControl.AutoStoreInfo.
                     if (fSelectStore != itemIndex)
                     {
                         fSelectStore = itemIndex;
                         LoadMainData();
-                        return;
                     }
+                    return;
                 }
             }
-            // Reached when no unpicked destination is assigned to this user, or the current one
-            // already is. GetFirstItem returns the first assigned index, or -1 if none is
+            // Reached when no unpicked destination is assigned to this user. GetFirstItem returns the first assigned index, or -1 if none is
             // assigned.
             fSelectStore = GetFirstItem();
         }
@@ -338,13 +336,15 @@ namespace TellaRel.Pick.UserControls
         }
         protected override void OkData(string pickState = "1")
         {
-            // The pickState argument is ignored and "1" is always passed to the base.
-            base.OkData("1");
+            // A refused confirmation releases nothing.
+            if (!OkVerify()) return;
+            // base.OkData may move fSelectStore on, so the destination being confirmed is taken
+            // first; its server task is the one released.
+            StoreEntity confirmed = fSelectItem.StoreInfo[fSelectStore];
+            base.OkData(pickState);
             if (Fresh_Auto_Weighing == true)
             {
-                // This releases the server task for the destination that was just confirmed.
-                // fSelectStore must still point at it here.
-                RemovePickTask();
+                RemovePickTask(confirmed);
             }
         }
         protected bool IsHaveDistribute()
@@ -499,11 +499,10 @@ namespace TellaRel.Pick.UserControls
             var btnText = isAutoWeight == true ? "开始拣货" : "称重";
             funBtnControl.SetButtonText(btnText);
         }
-        private void RemovePickTask()
+        private void RemovePickTask(StoreEntity store)
         {
             var item = fSelectItem.PicEntity.ItemId;
-            // fSelectStore must be a valid index. With -1 this throws.
-            var flowId = fSelectItem.StoreInfo[fSelectStore].FlowId.ToString();
+            var flowId = store.FlowId.ToString();
             var sheetDate = SelectTime.ToString("yyyy-MM-dd");
             new PickTaskBLL().UpdatePiackState(User.oper.Id, item, flowId, sheetDate);
         }

@@ -141,6 +141,9 @@ namespace TellaRel.Pick.UserControls
                {
                    TellaRel.Pick.UserControls.PickItemChildInfoControl control = fNoPick.RemoveActiveItem();
                    fFinishPick.AddActiveItemFrist(control);
+                   // After 待拣商品自选 the list shown is not NoPickData, so the finished item
+                   // leaves NoPickData as well and the filter no longer offers it.
+                   NoPickData.Remove(control.Tag as PickItemData);
                }
             }
         }

@@ -354,16 +354,17 @@ namespace TellaRel.Pick.UserControls
             return fWeight.ToString("f3");
         }
         /// <summary>
-        /// All six figures go through UnitConvert, so callers pass kg values.
+        /// The three quantities go through UnitConvert, so callers pass kg values; the store
+        /// counts are shown as they are.
         /// </summary>
         public void InitTitleData(double ItemQtyData, double ItemPickQtyData, double ItemNoPickQtyData, double StoreQtyData, double StorePickQtyData, double StoreNoPickQtyData)
         {
             itemTitleInfoControl.ItemQtyData = UnitConvert(ItemQtyData);
             itemTitleInfoControl.ItemPickQtyData = UnitConvert(ItemPickQtyData);
             itemTitleInfoControl.ItemNoPickQtyData = UnitConvert(ItemNoPickQtyData);
-            itemTitleInfoControl.StoreQtyData = UnitConvert(StoreQtyData);
-            itemTitleInfoControl.StorePickQtyData = UnitConvert(StorePickQtyData);
-            itemTitleInfoControl.StoreNoPickQtyData = UnitConvert(StoreNoPickQtyData);
+            itemTitleInfoControl.StoreQtyData = StoreQtyData;
+            itemTitleInfoControl.StorePickQtyData = StorePickQtyData;
+            itemTitleInfoControl.StoreNoPickQtyData = StoreNoPickQtyData;
             itemTitleInfoControl.LayoutCtrl();
         }
 

@@ -13,7 +13,7 @@ namespace TellaRel.Pick.UserControls
         public PickSheetControl()
         {
             SetStoreSelectBtnText("选择单号");
-            SetLastStoreLableData("下一门店/客户");
+            SetLastStoreLableData("下一个商品");
         }
 
         #region init

@@ -69,15 +69,16 @@ namespace TellaRel.Pick.UserControls
                         // Without auto weighing, the control opens on the first branch group in
                         // PickEntity order; RowId 0 marks it as a default, not a pick from the
                         // list, whose rows start at 1.
-                        SelectBranch = PickEntity.GroupBy(s => new { s.BranchId, s.BranchName })
+                        SelectBranch = PickEntity.GroupBy(s => new { s.BranchId, s.BranchName, s.SaleFlag })
                                 .Select(o => new BranchCls()
                                 {
                                     RowId = 0,
                                     BranchId = o.Key.BranchId,
                                     BranchName = o.Key.BranchName,
+                                    SaleFlag = o.Key.SaleFlag,
                                 }).First();
 
-                        listdata = PickEntity.Where(s => s.BranchId == SelectBranch.BranchId).ToList();
+                        listdata = PickEntity.Where(s => s.BranchId == SelectBranch.BranchId && s.SaleFlag == SelectBranch.SaleFlag).ToList();
                         // Picking a branch also clears the category filter, so the first list is
                         // the whole branch.
                         LoadBranchData();
@@ -323,12 +324,11 @@ namespace TellaRel.Pick.UserControls
         /// <returns></returns>
         protected string GetPickStatus(IGrouping<object, PickBranchItem> o)
         {
-            // Only PickState "1" counts here, while the main view also treats "2" as picked, so
-            // rows in state "2" make a branch show as partly picked.
+            // PickState "1" and "2" (out of stock) both count as done, as in the main view.
             var count = o.Count();
-            var weightCount = o.Sum(s => s.PickState == "1" ? 1 : 0);
+            var weightCount = o.Sum(s => s.PickState == "1" || s.PickState == "2" ? 1 : 0);
             // An empty group cannot occur from GroupBy, so count is at least 1 and all picked
-            // means every row is "1".
+            // means every row is done.
             if (count == weightCount)
             {
                 return "已拣";
