@@ -34,6 +34,8 @@ namespace TellaRel.Pick
             this.pickType = pickType;
             lines = ServiceOpertion.GetPickInfo(User.oper.Id, dateId);
             Rows = BuildRows();
+            dgvData.RowTemplate.Height = 44;
+            dgvData.DefaultCellStyle.Font = dgvData.ColumnHeadersDefaultCellStyle.Font = dgvData.Font;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;

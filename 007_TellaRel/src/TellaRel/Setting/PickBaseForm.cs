@@ -35,6 +35,7 @@ namespace TellaRel.Setting
             };
 
             FormBorderStyle = FormBorderStyle.None;
+            ClientSize = new Size(800, 560);
             StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
             BackColor = Color.FromArgb(97, 116, 140);

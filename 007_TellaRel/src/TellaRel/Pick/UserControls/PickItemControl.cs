@@ -338,13 +338,14 @@ namespace TellaRel.Pick.UserControls
         {
             // A refused confirmation releases nothing.
             if (!OkVerify()) return;
-            // base.OkData may move fSelectStore on, so the destination being confirmed is taken
-            // first; its server task is the one released.
+            // base.OkData may move fSelectItem and fSelectStore on, so the destination being
+            // confirmed is taken first; its server task is the one released.
+            PickItemData confirmedItem = fSelectItem;
             StoreEntity confirmed = fSelectItem.StoreInfo[fSelectStore];
             base.OkData(pickState);
             if (Fresh_Auto_Weighing == true)
             {
-                RemovePickTask(confirmed);
+                RemovePickTask(confirmedItem, confirmed);
             }
         }
         protected bool IsHaveDistribute()
@@ -499,9 +500,9 @@ namespace TellaRel.Pick.UserControls
             var btnText = isAutoWeight == true ? "开始拣货" : "称重";
             funBtnControl.SetButtonText(btnText);
         }
-        private void RemovePickTask(StoreEntity store)
+        private void RemovePickTask(PickItemData itemData, StoreEntity store)
         {
-            var item = fSelectItem.PicEntity.ItemId;
+            var item = itemData.PicEntity.ItemId;
             var flowId = store.FlowId.ToString();
             var sheetDate = SelectTime.ToString("yyyy-MM-dd");
             new PickTaskBLL().UpdatePiackState(User.oper.Id, item, flowId, sheetDate);

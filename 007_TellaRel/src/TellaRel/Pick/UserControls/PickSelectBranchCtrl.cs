@@ -20,6 +20,7 @@ namespace TellaRel.Pick.UserControls
         public PickSelectBranchCtrl()
         {
             dgvBranch.RowTemplate.Height = 48;
+            dgvBranch.DefaultCellStyle.Font = dgvBranch.ColumnHeadersDefaultCellStyle.Font = dgvBranch.Font;
             AddColumn("RowId", "序号", 12);
             AddColumn("SheetId", "单号", 28);
             AddColumn("BranchCode", "门店编号", 20);
