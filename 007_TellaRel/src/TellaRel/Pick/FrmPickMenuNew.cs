@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using PriroVex;
 using TellaRel.App_Code;
+using TellaRel.ReceivingPage;
 using TellaRel.Setting;
 
 namespace TellaRel.Pick
@@ -44,6 +45,7 @@ namespace TellaRel.Pick
             AddTile("按商品拣货", () => new PickForm(PickTypeEnum.PickByItem));
             AddTile("按门店拣货", () => new PickForm(PickTypeEnum.PickByBranch));
             AddTile("按单拣货", () => new PickForm(PickTypeEnum.PickBySheet));
+            AddTile("采购收货", () => new ReceivingForm());
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
             networkTimer.Start();

@@ -1,16 +1,10 @@
 using PelmeRa_BLL;
-using PelmeRa_Controls;
-using PelmeRa_Controls.CustomControls;
 using PelmeRa_Model;
 using TellaRel.App_Code;
 using TellaRel.Pick;
-using TellaRel.Pick.ManageForm;
 using TellaRel.Pick.PickFormEx;
 using TellaRel.ReceivingPage.UserControls;
-using PelmeRa_Upgrade;
 using Quanerel.Core;
-using QuanerelControl;
-using MKWFControl;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
