@@ -6,6 +6,7 @@ using CybeLix;
 using PriroVex;
 using TellaRel.App_Code;
 using TellaRel.Pick.SheetInfo;
+using TellaRel.ReceivingPage;
 using TellaRel.Setting;
 
 namespace TellaRel.Pick
@@ -49,6 +50,10 @@ namespace TellaRel.Pick
             title.Controls.Add(new Label { Text = "配送中心分拣 — " + User.posBranchName, Dock = DockStyle.Fill, ForeColor = Color.White, Font = new Font("微软雅黑", 18F), TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(16, 0, 0, 0) });
             Controls.Add(tiles);
             Controls.Add(title);
+            AddTile("按商品拣货", () => new PickForm(PickTypeEnum.PickByItem));
+            AddTile("按门店拣货", () => new PickForm(PickTypeEnum.PickByBranch));
+            AddTile("按单拣货", () => new PickForm(PickTypeEnum.PickBySheet));
+            AddTile("采购收货", () => new ReceivingForm());
             AddTile("配送单", () => new DeliveryList { Power = GetFuncPower(DeliveryListFuncId) });
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
@@ -65,6 +70,9 @@ namespace TellaRel.Pick
             tile.Click += (s, e) =>
             {
                 Form form = open();
+                // Without a window manager (Xvfb) nothing maximizes the form, so it gets the working area itself.
+                if (form != null && form.WindowState == FormWindowState.Maximized)
+                    form.Bounds = Screen.PrimaryScreen.WorkingArea;
                 if (form != null)
                     using (form)
                         form.ShowDialog(this);

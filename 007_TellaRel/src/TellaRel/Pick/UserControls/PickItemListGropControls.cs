@@ -139,8 +139,11 @@ namespace TellaRel.Pick.UserControls
                // picked list.
                if (status == 2)
                {
-                   TellaRel.Pick.PickItemListControls.PickItemChildInfoControl control = fNoPick.RemoveActiveItem();
+                   TellaRel.Pick.UserControls.PickItemChildInfoControl control = fNoPick.RemoveActiveItem();
                    fFinishPick.AddActiveItemFrist(control);
+                   // After 待拣商品自选 the list shown is not NoPickData, so the finished item
+                   // leaves NoPickData as well and the filter no longer offers it.
+                   NoPickData.Remove(control.Tag as PickItemData);
                }
             }
         }

@@ -13,7 +13,7 @@ namespace TellaRel.Pick.UserControls
         public PickSheetControl()
         {
             SetStoreSelectBtnText("选择单号");
-            SetLastStoreLableData("下一门店/客户");
+            SetLastStoreLableData("下一个商品");
         }
 
         #region init
@@ -61,7 +61,7 @@ namespace TellaRel.Pick.UserControls
         {
             // Row numbers start at 1.
             int i = 1;
-            var bcs = PickEntity.Select(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).GroupBy(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).Select(o => new BranchCls {
+            var bcs = PickEntity.GroupBy(s => new { s.BranchId, s.BranchName, s.SheetId, s.BranchCode }).Select(o => new BranchCls {
                 BranchId = o.Key.BranchId,
                 BranchName = o.Key.BranchName,
                 SheetId = o.Key.SheetId,
