@@ -120,13 +120,14 @@ insert into DeliverySheet values ('PS0020001', '001', '002', date('now', 'localt
 insert into DeliveryDetail values ('PS0020001', '100001', 12.5, 4.2, 52.5), ('PS0020001', '100004', 8, 8.5, 68), ('PS0020001', '200001', 20, 19.5, 390),
   ('PS0030001', '100001', 10, 4.2, 42), ('PS0030001', '100002', 6, 3.5, 21), ('PS0030001', '200002', 5, 29, 145);
 
--- Settings the program reads (System_Version_SQL is the terminal's own and is not sent).
+-- Settings the program reads (System_Version_SQL is the terminal's own and is not sent, nor are the ones its
+-- 基础设置 page keeps: ShowItemListCount, Pick_AutoJump, Pick_Shijin).
 create table SysSetting(Id text primary key, Name text, Value text, ModifiableFlag text default '1', Description text default '', Ver integer, Deleted integer default 0);
 insert into SysSetting(Id, Name, Value) values
-  ('Fresh_Money_Decimal', '生鲜码金额小数位', '2'), ('Base_ItemCls_Levels', '收货商品类别级别', '1,2'), ('ShowItemListCount', '每页商品数', '10'),
+  ('Fresh_Money_Decimal', '生鲜码金额小数位', '2'), ('Base_ItemCls_Levels', '收货商品类别级别', '1,2'),
   ('Fresh_13ScalesCode_Flag', '13位生鲜码含重量', '1'), ('Fresh_18ScalesCode_Flag', '18位生鲜码含重量', '1'), ('ScaleCode_18_CodePrice_Flag', '18位码含单价', '0'),
   ('Fresh_GetWeightIndex', '计件数量位数', '2'), ('Fresh_Weight_Int', '重量整数位数', '2'), ('Fresh_SendScales_SpecialPrice', '秤码使用特价', '0'),
-  ('Fresh_Auto_Weighing', '自动称重', '0'), ('Pick_AutoJump', '拣货后自动跳转', '1'), ('Pick_Shijin', '按市斤显示', '0'), ('Print_OuterBox', '打印外箱标签', '0'),
+  ('Fresh_Auto_Weighing', '自动称重', '0'), ('Print_OuterBox', '打印外箱标签', '0'),
   ('multiAlonePrint', '多份单独打印', '0'), ('Purchase_ReceivingNote_CheckOrder', '收货须有订单', '0'),
   ('Purchase_ReceivingNote_CheckOrderQty', '收货不超订单数', '0'), ('Purchase_ReceivingNote_PayDays', '付款天数', '30'),
   ('System_Cost_Calculation_Mode', '成本核算方式', '0'), ('Retail_Item_MnemonicCode_Flag', '助记码查商品', '1'),

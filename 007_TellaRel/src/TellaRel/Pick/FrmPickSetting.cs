@@ -1,5 +1,4 @@
 using TellaRel.FuctionForm;
-using TellaRel.Helper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,14 +6,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
 using System.Windows.Forms;
-using PelmeRa_BLL;
-using PelmeRa_DAO;
-using PelmeRa_Model;
-using KMWeighScale;
-using BarcodeLib;
-using TellaRel.Classes;
-using TellaRel.Config;
-using PelmeRa_Upgrade;
 using PelmeRa_Controls;
 using CustomControls = PelmeRa_Controls.CustomControls;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using PelmeRa_Upgrade;
 using CybeLix;
 using TellaRel.UserControls;
 using TellaRel.Setting;
@@ -271,11 +270,10 @@ namespace TellaRel.Pick.PickSetting
             #region//称重和打印设置
             if (fWeigetSetting != null)
             {
-                // This result is overwritten by the print save when the print page is open, so a
-                // scale save failure is only reported when print was never opened.
+                // A failed scale save (its page has said why) stops the save before the print page.
                 res = fWeigetSetting.SaveSetting();
             }
-            if (fPrintSetting != null)
+            if (res && fPrintSetting != null)
             {
 
                 res = fPrintSetting.SaveSetting(ref str);
@@ -283,7 +281,8 @@ namespace TellaRel.Pick.PickSetting
 
             if (!res)
             {
-                MessageHelper.ShowInfo(str);
+                if (str.Length > 0)
+                    MessageHelper.ShowInfo(str);
                 return;
             }
 
