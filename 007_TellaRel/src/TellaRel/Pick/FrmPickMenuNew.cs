@@ -55,6 +55,7 @@ namespace TellaRel.Pick
             AddTile("按单拣货", () => new PickForm(PickTypeEnum.PickBySheet));
             AddTile("采购收货", () => new ReceivingForm());
             AddTile("配送单", () => new DeliveryList { Power = GetFuncPower(DeliveryListFuncId) });
+            AddTile("系统设置", () => new PickSetting.SettingMenu());
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
             networkTimer.Start();
