@@ -41,6 +41,7 @@ namespace TellaRel.Pick
             title.Controls.Add(new Label { Text = "配送中心分拣 — " + User.posBranchName, Dock = DockStyle.Fill, ForeColor = Color.White, Font = new Font("微软雅黑", 18F), TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(16, 0, 0, 0) });
             Controls.Add(tiles);
             Controls.Add(title);
+            AddTile("采购收货单", () => new TellaRel.SheetInfo.Sheet_SupplierDeliveryReceivingInfo());
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
             networkTimer.Start();

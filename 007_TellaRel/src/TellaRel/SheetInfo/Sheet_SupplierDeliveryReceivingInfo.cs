@@ -1,14 +1,11 @@
-using LANVITRO_Controls;
 using PriroVex;
 using CybeLix;
-using PelmeRa_Controls;
 using PelmeRa_Model;
 using TellaRel.App_Code;
 using TellaRel.Pick;
 using TellaRel.Pick.SheetInfo;
 using TellaRel.UserControls;
 using TellaRel.UserControls.SheetInfo;
-using TellaRel.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -138,7 +135,7 @@ namespace TellaRel.SheetInfo
             {
                 this.leftItemList1.ItemInputFormatNum = 3;
                 this.leftItemList1.ItemNumCanInput = true;
-                this.leftItemList1.ItemPriceCanInput = true;
+                this.leftItemList1.ItemPriceCanInput = false;
                 this.leftItemList1.CanDelete = true;
             }
 
