@@ -54,6 +54,7 @@ namespace TellaRel.Pick
             AddTile("按门店拣货", () => new PickForm(PickTypeEnum.PickByBranch));
             AddTile("按单拣货", () => new PickForm(PickTypeEnum.PickBySheet));
             AddTile("采购收货", () => new ReceivingForm());
+            AddTile("采购收货单", () => new TellaRel.SheetInfo.Sheet_SupplierDeliveryReceivingInfo());
             AddTile("配送单", () => new DeliveryList { Power = GetFuncPower(DeliveryListFuncId) });
             AddTile("系统设置", () => new PickSetting.SettingMenu());
             AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
