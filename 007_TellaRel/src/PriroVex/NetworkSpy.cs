@@ -5,19 +5,21 @@ using CybeLix;
 namespace PriroVex
 {
     /// <summary>
-    /// 服务端是否可达："1" 在线，"0" 离线。结果缓存几秒，界面上频繁读取也很快
+    /// 服务端是否可达："1" 在线，"0" 离线。同一地址的结果缓存几秒，界面上频繁读取也很快
     /// </summary>
     public static class NetworkSpy
     {
         private static DateTime _checkedAt = DateTime.MinValue;
         private static string _status = "0";
+        private static string _checkedAddress;
 
         public static string IsWcfServiceAvaliable
         {
             get
             {
-                if ((DateTime.Now - _checkedAt).TotalSeconds > 5)
+                if ((DateTime.Now - _checkedAt).TotalSeconds > 5 || _checkedAddress != ClientGlobal.BaseAddress)
                 {
+                    _checkedAddress = ClientGlobal.BaseAddress;
                     _status = Check() ? "1" : "0";
                     _checkedAt = DateTime.Now;
                 }

@@ -20,6 +20,7 @@ namespace TellaRel.Pick.UserControls
 
         public PickFromPageBorder()
         {
+            titlePanel.Height = 60;
             findBox.Font = new Font("微软雅黑", 18F);
             findBox.HolderFont = new Font("微软雅黑", 12F);
             titlePanel.Controls.Add(findBox);

@@ -9,9 +9,9 @@ namespace TellaRel.UserControls.function
     /// </summary>
     public class pageBorder : UserControl
     {
-        protected readonly Panel titlePanel = new Panel { Dock = DockStyle.Top, Height = 60 };
+        protected readonly Panel titlePanel = new Panel { Dock = DockStyle.Top, Height = 32 };
         private readonly Label titleLabel = new Label { Dock = DockStyle.Left, AutoSize = false, Width = 300, TextAlign = ContentAlignment.MiddleLeft, ForeColor = Color.White, Padding = new Padding(16, 0, 0, 0) };
-        private readonly Label closeLabel = new Label { Dock = DockStyle.Right, Width = 60, Text = "×", TextAlign = ContentAlignment.MiddleCenter, ForeColor = Color.White, Cursor = Cursors.Hand };
+        private readonly Label closeLabel = new Label { Dock = DockStyle.Right, Width = 40, Text = "×", TextAlign = ContentAlignment.MiddleCenter, ForeColor = Color.White, Cursor = Cursors.Hand };
         /// <summary>
         /// 页面内容
         /// </summary>
@@ -24,8 +24,8 @@ namespace TellaRel.UserControls.function
 
         public pageBorder()
         {
-            titleLabel.Font = new Font("微软雅黑", 18F);
-            closeLabel.Font = new Font("微软雅黑", 26F);
+            titleLabel.Font = new Font("微软雅黑", 14F);
+            closeLabel.Font = new Font("微软雅黑", 18F);
             closeLabel.Click += (s, e) => eleClickClose?.Invoke(this, e);
             titlePanel.BackColor = Color.FromArgb(97, 116, 140);
             titlePanel.Controls.Add(closeLabel);
