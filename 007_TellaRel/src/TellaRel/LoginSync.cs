@@ -51,8 +51,12 @@ namespace TellaRel
             start.CheckSqlUpgrade(upgradeWorker);
             BufferList.ResetBufferList();
             Step("检查版本", 25);
-            if (FrmPickMenuNew.isInternet && UpgradeUtil.NeedUpgrade())
-                UpgradeUtil.LaunchUpgradeApp();
+            // The updater is handed this program's path to start it again once it has replaced its files, so the start ends here.
+            if (FrmPickMenuNew.isInternet && UpgradeUtil.NeedUpgrade() && UpgradeUtil.LaunchUpgradeApp())
+            {
+                DialogResult = DialogResult.Abort;
+                return;
+            }
             if (FrmPickMenuNew.isInternet)
                 Sync(false);
             Step("加载本地资源", 80);
@@ -94,6 +98,7 @@ namespace TellaRel
             {
                 try
                 {
+                    ServiceOpertion.UploadPosOpertion(OpertionType.Login, "登录");
                     new SysClient().GetOperLoginInfo(User.posBranchId, User.posBranchName, User.userId, User.userName, User.posId);
                 }
                 catch (Exception ex)

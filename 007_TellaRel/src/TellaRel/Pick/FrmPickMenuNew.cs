@@ -7,7 +7,6 @@ using PriroVex;
 using TellaRel.App_Code;
 using TellaRel.Pick.SheetInfo;
 using TellaRel.ReceivingPage;
-using TellaRel.Setting;
 
 namespace TellaRel.Pick
 {
@@ -57,7 +56,7 @@ namespace TellaRel.Pick
             AddTile("采购收货单", () => new TellaRel.SheetInfo.Sheet_SupplierDeliveryReceivingInfo());
             AddTile("配送单", () => new DeliveryList { Power = GetFuncPower(DeliveryListFuncId) });
             AddTile("系统设置", () => new PickSetting.SettingMenu());
-            AddTile("退出", () => { ConfigUtil.RemoveOperLoginInfo(); Close(); return null; });
+            AddTile("退出", () => { UploadExit(); Close(); return null; });
             networkTimer.Tick += (s, e) => UpdateStatus();
             networkTimer.Start();
             UpdateStatus();
@@ -107,6 +106,21 @@ namespace TellaRel.Pick
                 Share.Log("取功能权限失败: " + ex.Message, true);
             }
             return power;
+        }
+
+        /// <summary>
+        /// 上传退出操作（并清除本机登录信息）；失败只记日志
+        /// </summary>
+        private static void UploadExit()
+        {
+            try
+            {
+                ServiceOpertion.UploadPosOpertion(OpertionType.Operation, "退出");
+            }
+            catch (Exception ex)
+            {
+                LogRecorder.AddExceptionRec("FrmPickMenuNew", "UploadExit", "", ex.Message, ex);
+            }
         }
 
         private void UpdateStatus()

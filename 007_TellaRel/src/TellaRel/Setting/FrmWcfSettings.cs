@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using CybeLix;
 using TellaRel.App_Code;
 
 namespace TellaRel.Setting
@@ -24,8 +25,7 @@ namespace TellaRel.Setting
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(560, 300);
             MaximizeBox = MinimizeBox = false;
-            string address = ConfigUtil.GetApiBaseAddress();
-            txtServer.Text = address.Length > 0 ? address : "http://127.0.0.1:18080";
+            txtServer.Text = ConfigUtil.GetApiBaseAddress();
             txtBranchId.Text = BufferList.GetSysSettingById("Retail_POSBanchId").Value;
             txtStorageId.Text = BufferList.GetSysSettingById("Retail_POSStorageId").Value;
             txtPosId.Text = BufferList.GetSysSettingById("Retail_PosId").Value;
@@ -59,6 +59,8 @@ namespace TellaRel.Setting
                 return;
             }
             ConfigUtil.SetClickNodeAttr("IShopWCFService", txtServer.Text.Trim().TrimEnd('/') + ServicePath);
+            // The address typed here takes effect at once, for the network check and the download that follow.
+            ClientGlobal.BaseAddress = ConfigUtil.GetApiBaseAddress();
             BufferList.UpdateSessting("Retail_POSBanchId", txtBranchId.Text.Trim(), true, "", "", "");
             BufferList.UpdateSessting("Retail_POSStorageId", txtStorageId.Text.Trim(), true, "", "", "");
             BufferList.UpdateSessting("Retail_PosId", txtPosId.Text.Trim().ToUpper(), true, "", "", "");

@@ -100,9 +100,9 @@ namespace TellaRel.UpgradeService
 
         /// <summary>
         /// Looks for the updater under the running assembly's folder and its ancestors, then starts
-        /// it with this client's path as the argument.
+        /// it with this client's path as the argument. True once the updater has started.
         /// </summary>
-        public static void LaunchUpgradeApp()
+        public static bool LaunchUpgradeApp()
         {
             try
             {
@@ -114,6 +114,7 @@ namespace TellaRel.UpgradeService
                 // Spaces become '^' so the path reaches the updater as a single argument.
                 var appPath = Application.ExecutablePath.Replace(' ', '^');
                 Process.Start(upgradeApp, appPath);//启动KMShopPosUpgrade.exe  
+                return true;
 
             }
             catch (Exception ex)
@@ -121,6 +122,7 @@ namespace TellaRel.UpgradeService
                 LogRecorder.AddExceptionRec("UpgradeUtil", "LaunchUpgradeApp", "", "启动升级程序出现异常", ex);
                 Notify.Alert(string.Format("启动升级程序出现异常:{0}",ExceptionAnalyst.Simplify(ex)),"提 示");
             }
+            return false;
         }
 
         /// <summary>

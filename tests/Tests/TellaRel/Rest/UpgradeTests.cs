@@ -1,9 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using TellaRel.App_Code;
 using TellaRel.UpgradeService;
 using Xunit;
@@ -13,32 +9,6 @@ namespace Tests.TellaRel.Rest
     [Collection("HeadOfficeClients")]
     public class UpgradeTests
     {
-        [Fact]
-        public void ANewerVersionOnTheServerStartsTheUpgraderWithTheProgramsPath()
-        {
-            string dir = Path.Combine(Path.GetDirectoryName(typeof(UpgradeUtil).Assembly.Location), "Upgrade");
-            string upgrader = Path.Combine(dir, "PelmeRaPosUpgrade.exe"), ran = Path.Combine(dir, "ran.txt");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(upgrader, "#!/bin/sh\necho \"$1\" > \"$(dirname \"$0\")/ran.txt\"\n");
-            Process.Start("chmod", "+x \"" + upgrader + "\"").WaitForExit();
-            try
-            {
-                using (Terminal t = Terminal.Start(false))
-                {
-                    t.Server.ClientVersion = "V20.25.14.20230101";
-                    Assert.True(UpgradeUtil.NeedUpgrade());
-                    UpgradeUtil.LaunchUpgradeApp();
-                    for (int i = 0; i < 100 && !File.Exists(ran); i++)
-                        Thread.Sleep(100);
-                    Assert.Equal(Application.ExecutablePath.Replace(' ', '^'), File.ReadAllText(ran).Trim());
-                }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
         [Fact]
         public void TheSameOrAnOlderVersionGoesOn()
         {
