@@ -56,19 +56,29 @@ namespace PelmeRa_BLL
         }
 
         /// <summary>
-        /// 商品的另一条码（多条码、小计量单位）。本地库不保存商品的多条码，所以没有：返回 null
+        /// 商品的另一条码（多条码、小计量单位）：条码等于 code 的一条，带单位名称和本机构的价格；没有时为 null
         /// </summary>
         public ItemBarcodeUnit SelectItemBarcodeUnit(string code, string branchId)
         {
-            return null;
+            return SQLiteHelper.ExecuteList<ItemBarcodeUnit>(@"select b.ItemId as Id, b.Barcode, b.BarcodeName, b.UnitId, u.Name as UnitName, b.UnitFactor,
+                b.RetailPrice, b.VipPrice, b.MinRetailPrice, p.BranchPrice from ItemBarcodeUnit b left join Unit u on u.Id=b.UnitId
+                left join ItemBarcodeUnitBranch p on p.BranchId=@BranchId and p.Barcode=b.Barcode where b.Barcode=@Code",
+                "@BranchId", branchId ?? "", "@Code", code ?? "").FirstOrDefault();
         }
 
         /// <summary>
-        /// 按多条码模糊查找的商品；本地库不保存多条码，所以为空
+        /// 多条码包含 input 的商品，每条多条码一个，按该条码的单位、价格和倍数（同 DecodeNormalItem 按多条码取商品）；
+        /// showGrade 为假时不含子商品（等级）
         /// </summary>
         public List<Item> SelectItemListBarcodeUnit(string input, string branchId, string mnemonicCodeFlag, bool showGrade)
         {
-            return new List<Item>();
+            return SQLiteHelper.ExecuteList<Item>(@"select i.Id, i.ParentId, case when trim(ifnull(b.BarcodeName,''))='' then i.ItemName||'('||ifnull(u.Name,'')||')' else b.BarcodeName end as ItemName,
+                b.Barcode as BarCode, b.UnitId, u.Name as UnitName, b.UnitFactor, b.UnitFactor as ItemSize, i.ValuationFlag, b.RetailPrice, b.VipPrice as ViplPrice,
+                b.MinRetailPrice, p.BranchPrice, i.PurchasePrice, i.DeliveryFactor, '0' as POSDiscountFlag, 1 as IsItemBarcodeUnit
+                from ItemBarcodeUnit b join Item i on i.Id=b.ItemId left join Unit u on u.Id=b.UnitId
+                left join ItemBarcodeUnitBranch p on p.BranchId=@BranchId and p.Barcode=b.Barcode
+                where b.Barcode like '%'||@Input||'%'" + (showGrade ? "" : " and ifnull(i.ParentId,'')=''") + " order by i.Id, b.Barcode",
+                "@BranchId", branchId ?? "", "@Input", input ?? "");
         }
     }
 }

@@ -1,24 +1,36 @@
+using System;
+using PelmeRa_DAO;
+
 namespace PelmeRa_BLL
 {
     /// <summary>
-    /// 促销。本地库不保存促销资料，所以商品都没有促销：没有促销日期，也没有秤码特价
+    /// 促销：本地 Promotion 表（同步自总部），每行是一个商品在一个机构的特价，有开始、结束日期，或没有日期（长期特价）
     /// </summary>
     public class PromotionBLL
     {
-        /// <summary>
-        /// 商品是否有促销日期
-        /// </summary>
-        public bool IsExistItemPSDate(string branchId, string itemId)
+        private static string Today
         {
-            return false;
+            get { return DateTime.Today.ToString("yyyy-MM-dd"); }
         }
 
         /// <summary>
-        /// 商品的特价；0 为没有特价（调用处只用大于 0 且低于售价的特价）
+        /// 商品今天在本机构是否有按日期进行的促销
+        /// </summary>
+        public bool IsExistItemPSDate(string branchId, string itemId)
+        {
+            return Convert.ToInt32(SQLiteHelper.ExecuteScalar(@"select count(*) from Promotion where BranchId=@BranchId and ItemId=@ItemId
+                and (BeginDate is not null or EndDate is not null) and ifnull(BeginDate,@Today)<=@Today and ifnull(EndDate,@Today)>=@Today",
+                "@BranchId", branchId ?? "", "@ItemId", itemId ?? "", "@Today", Today)) > 0;
+        }
+
+        /// <summary>
+        /// 商品在本机构的长期特价（没有日期的促销）；0 为没有特价（调用处只用大于 0 且低于售价的特价）
         /// </summary>
         public double GetItemPS(string branchId, string itemId, double retailPrice)
         {
-            return 0;
+            object price = SQLiteHelper.ExecuteScalar(@"select min(SpecialPrice) from Promotion where BranchId=@BranchId and ItemId=@ItemId
+                and BeginDate is null and EndDate is null", "@BranchId", branchId ?? "", "@ItemId", itemId ?? "");
+            return price == null || price == DBNull.Value ? 0 : Convert.ToDouble(price);
         }
     }
 }

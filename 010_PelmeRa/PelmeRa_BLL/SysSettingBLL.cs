@@ -41,7 +41,7 @@ namespace PelmeRa_BLL
             SQLiteHelper.ExecuteNonQuery(@"delete from Operator; delete from Branch; delete from PickBranchItem; delete from Picking; delete from PickingItem;
                 delete from PickingOperator; delete from PurchaseGroup; delete from PurchaseGroupEntry; delete from PurchaseGroupOperator; delete from DeliveryWay;
                 delete from DeliveryWayEntry; delete from DictTable; delete from TareSetting; delete from Unit; delete from Item; delete from ItemCls;
-                delete from FreshNeedReceiveItem; delete from TransType;");
+                delete from FreshNeedReceiveItem; delete from ItemBarcodeUnit; delete from ItemBarcodeUnitBranch; delete from Promotion; delete from TransType;");
             return true;
         }
 

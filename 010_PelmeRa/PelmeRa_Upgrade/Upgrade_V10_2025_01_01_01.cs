@@ -39,7 +39,10 @@ create table if not exists Unit (Id TEXT PRIMARY KEY, Name TEXT, Memo TEXT);
 create table if not exists POSTemplatePic (TemplateId TEXT, Position TEXT, PicWidth TEXT, PicHeight TEXT, FileData BLOB);
 create table if not exists Item (Id TEXT PRIMARY KEY, ItemName TEXT, BarCode TEXT, ScaleCode TEXT, MnemonicCode TEXT, ItemClsId TEXT, UnitId TEXT, ValuationFlag TEXT, FreshFlag TEXT, ItemSize TEXT, ParentId TEXT, RetailPrice REAL, VipPrice REAL, PurchasePrice REAL, DeliveryFactor REAL);
 create table if not exists ItemCls (Id TEXT PRIMARY KEY, Name TEXT, ParentId TEXT, ClsLevel INTEGER);
-create table if not exists FreshNeedReceiveItem (FlowId REAL PRIMARY KEY, SheetId TEXT, BranchId TEXT, ItemId TEXT, Barcode TEXT, PurchaseQty REAL, ReceivingQty REAL, HasReceivingQty REAL, DiffQty REAL, PurchasePrice REAL, SubAmt REAL, SupplierId TEXT, SupplierName TEXT, OperId TEXT, OperName TEXT, TareWeight REAL, PurchaseFactor REAL, OperDate TEXT, ReceivingState TEXT DEFAULT '0');");
+create table if not exists FreshNeedReceiveItem (FlowId REAL PRIMARY KEY, SheetId TEXT, BranchId TEXT, ItemId TEXT, Barcode TEXT, PurchaseQty REAL, ReceivingQty REAL, HasReceivingQty REAL, DiffQty REAL, PurchasePrice REAL, SubAmt REAL, SupplierId TEXT, SupplierName TEXT, OperId TEXT, OperName TEXT, TareWeight REAL, PurchaseFactor REAL, OperDate TEXT, ReceivingState TEXT DEFAULT '0');
+create table if not exists ItemBarcodeUnit (Barcode TEXT PRIMARY KEY, ItemId TEXT, BarcodeName TEXT, UnitId TEXT, UnitFactor REAL, RetailPrice REAL, VipPrice REAL, MinRetailPrice REAL);
+create table if not exists ItemBarcodeUnitBranch (BranchId TEXT, Barcode TEXT, ItemId TEXT, BranchPrice REAL, PRIMARY KEY (BranchId, Barcode));
+create table if not exists Promotion (FlowId REAL PRIMARY KEY, BranchId TEXT, ItemId TEXT, SpecialPrice REAL, BeginDate TEXT, EndDate TEXT);");
         }
     }
 }

@@ -27,6 +27,9 @@ namespace HeadOfficeServer
             Get("/posapi/Item/GetItemEntityList", c => Sync<ItemEntity>(c, "*, Id as ItemId", "Item"));
             Get("/posapi/Item/GetItemClsEntityList", c => Sync<ItemClsEntity>(c, "*, Id as ClsId", "ItemCls"));
             Get("/posapi/Item/GetUnitEntityList", c => Sync<UnitEntity>(c, "*, Id as UnitId", "Unit"));
+            Get("/posapi/Item/GetItemBarcodeUnitEntityList", c => Sync<ItemBarcodeUnitEntity>(c, "*", "ItemBarcodeUnit"));
+            Get("/posapi/Item/GetItemBarcodeUnitBranchEntityList", c => Sync<ItemBarcodeUnitBranchEntity>(c, "*", "ItemBarcodeUnitBranch", null, true));
+            Get("/posapi/Promotion/GetPromotionEntity", c => Sync<PromotionEntity>(c, "*", "Promotion", null, true));
             Get("/posapi/Picking/GetTareSettingEntityList", c => Sync<TareSettingEntity>(c, "*", "TareSetting"));
             Get("/posapi/Picking/GetPickBranchItemEntityList", c => Sync<PickBranchItemEntity>(c, "*", "PickBranchItem"));
             Get("/posapi/Picking/GetFreshNeedReceiveItemEntityList", c => Sync<FreshNeedReceiveItemEntity>(c, "*", "FreshNeedReceiveItem"));
@@ -104,9 +107,11 @@ namespace HeadOfficeServer
                 "@i", c.Q("selectBranchId"), "@n", c.Q("selectBranchName")));
             Get("/posapi/Operator/GetSupplierSalesman", c => (string)Require("Supplier", "coalesce(SalesMan, '')", c.Q("supplierId")));
             Get("/posapi/Sheet/GetSheetNo", c => NextSheetNo(c.Q("sheetType"), c.Q("operBranchId")));
+            // A unit barcode of the item (a carton) costs its factor times the item's price.
             Get("/posapi/Sheet/GetItemPurchasePrice", c =>
             {
-                object price = Store.Scalar(@"select coalesce((select PurchasePrice from ItemSupplier where SupplierId=@s and ItemId=i.Id), i.PurchasePrice, 0) from Item i
+                object price = Store.Scalar(@"select coalesce((select PurchasePrice from ItemSupplier where SupplierId=@s and ItemId=i.Id), i.PurchasePrice, 0)
+                    * coalesce((select UnitFactor from ItemBarcodeUnit where ItemId=i.Id and Barcode=@b and Deleted=0), 1) from Item i
                     where i.Deleted=0 and (i.Id=@i or @i='' and i.Barcode=@b)", "@s", c.Q("supplierId"), "@i", c.Q("itemId"), "@b", c.Q("itemBarcode"));
                 if (price == null)
                     throw new ApiException(30, "no such item: " + c.Q("itemId"));
@@ -176,15 +181,16 @@ namespace HeadOfficeServer
         }
 
         /// <summary>
-        /// The rows of a table stamped after the caller's flowId, oldest first. A deleted row comes
-        /// with Func "D" (only to a caller that has synced before, and only to entities with Func).
+        /// The rows of a table stamped after the caller's flowId, oldest first (byBranch: only those of
+        /// the caller's branchId). A deleted row comes with Func "D" (only to a caller that has synced
+        /// before, and only to entities with Func).
         /// </summary>
-        private SyncListResponse<T> Sync<T>(Call call, string columns, string table, Action<T> details = null)
+        private SyncListResponse<T> Sync<T>(Call call, string columns, string table, Action<T> details = null, bool byBranch = false)
         {
             int flowId = int.Parse(call.Q("flowId"));
             bool hasFunc = typeof(T).GetProperty("Func") != null;
-            DataTable rows = Store.Query(string.Format("select {0} from {1} where Ver>@f and (Deleted=0 or @d=1) order by Ver", columns, table),
-                "@f", flowId, "@d", hasFunc && flowId > 0 ? 1 : 0);
+            DataTable rows = Store.Query(string.Format("select {0} from {1} where Ver>@f and (Deleted=0 or @d=1){2} order by Ver", columns, table, byBranch ? " and BranchId=@b" : ""),
+                "@f", flowId, "@d", hasFunc && flowId > 0 ? 1 : 0, "@b", byBranch ? call.Q("branchId") : "");
             List<T> list = new List<T>();
             foreach (DataRow row in rows.Rows)
             {

@@ -60,6 +60,16 @@ insert into Item(Id, ItemName, Barcode, ScaleCode, MnemonicCode, ItemClsId, Unit
   ('200003', '花生油5L', '6901234500035', '', 'HSY', '0201', '04', '2', '0', '5L', 89.0, 85.0, 68.0),
   ('200004', '矿泉水550ml', '6901234500042', '', 'KQS', '0202', '04', '2', '0', '550ml', 2.0, 1.8, 0.9),
   ('200005', '可乐330ml', '6901234500059', '', 'KL', '0202', '04', '2', '0', '330ml', 3.5, 3.2, 2.1);
+-- Unit barcodes: a carton of 24 of 200004 with its own prices, and the carton's price at branches 001 and 002.
+create table ItemBarcodeUnit(Barcode text primary key, ItemId text, BarcodeName text default '', UnitId text, UnitFactor real, RetailPrice real, VipPrice real,
+  MinRetailPrice real, Ver integer, Deleted integer default 0);
+insert into ItemBarcodeUnit(Barcode, ItemId, UnitId, UnitFactor, RetailPrice, VipPrice, MinRetailPrice) values ('16901234500049', '200004', '05', 24, 45.0, 43.0, 40.0);
+create table ItemBarcodeUnitBranch(BranchId text, Barcode text, ItemId text, BranchPrice real, Ver integer, Deleted integer default 0, primary key(BranchId, Barcode));
+insert into ItemBarcodeUnitBranch(BranchId, Barcode, ItemId, BranchPrice) values ('001', '16901234500049', '200004', 44.0), ('002', '16901234500049', '200004', 46.0);
+-- Special prices at 001: standing (no dates) for 100002 and 100004, and a promotion of 100004 running today.
+create table Promotion(FlowId integer primary key, BranchId text, ItemId text, SpecialPrice real, BeginDate text, EndDate text, Ver integer, Deleted integer default 0);
+insert into Promotion(FlowId, BranchId, ItemId, SpecialPrice, BeginDate, EndDate) values (1, '001', '100002', 4.8, null, null), (2, '001', '100004', 11.8, null, null),
+  (3, '001', '100004', 9.9, date('now', 'localtime', '-1 day'), date('now', 'localtime', '+6 days'));
 create table TareSetting(Id text primary key, Name text, TareWeight real, Ver integer, Deleted integer default 0);
 insert into TareSetting(Id, Name, TareWeight) values ('1', '塑料筐', 0.5), ('2', '泡沫箱', 0.3), ('3', '纸箱', 0.8);
 

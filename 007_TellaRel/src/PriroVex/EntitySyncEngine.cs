@@ -12,7 +12,7 @@ using PriroVex.Service;
 namespace PriroVex
 {
     /// <summary>
-    /// 同步引擎：对每个实体代理，向其 [ApiClientType] 客户端取 Get{Code}EntityList(flowId[, branchId])，
+    /// 同步引擎：对每个实体代理，向其 [ApiClientType] 客户端取 Get{Code}EntityList(flowId[, branchId])（促销是 GetPromotionEntity），
     /// 在一个事务里按代理的命令写入本地表，并在 TransType 表里记下每张表的 MaxFlowId，下次只取变化的行。
     /// </summary>
     public class EntitySyncEngine
@@ -68,7 +68,7 @@ namespace PriroVex
             Stopwatch watch = Stopwatch.StartNew();
 
             object client = Activator.CreateInstance(Attr<ApiClientTypeAttribute>(agentType).ApiClientType);
-            MethodInfo method = client.GetType().GetMethod("Get" + code + "EntityList");
+            MethodInfo method = client.GetType().GetMethod("Get" + code + "EntityList") ?? client.GetType().GetMethod("Get" + code + "Entity");
             object[] args = method.GetParameters().Length == 1 ? new object[] { flowId } : new object[] { flowId, _branchId };
             object response;
             try

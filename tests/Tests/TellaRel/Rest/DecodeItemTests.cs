@@ -108,5 +108,39 @@ namespace Tests.TellaRel.Rest
                 Assert.Equal("", Assert.Throws<ExceptionInfo>(() => new DecodeNormalItem("100002").GetItemInfo(true)).Message);
             }
         }
+
+        [Fact]
+        public void AUnitBarcodeGivesTheItemItsUnitPricesAndBranchPriceAndTheListKeepsTheGradeRule()
+        {
+            using (Terminal.Start())
+            {
+                Item carton = new DecodeNormalItem("16901234500049").GetItemInfo(false);
+                Assert.Equal(new object[] { "200004", "矿泉水550ml(箱)", "05", "箱", "24", 45.0, 43.0, 40.0, 44.0, true },
+                    new object[] { carton.Id, carton.ItemName, carton.UnitId, carton.UnitName, carton.ItemSize, carton.RetailPrice, carton.ViplPrice, carton.MinRetailPrice, carton.BranchPrice, carton.IsItemBarcodeUnit });
+
+                Terminal.Scalar("update ItemBarcodeUnit set BarcodeName='矿泉水整箱'");
+                Terminal.Scalar("insert into Item(Id, ItemName, BarCode, UnitId, ValuationFlag, ParentId, RetailPrice) values('200006', '矿泉水次品', '200006', '04', '2', '200004', 1)");
+                Terminal.Scalar("insert into ItemBarcodeUnit(Barcode, ItemId, UnitId, UnitFactor, RetailPrice) values('16901234500056', '200006', '05', 24, 20)");
+                Item found = new DecodeNormalItem("1690123").GetItemInfo(false, false);
+                Assert.Equal(new object[] { "200004", "16901234500049", "矿泉水整箱", 24.0, 45.0, 44.0 },
+                    new object[] { found.Id, found.BarCode, found.ItemName, found.UnitFactor, found.ItemSellprice, found.BranchPrice });
+            }
+        }
+
+        [Fact]
+        public void OnlyAPromotionRunningTodayAtTheBranchHoldsBackTheStandingSpecialPrice()
+        {
+            using (Terminal.Start())
+            {
+                Set("Fresh_SendScales_SpecialPrice", "1");
+                Func<double> price = () => new Decode13FreshItem("2010004012505").GetItemInfo(false).ItemSellprice;
+                Terminal.Scalar("update Promotion set EndDate=@d where FlowId=3", "@d", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
+                Assert.Equal(11.8, price());
+                Terminal.Scalar("update Promotion set BeginDate=null, EndDate=@d where FlowId=3", "@d", DateTime.Today.ToString("yyyy-MM-dd"));
+                Assert.Equal(12.8, price());
+                Terminal.Scalar("update Promotion set BranchId='002' where FlowId=3");
+                Assert.Equal(11.8, price());
+            }
+        }
     }
 }

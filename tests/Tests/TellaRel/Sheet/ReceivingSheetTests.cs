@@ -6,7 +6,9 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using PelmeRa_BLL;
+using PelmeRa_Model;
 using TellaRel.App_Code;
+using TellaRel.DecodeItem;
 using TellaRel.FuctionForm;
 using TellaRel.Pick;
 using TellaRel.Pick.SheetInfo;
@@ -140,6 +142,41 @@ namespace Tests.TellaRel.Sheet
                 texts = Terminal.AnswerDialogs(DialogResult.OK);
                 Click(page, "btnSupplierId");
                 Assert.Equal(new[] { "已选商品，不允许切换供应商" }, texts);
+                page.Close();
+            }
+        }
+
+        [Fact]
+        public void ACartonBarcodeAddsTheLineAsThatUnitAndPartOfItOffersTheItem()
+        {
+            using (Terminal.Start())
+            using (var page = Open())
+            {
+                Choose(page, "S001");
+                Add(page, "16901234500049");
+                string offered = null;
+                using (WhenShown<selectItem>(f => { offered = string.Join(" ", f.Items.Select(i => i.BarCode)); f.Choose(0); }))
+                    Add(page, "690123450004");
+                Assert.Equal("16901234500049 6901234500042", offered);
+                // The carton: unit 箱 of 24 at its retail price, bought at 24 times the item's purchase price.
+                Assert.Equal(Enumerable.Repeat(new object[] { "200004", "16901234500049", "矿泉水550ml(箱)", "05", 24.0, 45.0, "1", 21.6 }, 2).SelectMany(l => l),
+                    Lines(page).SelectMany(l => new object[] { l.ItemId, l.ItemBarcode, l.ItemName, l.UnitId, l.UnitFactor, l.RetailPrice, l.InputNum, l.PurchasePrice }));
+                page.Close();
+            }
+        }
+
+        [Fact]
+        public void WithScaleSpecialPricesALabelTakesTheStandingSpecialPriceUnlessAPromotionRunsToday()
+        {
+            using (Terminal.Start())
+            using (var page = Open())
+            {
+                BufferList.UpdateSessting("Fresh_SendScales_SpecialPrice", "1", false, "", "", "");
+                var found = new List<Item>();
+                Find<ItemBox>(page, "itemBox1").ItemFound += found.Add;
+                Choose(page, "S001");
+                Add(page, "2010002012505", "2010004012505");
+                Assert.Equal(new[] { 4.8, 6.0, 12.8, 16.0 }, found.SelectMany(i => new[] { i.ItemSellprice, i.ItemAmt }));
                 page.Close();
             }
         }
