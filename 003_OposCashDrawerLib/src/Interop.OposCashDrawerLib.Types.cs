@@ -102,9 +102,13 @@ namespace OposCashDrawerLib
             lock (this)
             {
                 if (m_ConnectionPoint == null)
+                {
                     return;
+                }
                 foreach (_IBPOSCashDrawerSOEvents_SinkHelper sink in m_aEventSinkHelpers)
+                {
                     m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                }
                 Marshal.ReleaseComObject(m_ConnectionPoint);
                 m_ConnectionPoint = null;
                 m_aEventSinkHelpers = null;
@@ -122,9 +126,13 @@ namespace OposCashDrawerLib
             lock (this)
             {
                 if (m_ConnectionPoint == null)
+                {
                     return;
+                }
                 foreach (_IOPOSCashDrawerEvents_SinkHelper sink in m_aEventSinkHelpers)
+                {
                     m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                }
                 Marshal.ReleaseComObject(m_ConnectionPoint);
                 m_ConnectionPoint = null;
                 m_aEventSinkHelpers = null;

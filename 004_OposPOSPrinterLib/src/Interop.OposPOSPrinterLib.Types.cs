@@ -56,25 +56,33 @@ namespace OposPOSPrinterLib
         public void DirectIOEvent(int EventNumber, ref int pData, ref string pString)
         {
             if (m_DirectIOEventDelegate != null)
+            {
                 m_DirectIOEventDelegate(EventNumber, ref pData, ref pString);
+            }
         }
 
         public void ErrorEvent(int ResultCode, int ResultCodeExtended, int ErrorLocus, ref int pErrorResponse)
         {
             if (m_ErrorEventDelegate != null)
+            {
                 m_ErrorEventDelegate(ResultCode, ResultCodeExtended, ErrorLocus, ref pErrorResponse);
+            }
         }
 
         public void OutputCompleteEvent(int OutputID)
         {
             if (m_OutputCompleteEventDelegate != null)
+            {
                 m_OutputCompleteEventDelegate(OutputID);
+            }
         }
 
         public void StatusUpdateEvent(int Data)
         {
             if (m_StatusUpdateEventDelegate != null)
+            {
                 m_StatusUpdateEventDelegate(Data);
+            }
         }
     }
 

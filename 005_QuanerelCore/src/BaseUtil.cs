@@ -44,12 +44,18 @@ namespace Quanerel.Core
         public static int VarToInt(object value, int defaultValue)
         {
             if (IsNull(value))
+            {
                 return defaultValue;
+            }
             if (value is IConvertible && !(value is string))
+            {
                 return (int)Math.Truncate(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+            }
             double d;
             if (double.TryParse(value.ToString().Trim(), NumberStyles.Any, CultureInfo.InvariantCulture, out d))
+            {
                 return (int)Math.Truncate(d);
+            }
             return defaultValue;
         }
 
@@ -59,9 +65,13 @@ namespace Quanerel.Core
         public static double VarToFloat(object value)
         {
             if (IsNull(value))
+            {
                 return 0;
+            }
             if (value is IConvertible && !(value is string))
+            {
                 return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+            }
             string s = value.ToString().Trim();
             return s.Length == 0 ? 0 : double.Parse(s, NumberStyles.Any, CultureInfo.InvariantCulture);
         }
@@ -72,9 +82,13 @@ namespace Quanerel.Core
         public static bool VarToBool(object value)
         {
             if (IsNull(value))
+            {
                 return false;
+            }
             if (value is bool)
+            {
                 return (bool)value;
+            }
             string s = value.ToString().Trim();
             return s == "1" || string.Equals(s, "true", StringComparison.OrdinalIgnoreCase);
         }
@@ -85,9 +99,13 @@ namespace Quanerel.Core
         public static DateTime VarToDate(object value)
         {
             if (IsNull(value))
+            {
                 return DateTime.MinValue;
+            }
             if (value is DateTime)
+            {
                 return (DateTime)value;
+            }
             DateTime d;
             return DateTime.TryParse(value.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.MinValue;
         }

@@ -14,7 +14,9 @@ namespace PelmeRa_BLL
         {
             string file = SQLiteHelper.CreateConnectionString_Base().Substring("Data Source=".Length);
             if (!File.Exists(file))
+            {
                 return true;
+            }
             try
             {
                 return Convert.ToInt32(SQLiteHelper.ExecuteScalar("select count(*) from TransType")) == 0

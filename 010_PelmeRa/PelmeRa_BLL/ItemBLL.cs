@@ -37,7 +37,9 @@ namespace PelmeRa_BLL
                 string[] ids = inItemIds.Split(',').Select(s => s.Trim().Trim('\'')).ToArray();
                 sql += " and i.Id in (" + string.Join(",", ids.Select((s, n) => "@Id" + n)) + ")";
                 for (int n = 0; n < ids.Length; n++)
+                {
                     args.AddRange(new object[] { "@Id" + n, ids[n] });
+                }
             }
             return SQLiteHelper.ExecuteList<Item>(sql + " order by i.Id", args.ToArray());
         }

@@ -53,7 +53,9 @@ namespace PelmeRa_BLL
         {
             List<DeliveryWayItem> ways = SQLiteHelper.ExecuteList<DeliveryWayItem>("select ID, Name from DeliveryWay order by ID");
             foreach (DeliveryWayItem way in ways)
+            {
                 way.DeliveryWayList = SQLiteHelper.ExecuteList<DeliveryWayEntry>("select FlowId, BranchId, Sequence from DeliveryWayEntry where ID=@ID order by Sequence", "@ID", way.ID);
+            }
             return ways;
         }
 
@@ -72,7 +74,9 @@ namespace PelmeRa_BLL
         public void UpdateUpLoad(List<double> flowIds)
         {
             foreach (double flowId in flowIds)
+            {
                 SQLiteHelper.ExecuteNonQuery("update PickBranchItem set UpdateFlag=1 where FlowId=@FlowId", "@FlowId", flowId);
+            }
         }
 
         /// <summary>

@@ -19,7 +19,9 @@ namespace PelmeRa_BLL
             List<PickItemWithBranch> free = candidates.Where(c => !serverTasks.Any(t => t.PickFlowId == c.FlowId)).ToList();
             PickingClient client = new PickingClient();
             if (free.Count > 0)
+            {
                 client.SavePickTask(free.Select(c => new PickTaskRequest { LoginUserId = operId, PickFlowId = c.FlowId, SheetId = c.SheetId, ItemId = c.ItemId, Barcode = c.Barcode, SheetDate = sheetDate, PickState = "0" }).ToList());
+            }
             List<PickTaskRequest> mine = client.SelectBySheetDate(sheetDate)
                 .Where(t => t.LoginUserId == operId && t.PickState == "0" && candidates.Any(c => c.FlowId == t.PickFlowId)).ToList();
             foreach (PickTaskRequest t in mine)

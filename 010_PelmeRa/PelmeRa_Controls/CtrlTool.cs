@@ -11,11 +11,17 @@ namespace PelmeRa_Controls
         public static void SetLableText(Label label, string text)
         {
             if (label == null || label.IsDisposed)
+            {
                 return;
+            }
             if (label.InvokeRequired)
+            {
                 label.BeginInvoke(new Action(() => SetLableText(label, text)));
+            }
             else
+            {
                 label.Text = text;
+            }
         }
     }
 }

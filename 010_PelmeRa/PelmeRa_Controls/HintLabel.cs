@@ -33,7 +33,9 @@ namespace PelmeRa_Controls
         public void Sync(string hint)
         {
             if (hint != null)
+            {
                 Text = hint;
+            }
             Visible = !string.IsNullOrEmpty(Text) && box.TextLength == 0;
         }
 

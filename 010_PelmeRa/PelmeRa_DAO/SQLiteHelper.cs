@@ -31,7 +31,9 @@ namespace PelmeRa_DAO
             string file = BaseDatabaseFile ?? ConfigurationManager.AppSettings["SQLiteDatabase"] ?? "Data\\PelmeRa_POS_Data.db";
             file = file.Replace('\\', Path.DirectorySeparatorChar);
             if (!Path.IsPathRooted(file))
+            {
                 file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file);
+            }
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             ConnectionString_Base = "Data Source=" + file;
             return ConnectionString_Base;
@@ -51,7 +53,9 @@ namespace PelmeRa_DAO
         {
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
             for (int i = 0; i + 1 < namesAndValues.Length; i += 2)
+            {
                 cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1] ?? DBNull.Value);
+            }
             return cmd;
         }
 
@@ -95,11 +99,15 @@ namespace PelmeRa_DAO
                 {
                     PropertyInfo property = typeof(T).GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                     if (property == null || !property.CanWrite || row[column] == DBNull.Value)
+                    {
                         continue;
+                    }
                     Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                     object value = row[column];
                     if (type == typeof(bool) && value is string)
+                    {
                         value = (string)value == "1" || string.Equals((string)value, "true", StringComparison.OrdinalIgnoreCase);
+                    }
                     property.SetValue(item, type.IsEnum ? Enum.ToObject(type, Convert.ToInt32(value)) : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture));
                 }
                 list.Add(item);

@@ -11,6 +11,8 @@ class Program
         log.WriteLog("Example", args.Length > 0 ? string.Join(" ", args) : "hello from the example");
         log.WriteLog(LogManager.LogFile.Trace, "a trace line");
         foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log")))
+        {
             Console.WriteLine(file + ":\n" + File.ReadAllText(file));
+        }
     }
 }

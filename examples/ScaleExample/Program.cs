@@ -23,7 +23,9 @@ class Program
         File.Delete(printFile);
 
         foreach (DataRow row in weightCalculateFactory.GetWeightSacleTypeList().Rows)
+        {
             Console.WriteLine("scale type " + row["ScaleType"] + ": " + row["ScaleName"]);
+        }
         weightCalculateFactory.ScaleInit(Scale, ComParams);
         weightCalculateFactory.Open(Scale);
 
@@ -64,7 +66,9 @@ class Program
     static string Setting(string name, string fallback)
     {
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)))
+        {
             Environment.SetEnvironmentVariable(name, fallback);
+        }
         return Environment.GetEnvironmentVariable(name);
     }
 

@@ -114,7 +114,9 @@ namespace HeadOfficeServer
                     * coalesce((select UnitFactor from ItemBarcodeUnit where ItemId=i.Id and Barcode=@b and Deleted=0), 1) from Item i
                     where i.Deleted=0 and (i.Id=@i or @i='' and i.Barcode=@b)", "@s", c.Q("supplierId"), "@i", c.Q("itemId"), "@b", c.Q("itemBarcode"));
                 if (price == null)
+                {
                     throw new ApiException(30, "no such item: " + c.Q("itemId"));
+                }
                 return Convert.ToDecimal(price);
             });
             Post("/posapi/Sheet/IsExistItemSupplier", c =>
@@ -162,7 +164,9 @@ namespace HeadOfficeServer
         {
             object value = Store.Scalar(string.Format("select {0} from {1} where Id=@id{2}", column, table, Store.Columns(table).Contains("Deleted") ? " and Deleted=0" : ""), "@id", id);
             if (value == null)
+            {
                 throw new ApiException(30, string.Format("no such {0}: {1}", table, id));
+            }
             return value;
         }
 
@@ -170,8 +174,12 @@ namespace HeadOfficeServer
         {
             JObject json = new JObject();
             foreach (DataColumn column in row.Table.Columns)
+            {
                 if (row[column] != DBNull.Value && row[column] != null)
+                {
                     json[column.ColumnName] = JToken.FromObject(row[column]);
+                }
+            }
             return json;
         }
 
@@ -196,10 +204,14 @@ namespace HeadOfficeServer
             {
                 JObject json = Json(row);
                 if (hasFunc)
+                {
                     json["Func"] = Convert.ToInt32(row["Deleted"]) == 1 ? "D" : "U";
+                }
                 T entity = json.ToObject<T>();
                 if (details != null)
+                {
                     details(entity);
+                }
                 list.Add(entity);
             }
             int max = rows.Rows.Count == 0 ? flowId : Convert.ToInt32(rows.Rows[rows.Rows.Count - 1]["Ver"]);
@@ -210,10 +222,14 @@ namespace HeadOfficeServer
         private SavePosResponse SavePos(SavePosRequest r)
         {
             if (Store.Scalar("select 1 from Branch where Id=@b and Deleted=0", "@b", r.BranchId) == null)
+            {
                 return new SavePosResponse { State = 1 };
+            }
             object[] args = { "@b", r.BranchId, "@m", r.LoginIp, "@p", r.POSId, "@n", r.MachineName };
             if (Store.Scalar("select 1 from PosRegister where BranchId=@b and PosId=@p and Mac<>@m", args) != null)
+            {
                 return new SavePosResponse { State = 2 };
+            }
             Store.Execute("delete from PosRegister where BranchId=@b and Mac=@m", args);
             int stored = Store.Execute("insert into PosRegister(BranchId, Mac, PosId, MachineName) values(@b, @m, @p, @n)", args);
             return new SavePosResponse { State = stored == 1 ? 0 : 3, POSId2 = r.POSId };
@@ -240,7 +256,9 @@ namespace HeadOfficeServer
         {
             List<PickEntryEntity> lines = r.SavePickEntity == null ? null : r.SavePickEntity.ListPickEntity;
             if (lines == null)
+            {
                 throw new ApiException(50, "no pick lines");
+            }
             return Store.InTransaction(() =>
             {
                 foreach (PickEntryEntity line in lines)
@@ -248,7 +266,9 @@ namespace HeadOfficeServer
                     if (Store.Execute(@"update PickBranchItem set PickQty=@q, DiffQty=@d, PickState=@s, PickTime=@t, OperId=@o, BoxId=coalesce(@b, BoxId)
                         where FlowId=@f and Deleted=0", "@q", line.PickQty, "@d", line.DiffQty, "@s", line.PickState, "@t", Time(line.PickTime),
                         "@o", string.IsNullOrEmpty(line.OperId) ? r.OperId : line.OperId, "@b", line.BoxId, "@f", line.FlowId) == 0)
+                    {
                         throw new ApiException(30, "no such pick line: " + line.FlowId);
+                    }
                 }
                 return true;
             });
@@ -261,7 +281,9 @@ namespace HeadOfficeServer
         private bool SavePickTask(List<PickTaskRequest> tasks)
         {
             if (tasks == null)
+            {
                 throw new ApiException(50, "no pick tasks");
+            }
             return Store.InTransaction(() => tasks.Count(t => Store.Execute(@"insert into PickTask(LoginUserId, PickFlowId, SheetId, ItemId, Barcode, SheetDate, PickState)
                 select @u, @f, @s, @i, @b, @d, '0' where not exists(select 1 from PickTask where PickFlowId=@f and SheetDate=@d)",
                 "@u", t.LoginUserId, "@f", t.PickFlowId, "@s", t.SheetId, "@i", t.ItemId, "@b", t.Barcode, "@d", t.SheetDate) == 1
@@ -276,7 +298,9 @@ namespace HeadOfficeServer
         {
             FreshNeedReceiveItemEntity e = r.FreshNeedReceiveItem;
             if (e == null)
+            {
                 throw new ApiException(50, "no receiving line");
+            }
             long flowId = (long)e.FlowId;
             if (flowId > 0)
             {
@@ -284,7 +308,9 @@ namespace HeadOfficeServer
                     SupplierId=coalesce(@s, SupplierId), SupplierName=coalesce(@sn, SupplierName), OperId=coalesce(@o, OperId), OperName=coalesce(@on, OperName)
                     where FlowId=@f and Deleted=0", "@r", e.ReceivingQty, "@t", e.TareWeight, "@s", e.SupplierId, "@sn", e.SupplierName,
                     "@o", e.OperId, "@on", e.OperName, "@f", flowId) == 0)
+                {
                     throw new ApiException(30, "no such receiving line: " + flowId);
+                }
             }
             else
             {
@@ -318,10 +344,14 @@ namespace HeadOfficeServer
         {
             ReceivingNote note = r.ReceivingNote;
             if (note == null || string.IsNullOrEmpty(note.Id))
+            {
                 throw new ApiException(50, "the sheet has no number");
+            }
             Require("Supplier", "Id", note.SupplierId);
             if ((string)Store.Scalar("select ApproveFlag from ReceivingNote where Id=@i", "@i", note.Id) == "1")
+            {
                 throw new ApiException(50, "sheet " + note.Id + " is already approved");
+            }
             return Store.InTransaction(() =>
             {
                 Store.Execute("delete from ReceivingNote where Id=@i; delete from ReceivingDetail where SheetId=@i", "@i", note.Id);
@@ -352,8 +382,10 @@ namespace HeadOfficeServer
                 and (@b='' or d.BranchId=@b) and (@date='' or substr(d.OperDate, 1, 10)=@date) and (@a='' or d.ApproveFlag=@a) and (@p='' or d.PickFlag=@p)
                 order by d.SheetId", "@dc", c.Q("DCBranchId"), "@b", c.Q("BranchId"), "@date", c.Q("OperDate"), "@a", c.Q("ApproveFlag"), "@p", c.Q("PickFlag"));
             foreach (DeliveryEntity sheet in sheets)
+            {
                 sheet.Details = Rows<DeliveryEntryEntity>(@"select i.ItemName, e.ActualQty, e.ActualPrice, e.SubAmt from DeliveryDetail e
                     left join Item i on i.Id=e.ItemId where e.SheetId=@s order by e.rowid", "@s", sheet.SheetId);
+            }
             return sheets;
         }
 
@@ -375,16 +407,24 @@ namespace HeadOfficeServer
         private bool ApproveDelivery(Call c)
         {
             if (string.IsNullOrEmpty(c.Authorization))
+            {
                 throw new ApiException(50, "not authorised");
+            }
             JObject body = c.Body as JObject ?? new JObject();
             string id = (string)body["Id"];
             if (!string.Equals(SignHelper.Sign("Id=" + id), (string)body["sign"], StringComparison.OrdinalIgnoreCase))
+            {
                 throw new ApiException(20, "sign check failed");
+            }
             string flag = (string)Store.Scalar("select ApproveFlag from DeliverySheet where SheetId=@s", "@s", id);
             if (flag == null)
+            {
                 throw new ApiException(30, "no such delivery sheet: " + id);
+            }
             if (flag == "1")
+            {
                 throw new ApiException(50, "delivery sheet " + id + " is already approved");
+            }
             return Store.Execute("update DeliverySheet set ApproveFlag='1' where SheetId=@s", "@s", id) == 1;
         }
     }

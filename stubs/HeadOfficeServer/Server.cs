@@ -36,7 +36,9 @@ namespace HeadOfficeServer
         {
             string value;
             if (!Query.TryGetValue(name, out value))
+            {
                 throw new ApiException(50, "missing parameter " + name);
+            }
             return value;
         }
 
@@ -44,7 +46,9 @@ namespace HeadOfficeServer
         {
             T value = Body == null ? default(T) : Body.ToObject<T>();
             if (value == null)
+            {
                 throw new ApiException(50, "missing request body");
+            }
             return value;
         }
     }
@@ -105,10 +109,14 @@ namespace HeadOfficeServer
             {
                 Func<Call, object> handler;
                 if (!routes.TryGetValue(route, out handler))
+                {
                     throw new ApiException(40, "no such endpoint: " + route);
+                }
                 Call call = new Call { Authorization = ctx.Request.Headers["Authorization"] };
                 if (ctx.Request.HttpMethod == "GET")
+                {
                     ReadSignedQuery(path, q < 0 ? "" : raw.Substring(q + 1), call);
+                }
                 else
                 {
                     string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
@@ -141,11 +149,15 @@ namespace HeadOfficeServer
         {
             int at = query.StartsWith("sign=") ? 0 : query.LastIndexOf("&sign=") + 1;
             if (!query.Substring(at).StartsWith("sign="))
+            {
                 throw new ApiException(20, "sign missing");
+            }
             string text = Uri.UnescapeDataString(query.Substring(0, Math.Max(at - 1, 0)));
             bool secret = path.StartsWith("/posapi/Sys/") || path.StartsWith("/posapi/Supplier/");
             if (!string.Equals(SignHelper.Sign((secret ? KeySecret : "") + text), query.Substring(at + 5), StringComparison.OrdinalIgnoreCase))
+            {
                 throw new ApiException(20, "sign check failed");
+            }
             foreach (string pair in text.Split('&').Where(p => p.Length > 0))
             {
                 int eq = pair.IndexOf('=');
@@ -156,10 +168,14 @@ namespace HeadOfficeServer
         public void Dispose()
         {
             if (listener.IsListening)
+            {
                 listener.Stop();
+            }
             listener.Close();
             if (loop != null)
+            {
                 loop.Join(2000);
+            }
             Store.Dispose();
         }
     }

@@ -47,7 +47,9 @@ namespace HeadOfficeServer
         {
             SQLiteCommand cmd = new SQLiteCommand(sql, conn);
             for (int i = 0; i + 1 < namesAndValues.Length; i += 2)
+            {
                 cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1] ?? DBNull.Value);
+            }
             return cmd;
         }
 
@@ -74,7 +76,9 @@ namespace HeadOfficeServer
             {
                 DataTable table = new DataTable("Result");
                 for (int i = 0; i < reader.FieldCount; i++)
+                {
                     table.Columns.Add(reader.GetName(i), typeof(object));
+                }
                 while (reader.Read())
                 {
                     object[] values = new object[reader.FieldCount];

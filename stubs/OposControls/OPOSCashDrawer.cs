@@ -41,10 +41,14 @@ namespace OposCashDrawerLib
         public int OpenDrawer()
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             int openMs;
             if (!int.TryParse(Environment.GetEnvironmentVariable("OPOS_DRAWER_OPEN_MS"), out openMs))
+            {
                 openMs = 1000;
+            }
             _closesAt = DateTime.Now.AddMilliseconds(openMs);
             return Result(OPOS_SUCCESS);
         }
@@ -53,9 +57,13 @@ namespace OposCashDrawerLib
         public int WaitForDrawerClose(int BeepTimeout, int BeepFrequency, int BeepDuration, int BeepDelay)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             while (DrawerOpened)
+            {
                 Thread.Sleep(10);
+            }
             return Result(OPOS_SUCCESS);
         }
     }

@@ -58,7 +58,9 @@ namespace OposPOSPrinterLib
                 if (Ready())
                 {
                     if (value < 1)
+                    {
                         Result(OPOS_E_ILLEGAL);
+                    }
                     else
                     {
                         _recLineChars = value;
@@ -71,7 +73,9 @@ namespace OposPOSPrinterLib
         public int DirectIO(int Command, ref int pData, ref string pString)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             switch (Command)
             {
                 case 1:  // learn the label gap
@@ -84,17 +88,23 @@ namespace OposPOSPrinterLib
                     return LoadLayout(pString);
                 case 5:  // the loaded layout's field ids
                     if (_layoutFields == null)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     pString = string.Join(",", _layoutFields);
                     break;
                 case 19:
                     if (pData != 1 && pData != 2)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     _printerMode = pData;
                     break;
                 case 23:
                     if (pData < 0)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     _reversingDots = pData;
                     break;
                 case 25: // feed past the cutter
@@ -102,7 +112,9 @@ namespace OposPOSPrinterLib
                     break;
                 case 38:
                     if (pData <= 0 || pData > MAX_PAPER_WIDTH_DOTS)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     _paperWidthDots = pData;
                     break;
                 case 40: // hardware information
@@ -114,7 +126,9 @@ namespace OposPOSPrinterLib
                     break;
                 case 49:
                     if (pData < 0)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     _paperType = pData;
                     break;
                 default:
@@ -126,7 +140,9 @@ namespace OposPOSPrinterLib
         private int LoadLayout(string file)
         {
             if (string.IsNullOrEmpty(file) || !File.Exists(file))
+            {
                 return Result(OPOS_E_NOEXIST);
+            }
             XmlDocument layout = new XmlDocument();
             try
             {
@@ -141,7 +157,9 @@ namespace OposPOSPrinterLib
             {
                 int id;
                 if (int.TryParse(element.GetAttribute("id"), out id))
+                {
                     fields.Add(id.ToString());
+                }
             }
             _layoutFields = fields;
             return Result(OPOS_SUCCESS);
@@ -151,7 +169,9 @@ namespace OposPOSPrinterLib
         public int PageModePrint(int Control)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             switch (Control)
             {
                 case 1:
@@ -159,7 +179,9 @@ namespace OposPOSPrinterLib
                     break;
                 case 2:
                     if (_page == null)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     Write(_page + "-- end of page --\n");
                     _page = null;
                     break;
@@ -175,9 +197,13 @@ namespace OposPOSPrinterLib
         public int CutPaper(int Percentage)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             if (Percentage < 0 || Percentage > 100)
+            {
                 return Result(OPOS_E_ILLEGAL);
+            }
             Output("-- cut --\n");
             return Result(OPOS_SUCCESS);
         }
@@ -185,19 +211,27 @@ namespace OposPOSPrinterLib
         public int PrintNormal(int Station, string Data)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             string text = Data.StartsWith("^[") ? Field(Data) : Render(Data);
             if (text.Length > 0)
+            {
                 Output(text.EndsWith("\n") ? text : text + "\n");
+            }
             return Result(OPOS_SUCCESS);
         }
 
         public int PrintBitmap(int Station, string FileName, int Width, int Alignment)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             if (!File.Exists(FileName))
+            {
                 return Result(OPOS_E_NOEXIST);
+            }
             string alignment = Alignment == -1 ? "left" : Alignment == -2 ? "center" : Alignment == -3 ? "right" : Alignment.ToString();
             Output("[bitmap " + Path.GetFileName(FileName) + " " + alignment + "]\n");
             return Result(OPOS_SUCCESS);
@@ -206,11 +240,17 @@ namespace OposPOSPrinterLib
         public int SetBitmap(int BitmapNumber, int Station, string FileName, int Width, int Alignment)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             if (BitmapNumber < 1 || BitmapNumber >= _bitmaps.Length)
+            {
                 return Result(OPOS_E_ILLEGAL);
+            }
             if (!File.Exists(FileName))
+            {
                 return Result(OPOS_E_NOEXIST);
+            }
             _bitmaps[BitmapNumber] = FileName;
             return Result(OPOS_SUCCESS);
         }
@@ -220,10 +260,14 @@ namespace OposPOSPrinterLib
         {
             int end = data.IndexOf(';');
             if (end < 0)
+            {
                 return Render(data);
+            }
             string value = data.Substring(end + 1);
             if (value.StartsWith(" "))
+            {
                 value = value.Substring(1);
+            }
             return "field " + data.Substring(2, end - 2) + ": " + Render(value);
         }
 
@@ -234,11 +278,15 @@ namespace OposPOSPrinterLib
             while (i < data.Length)
             {
                 if (data[i] == ESC && i + 1 < data.Length && data[i + 1] == '|')
+                {
                     i = Escape(data, i + 2, text);
+                }
                 else
                 {
                     if (data[i] != '\r')
+                    {
                         text.Append(data[i]);
+                    }
                     i++;
                 }
             }
@@ -256,7 +304,9 @@ namespace OposPOSPrinterLib
             {
                 int start = ++i;
                 while (i < data.Length && char.IsDigit(data[i]))
+                {
                     i++;
+                }
                 int count;
                 int.TryParse(data.Substring(start, i - start), out count);
                 int end = Math.Min(data.Length, i + 1 + count);
@@ -270,12 +320,18 @@ namespace OposPOSPrinterLib
             }
             int paramStart = i;
             while (i < data.Length && !char.IsUpper(data[i]))
+            {
                 i++;
+            }
             if (i >= data.Length)
+            {
                 return data.Length;
+            }
             string param = data.Substring(paramStart, i - paramStart);
             if (data[i] == 'P')
+            {
                 text.Append("-- cut --\n");
+            }
             else if (data[i] == 'B')
             {
                 int slot;
@@ -288,9 +344,13 @@ namespace OposPOSPrinterLib
         private void Output(string text)
         {
             if (_page != null)
+            {
                 _page.Append(text);
+            }
             else
+            {
                 Write(text);
+            }
         }
 
         private static void Write(string text)

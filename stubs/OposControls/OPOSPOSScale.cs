@@ -37,7 +37,9 @@ namespace OposPOSScaleLib
         public int DirectIO(int Command, ref int pData, ref string pString)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             bool stable;
             double gross = Gross(out stable);
             switch (Command)
@@ -50,7 +52,9 @@ namespace OposPOSScaleLib
                 case 18: // price calculation mode: 0 self service, 1 price labelling, 2 operator
                     int mode;
                     if (!int.TryParse(pString, out mode) || mode < 0 || mode > 2)
+                    {
                         return Result(OPOS_E_ILLEGAL);
+                    }
                     _priceCalculationMode = mode;
                     break;
                 case 800: // status: "state|unit|tare|net weight"
@@ -58,9 +62,13 @@ namespace OposPOSScaleLib
                     pString = string.Format(CultureInfo.InvariantCulture, "{0}|{1}|{2:0.000}|{3:0.000}",
                         state, WEIGHT_UNIT_KILOGRAM, _tareKg, gross - _tareKg);
                     if (gross > CAPACITY_KG)
+                    {
                         return Result(OPOS_E_EXTENDED, WEIGHT_OVERFLOW);
+                    }
                     if (gross < 0)
+                    {
                         return Result(OPOS_E_EXTENDED, WEIGHT_UNDERFLOW);
+                    }
                     break;
                 default:
                     return Result(OPOS_E_ILLEGAL);
@@ -72,7 +80,9 @@ namespace OposPOSScaleLib
         public int ZeroScale()
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             bool stable;
             _zeroKg += Gross(out stable);
             return Result(OPOS_SUCCESS);

@@ -50,9 +50,13 @@ namespace OposControls
         public int Open(string DeviceName)
         {
             if (_deviceName != null)
+            {
                 return Result(OPOS_E_ILLEGAL);
+            }
             if (string.IsNullOrEmpty(DeviceName))
+            {
                 return Result(OPOS_E_NOEXIST);
+            }
             _deviceName = DeviceName;
             return Result(OPOS_SUCCESS);
         }
@@ -60,7 +64,9 @@ namespace OposControls
         public int ClaimDevice(int Timeout)
         {
             if (_deviceName == null)
+            {
                 return Result(OPOS_E_CLOSED);
+            }
             _claimed = true;
             return Result(OPOS_SUCCESS);
         }
@@ -71,9 +77,13 @@ namespace OposControls
             set
             {
                 if (_deviceName == null)
+                {
                     Result(OPOS_E_CLOSED);
+                }
                 else if (!_claimed)
+                {
                     Result(OPOS_E_NOTCLAIMED);
+                }
                 else
                 {
                     _enabled = value;
@@ -85,9 +95,13 @@ namespace OposControls
         public int ReleaseDevice()
         {
             if (_deviceName == null)
+            {
                 return Result(OPOS_E_CLOSED);
+            }
             if (!_claimed)
+            {
                 return Result(OPOS_E_NOTCLAIMED);
+            }
             _claimed = _enabled = false;
             return Result(OPOS_SUCCESS);
         }
@@ -95,7 +109,9 @@ namespace OposControls
         public int Close()
         {
             if (_deviceName == null)
+            {
                 return Result(OPOS_E_CLOSED);
+            }
             _deviceName = null;
             _claimed = _enabled = false;
             return Result(OPOS_SUCCESS);
@@ -104,7 +120,9 @@ namespace OposControls
         public int CheckHealth(int Level)
         {
             if (!Ready())
+            {
                 return ResultCode;
+            }
             return Result(Level >= 1 && Level <= 3 ? OPOS_SUCCESS : OPOS_E_ILLEGAL);
         }
 
@@ -112,13 +130,21 @@ namespace OposControls
         protected bool Ready()
         {
             if (_deviceName == null)
+            {
                 Result(OPOS_E_CLOSED);
+            }
             else if (!_claimed)
+            {
                 Result(OPOS_E_NOTCLAIMED);
+            }
             else if (!_enabled)
+            {
                 Result(OPOS_E_DISABLED);
+            }
             else
+            {
                 return true;
+            }
             return false;
         }
 

@@ -165,17 +165,6 @@ namespace PriroVex
         public abstract string PrimaryKeyDbCode { get; }
 
         /// <summary>
-        /// 在本地库连接上建一条命令，参数按 "@名称", 值 成对给出
-        /// </summary>
-        protected IDbCommand NewCommand(string sql, params object[] namesAndValues)
-        {
-            System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(sql, PosDataConn as System.Data.SQLite.SQLiteConnection);
-            for (int i = 0; i + 1 < namesAndValues.Length; i += 2)
-                cmd.Parameters.AddWithValue((string)namesAndValues[i], namesAndValues[i + 1]);
-            return cmd;
-        }
-
-        /// <summary>
         /// 一张表同步完成后的附加动作
         /// </summary>
         public virtual void ExecAdditionAction()

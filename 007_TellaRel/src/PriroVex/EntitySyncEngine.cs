@@ -54,7 +54,9 @@ namespace PriroVex
             if (_notify != null) _notify.OnStartSync();
             int count = 0;
             foreach (Type agentType in AgentTypes)
+            {
                 count += Sync(agentType, fullReload);
+            }
             if (_notify != null) _notify.OnSyncCompleted();
             return count;
         }
@@ -105,10 +107,14 @@ namespace PriroVex
                             staged = true;
                         }
                         else
+                        {
                             Exec(last.DeleteCommand);
+                        }
                     }
                     else
+                    {
                         Save(last, Attr<ContainDetailsAttribute>(agentType).ContainDetails);
+                    }
                 }
                 if (staged)
                 {
@@ -119,7 +125,9 @@ namespace PriroVex
                 tx.Commit();
             }
             if (last != null)
+            {
                 last.ExecAdditionAction();
+            }
             AddTransLog(code, start, rows.Count, watch.Elapsed.TotalSeconds);
             if (_notify != null) _notify.NotifyUI(string.Format("{0}: {1}", last == null ? code : last.Name, rows.Count));
             return rows.Count;
@@ -140,19 +148,27 @@ namespace PriroVex
             if (!containDetails && agent.UpdateCommand != null)
             {
                 if (agent.UpdateCommand.ExecuteNonQuery() > 0)
+                {
                     return;
+                }
             }
             else
+            {
                 Exec(agent.DeleteCommand);
+            }
             Exec(agent.InsertCommand);
             foreach (IDbCommand cmd in agent.InsertDetailsCommands)
+            {
                 Exec(cmd);
+            }
         }
 
         private static void Exec(IDbCommand cmd)
         {
             if (cmd != null)
+            {
                 cmd.ExecuteNonQuery();
+            }
         }
 
         public int GetMaxFlowId(string code)

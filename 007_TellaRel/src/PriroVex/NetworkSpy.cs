@@ -31,7 +31,9 @@ namespace PriroVex
         {
             Uri uri;
             if (!Uri.TryCreate(ClientGlobal.BaseAddress ?? "", UriKind.Absolute, out uri))
+            {
                 return false;
+            }
             try
             {
                 using (TcpClient client = new TcpClient())

@@ -58,7 +58,9 @@ namespace TellaRel
                 return;
             }
             if (FrmPickMenuNew.isInternet)
+            {
                 Sync(false);
+            }
             Step("加载本地资源", 80);
             start.LoadlocalhostResources();
             Step("初始化电子秤", 85);

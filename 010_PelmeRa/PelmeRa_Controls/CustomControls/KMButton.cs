@@ -41,7 +41,9 @@ namespace PelmeRa_Controls.CustomControls
             scaled = image == null || imageSize.Width <= 0 || imageSize.Height <= 0 ? null : new Bitmap(image, imageSize);
             base.Image = scaled ?? image;
             if (old != null)
+            {
                 old.Dispose();
+            }
         }
 
         private void UpdateRegion()
@@ -64,7 +66,9 @@ namespace PelmeRa_Controls.CustomControls
         protected override void Dispose(bool disposing)
         {
             if (disposing && scaled != null)
+            {
                 scaled.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

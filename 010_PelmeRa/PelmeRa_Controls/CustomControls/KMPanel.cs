@@ -38,15 +38,19 @@ namespace PelmeRa_Controls.CustomControls
         {
             base.OnPaintBackground(e);
             if (fillStyle == FillStyle.Gradient && !fillColorStart.IsEmpty && !fillColorEnd.IsEmpty && Width > 0 && Height > 0)
+            {
                 using (LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle, fillColorStart, fillColorEnd, fillMode))
                     e.Graphics.FillRectangle(brush, ClientRectangle);
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             if (!string.IsNullOrEmpty(title))
+            {
                 TextRenderer.DrawText(e.Graphics, title, Font, new Point(4, 4), ForeColor);
+            }
             if (showBorder || highLight)
             {
                 Color color = borderColor.IsEmpty ? Color.Gray : borderColor;

@@ -54,7 +54,9 @@ namespace Tests.BririTec
         public void InstallWritesNothingWithoutAThreePartMsiName(string msiName)
         {
             if (msiName != null)
+            {
                 File.WriteAllText(Path.Combine(dir, msiName), "");
+            }
             Install();
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(KeyPath))
                 Assert.Null(key);
@@ -73,7 +75,9 @@ namespace Tests.BririTec
             Install().Commit(new Hashtable());
 
             for (int i = 0; i < 50 && !File.Exists(marker); i++)
+            {
                 Thread.Sleep(100);
+            }
             Assert.True(File.Exists(marker));
         }
     }

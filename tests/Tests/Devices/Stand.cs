@@ -61,9 +61,13 @@ namespace Tests.Devices
         public static IDisposable OnDisk(string path)
         {
             if (path == Bizerba)
+            {
                 mkdir(path, Convert.ToInt32("755", 8));
+            }
             else
+            {
                 close(creat(path, Convert.ToInt32("644", 8)));
+            }
             return new Flag(path);
         }
 
@@ -79,9 +83,13 @@ namespace Tests.Devices
             public void Dispose()
             {
                 if (_path == Bizerba)
+                {
                     rmdir(_path);
+                }
                 else
+                {
                     unlink(_path);
+                }
             }
         }
     }

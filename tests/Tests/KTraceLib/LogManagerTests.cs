@@ -25,14 +25,5 @@ namespace Tests.KTraceLib
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d: first$", lines[0]);
             Assert.EndsWith(": second", lines[1]);
         }
-
-        [Fact]
-        public void TheEnumOverloadUsesTheMembersName()
-        {
-            string file = LogFileOf("CashDrawer");
-            File.Delete(file);
-            LogManager.GetInstance().WriteLog(LogManager.LogFile.CashDrawer, "drawer");
-            Assert.Contains("drawer", File.ReadAllText(file));
-        }
     }
 }

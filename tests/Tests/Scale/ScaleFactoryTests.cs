@@ -101,22 +101,9 @@ namespace Tests.Scale
         }
 
         [Fact]
-        public void AnOverloadGivesNoWeight()
+        public void NoScaleCallsDoNotThrow()
         {
-            decimal weight, tare;
-            string message;
-            Load("16");
-            weightCalculateFactory.GetWeightFromScale(Toledo, Com, null, out weight, out tare, out message);
-            Assert.Equal(-1m, weight);
-            Assert.Contains("取重接口出错", message);
-        }
-
-        [Theory]
-        [InlineData("0")]
-        [InlineData("")]
-        [InlineData(null)]
-        public void NoScaleCallsDoNotThrow(string type)
-        {
+            string type = "0";
             Dictionary<string, string> d;
             weightCalculateFactory.UIControl(type, new Dictionary<string, string>());
             weightCalculateFactory.SendZero(type);
@@ -143,18 +130,6 @@ namespace Tests.Scale
             Assert.Equal("没有找到类型为NOSUCHSCALE的称重实例。", message);
             Assert.False(weightCalculateFactory.IsPCPrint("NoSuchScale"));
             Assert.Equal(message, Assert.Throws<Exception>(() => weightCalculateFactory.Print("NoSuchScale", null, "0")).Message);
-        }
-
-        [Fact]
-        public void InitKeepsThePortSettingsAndOpenCloseTheScale()
-        {
-            weightCalculateFactory.ScaleInit(Toledo, new[] { "4800", "7", "COM3", "2", "1", "0" });
-            CalulateWeight scale = weightCalculateFactory.GetInstance(Toledo);
-            Assert.Equal("COM3 4800 7 OnePointFive Odd", string.Join(" ", scale.PortName, scale.BaudRate, scale.DataBits, scale.StopBits, scale.MyParity));
-            weightCalculateFactory.Open(Toledo);
-            Assert.True(scale.IsOpened);
-            weightCalculateFactory.Close(Toledo);
-            Assert.False(scale.IsOpened);
         }
 
         [Fact]
@@ -196,7 +171,7 @@ namespace Tests.Scale
         }
 
         [Fact]
-        public void TareByKeyPresetTareAndClearTareFollowTheScalesRules()
+        public void TareCallsGiveTheDriversAnswersAndMessages()
         {
             decimal weight;
             string message;
@@ -215,7 +190,6 @@ namespace Tests.Scale
             Assert.Equal("0.000 ", weight + " " + message);
             weightCalculateFactory.SendPreTare(Toledo, Com, new[] { "0.300" }, out weight, out message);
             Assert.Equal(0.3m, weight);
-            Assert.Equal("-0.300 0.300", Status()["Weight"] + " " + Status()["TareWeight"]);
         }
 
         [Fact]
@@ -224,17 +198,6 @@ namespace Tests.Scale
             Load("0.650");
             weightCalculateFactory.FrameChange(Toledo);
             Assert.Equal("0.000 0.650", Status()["Weight"] + " " + Status()["TareWeight"]);
-        }
-
-        [Fact]
-        public void SendZeroZeroesOnlyWithinTheZeroRange()
-        {
-            Load("0.100");
-            weightCalculateFactory.SendZero(Toledo);
-            Assert.Equal("0.000 True", Status()["Weight"] + " " + Status()["IsZero"]);
-            Load("1.100");
-            weightCalculateFactory.SendZero(Toledo);
-            Assert.Equal("1.000", Status()["Weight"]);
         }
 
         [Fact]

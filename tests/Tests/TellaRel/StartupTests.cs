@@ -46,7 +46,9 @@ namespace Tests.TellaRel
                     }
                     FrmWcfSettings dialog = Application.OpenForms.OfType<FrmWcfSettings>().FirstOrDefault();
                     if (dialog == null || !dialog.Visible)
+                    {
                         return;
+                    }
                     TextBox[] boxes = dialog.Controls.OfType<TextBox>().ToArray();
                     Assert.Equal("http://127.0.0.1:1", boxes[0].Text);
                     boxes[0].Text = t.Server.BaseAddress;
@@ -78,7 +80,9 @@ namespace Tests.TellaRel
                 t.Server.ClientVersion = "V20.25.14.20230101";
                 Assert.Equal(DialogResult.Abort, form.ShowDialog());
                 for (int i = 0; i < 100 && !File.Exists(log); i++)
+                {
                     Thread.Sleep(100);
+                }
                 Assert.EndsWith(" " + Application.ExecutablePath.Replace(' ', '^'), File.ReadAllText(log).Trim());
             }
         }

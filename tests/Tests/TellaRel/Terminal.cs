@@ -83,14 +83,38 @@ namespace Tests.TellaRel
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Controls.OfType<Label>().Any());
                 if (dialog == null || queue.Count == 0)
+                {
                     return;
+                }
                 texts.Add(dialog.Controls.OfType<Label>().First().Text);
                 dialog.DialogResult = queue.Dequeue();
                 if (queue.Count == 0)
+                {
                     timer.Stop();
+                }
             };
             timer.Start();
             return texts;
+        }
+
+        /// <summary>
+        /// Runs act once on the first visible form of type T, when the code under test shows it.
+        /// </summary>
+        public static Timer WhenShown<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                act(form);
+            };
+            timer.Start();
+            return timer;
         }
 
         public void Dispose()

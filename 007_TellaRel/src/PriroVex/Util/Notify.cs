@@ -19,7 +19,9 @@ namespace PriroVex.Util
         public static string Simplify(Exception ex)
         {
             while (ex.InnerException != null)
+            {
                 ex = ex.InnerException;
+            }
             return ex.Message;
         }
     }

@@ -25,7 +25,9 @@ namespace TellaRel.App_Code
         public static SysSetting GetSysSettingById(string id)
         {
             if (_settings == null)
+            {
                 _settings = new SysSettingBLL().GetList().GroupBy(s => s.Id).ToDictionary(g => g.Key, g => g.First());
+            }
             SysSetting setting;
             return _settings.TryGetValue(id, out setting) ? setting : new SysSetting { Id = id, Name = "", Value = "", ModifiableFlag = "", Description = "" };
         }
@@ -46,7 +48,9 @@ namespace TellaRel.App_Code
         {
             SysSetting setting = new SysSetting { Id = id, Value = value, Name = name, ModifiableFlag = modifiableFlag, Description = description };
             if (saveToDb)
+            {
                 new SysSettingBLL().AddSysSetting(setting);
+            }
             GetSysSettingById(id);
             _settings[id] = setting;
         }
@@ -92,7 +96,9 @@ namespace TellaRel.App_Code
             get
             {
                 if (_tareSettingList == null)
+                {
                     LoadTareSettingList();
+                }
                 return _tareSettingList;
             }
         }

@@ -51,7 +51,9 @@ namespace TellaRel.Authorization
                 {
                     string value = Convert.ToString(o[property]).Trim();
                     if (value != "")
+                    {
                         return value;
+                    }
                 }
             return "";
         }

@@ -68,7 +68,9 @@ namespace TellaRel.DecodeItem
                 ? itemBLL.SelectItemListBarcodeUnit(input, User.posBranchId, MnemonicCodeFlag, IsShowGrade) : new List<Item>();
             List<string> ids = itemBLL.SelectItemList(input, MnemonicCodeFlag, IsShowGrade, true).ToList();
             if (ids.Count > 0)
+            {
                 items.AddRange(itemBLL.SelectItem(User.posBranchId, "", "", true, "", string.Join(",", ids.Select(id => "'" + id + "'")), false, false));
+            }
             Fill(items);
         }
 
@@ -76,9 +78,13 @@ namespace TellaRel.DecodeItem
         {
             listItems.Items.Clear();
             foreach (Item i in items)
+            {
                 listItems.Items.Add(new ListViewItem(new[] { i.Id, i.BarCode, i.ItemName, i.UnitName, i.RetailPrice.ToString("0.00") }) { Tag = i });
+            }
             if (listItems.Items.Count > 0)
+            {
                 listItems.Items[0].Selected = true;
+            }
         }
 
         /// <summary>

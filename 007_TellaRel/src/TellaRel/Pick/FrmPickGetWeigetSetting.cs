@@ -18,7 +18,9 @@ namespace TellaRel.Pick
             Text = "硬件设置";
             List<string> types = new List<string>();
             foreach (DataRow row in weightCalculateFactory.GetWeightSacleTypeList().Rows)
+            {
                 types.AddRange(new[] { row["ScaleType"].ToString(), row["ScaleName"].ToString() });
+            }
             Header(0, 0, "电子秤");
             Field("Retail_WeighScale_Type", 0, 1, "秤类型", Choice(types.ToArray())).Width = 420;
             Field("Retail_weighScale_Port", 0, 2, "端口", Editable(Enumerable.Range(1, 8).Select(i => "COM" + i).ToArray()));

@@ -104,7 +104,9 @@ namespace TellaRel.Pick
         internal void ShowDetails(int row)
         {
             if (row < 0 || row >= Rows.Count)
+            {
                 return;
+            }
             string key = lines.Select(KeyOf).Distinct().ElementAt(row);
             List<PickBranchItem> group = lines.Where(l => KeyOf(l) == key).ToList();
             using (Form details = pickType == PickTypeEnum.PickByItem ? (Form)new PickBranchDetails(group, pickType, dateId) : new PickItemDetails(group, pickType, dateId))

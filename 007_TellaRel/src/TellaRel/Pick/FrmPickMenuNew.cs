@@ -73,10 +73,14 @@ namespace TellaRel.Pick
                 Form form = open();
                 // Without a window manager (Xvfb) nothing maximizes the form, so it gets the working area itself.
                 if (form != null && form.WindowState == FormWindowState.Maximized)
+                {
                     form.Bounds = Screen.PrimaryScreen.WorkingArea;
+                }
                 if (form != null)
+                {
                     using (form)
                         form.ShowDialog(this);
+                }
                 UpdateStatus();
             };
             tiles.Controls.Add(tile);
@@ -89,7 +93,9 @@ namespace TellaRel.Pick
         {
             FuncPower power = new FuncPower();
             if (!isInternet)
+            {
                 return power;
+            }
             try
             {
                 DataTable table = new SysClient().GetFunPower(funcId, User.oper.Id);

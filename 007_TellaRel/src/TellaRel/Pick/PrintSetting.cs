@@ -71,7 +71,9 @@ namespace TellaRel.Pick
         {
             string message = "";
             if (SaveSetting(ref message))
+            {
                 return true;
+            }
             MessageHelper.ShowInfo(message);
             return false;
         }

@@ -32,7 +32,9 @@ namespace TellaRel.Pick
             save.Click += (s, e) =>
             {
                 if (!SaveAlone())
+                {
                     return;
+                }
                 MessageHelper.ShowInfo("保存成功");
                 DialogResult = DialogResult.OK;
                 Close();
@@ -81,7 +83,9 @@ namespace TellaRel.Pick
         {
             List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
             for (int i = 0; i + 1 < valuesAndTexts.Length; i += 2)
+            {
                 list.Add(new KeyValuePair<string, string>(valuesAndTexts[i], valuesAndTexts[i + 1]));
+            }
             return new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Tag = list, ValueMember = "Key", DisplayMember = "Value" };
         }
 
@@ -103,10 +107,14 @@ namespace TellaRel.Pick
             Control control = fields[id];
             CheckBox check = control as CheckBox;
             if (check != null)
+            {
                 return check.Checked ? "1" : "0";
+            }
             ComboBox box = control as ComboBox;
             if (box != null && box.DropDownStyle == ComboBoxStyle.DropDownList)
+            {
                 return Convert.ToString(box.SelectedValue);
+            }
             return control.Text.Trim();
         }
 
@@ -116,7 +124,9 @@ namespace TellaRel.Pick
         protected void WriteAll()
         {
             foreach (string id in fields.Keys)
+            {
                 BufferList.UpdateSessting(id, Value(id), true, "", "", "");
+            }
         }
 
         protected override void OnLoad(EventArgs e)
@@ -129,20 +139,28 @@ namespace TellaRel.Pick
                 ComboBox box = field.Value as ComboBox;
                 NumericUpDown number = field.Value as NumericUpDown;
                 if (check != null)
+                {
                     check.Checked = value == "1";
+                }
                 else if (box != null && box.Tag is List<KeyValuePair<string, string>>)
                 {
                     // 本机已有而列表里没有的值（如已删除的打印机）照样列出，不被悄悄换掉
                     List<KeyValuePair<string, string>> list = (List<KeyValuePair<string, string>>)box.Tag;
                     if (value != "" && !list.Any(x => x.Key == value))
+                    {
                         list.Add(new KeyValuePair<string, string>(value, value));
+                    }
                     box.DataSource = list;
                     box.SelectedValue = value == "" ? list[0].Key : value;
                 }
                 else if (number != null)
+                {
                     number.Value = Math.Min(number.Maximum, Math.Max(number.Minimum, Quanerel.Core.BaseUtil.VarToInt(value, (int)number.Value)));
+                }
                 else
+                {
                     field.Value.Text = value == "" && box != null && box.Items.Count > 0 ? box.Items[0].ToString() : value;
+                }
             }
             base.OnLoad(e);
         }

@@ -27,7 +27,9 @@ namespace TellaRel.ReceivingPage
         protected override void OKBtn_Click(object sender, EventArgs e)
         {
             if (infoControl.OnValidate())
+            {
                 base.OKBtn_Click(sender, e);
+            }
         }
     }
 }

@@ -35,7 +35,9 @@ namespace TellaRel.ReceivingPage
         private void Tile_ClickEnent(object sender, SelectModel model)
         {
             if (ResultModel != null)
+            {
                 ResultModel.IsSelect = false;
+            }
             model.IsSelect = true;
             ResultModel = model;
             listPanel.Invalidate(true);
@@ -44,9 +46,13 @@ namespace TellaRel.ReceivingPage
         protected override void OKBtn_Click(object sender, EventArgs e)
         {
             if (ResultModel == null)
+            {
                 CancelBtn_Click(sender, e);
+            }
             else
+            {
                 base.OKBtn_Click(sender, e);
+            }
         }
     }
 }

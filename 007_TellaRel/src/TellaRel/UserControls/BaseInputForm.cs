@@ -53,20 +53,26 @@ namespace TellaRel.UserControls
         {
             base.OnShown(e);
             if (Owner != null)
+            {
                 Owner.FormClosing += Owner_FormClosing;
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (Owner != null)
+            {
                 Owner.FormClosing -= Owner_FormClosing;
+            }
             base.OnFormClosed(e);
         }
 
         private void Owner_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!IsDisposed && Visible)
+            {
                 CloseForm();
+            }
         }
     }
 }

@@ -13,7 +13,9 @@ namespace TellaRel.UserControls
         {
             Show(text, "提 示", false, false, DialogResult.OK);
             if (focusAfter != null && !focusAfter.IsDisposed)
+            {
                 focusAfter.Focus();
+            }
         }
 
         public static void ShowError(string text)
@@ -51,7 +53,9 @@ namespace TellaRel.UserControls
         {
             Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null;
             if (owner != null && owner.InvokeRequired)
+            {
                 return (DialogResult)owner.Invoke(new Func<DialogResult>(() => Show(text, caption, yesNo, mini, escResult)));
+            }
 
             using (Form form = new Form())
             {
@@ -72,16 +76,24 @@ namespace TellaRel.UserControls
                     buttons.Controls.Add(NewButton("否", DialogResult.No));
                     buttons.Controls.Add(NewButton("是", DialogResult.Yes));
                     if (mini)
+                    {
                         buttons.Controls.Add(NewButton("最小化", DialogResult.Ignore));
+                    }
                 }
                 else
+                {
                     buttons.Controls.Add(NewButton("确 定", DialogResult.OK));
+                }
                 form.AcceptButton = (IButtonControl)buttons.Controls[buttons.Controls.Count - 1];
                 if (escResult != DialogResult.None)
+                {
                     form.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) form.DialogResult = escResult; };
+                }
                 DialogResult result = form.ShowDialog();
                 if (result == DialogResult.Ignore && owner != null)
+                {
                     owner.WindowState = FormWindowState.Minimized;
+                }
                 return result;
             }
         }

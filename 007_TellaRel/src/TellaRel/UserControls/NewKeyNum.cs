@@ -30,12 +30,14 @@ namespace TellaRel.UserControls
             TabStop = false;
             Font = new Font("微软雅黑", 20F);
             foreach (string[] row in Rows)
+            {
                 foreach (string key in row)
                 {
                     Key button = new Key(this) { Text = key, Name = "key" + key };
                     button.Click += Key_Click;
                     Controls.Add(button);
                 }
+            }
         }
 
         public Color BtnBackColor { get { return btnBackColor; } set { btnBackColor = value; Invalidate(true); } }
@@ -56,7 +58,9 @@ namespace TellaRel.UserControls
         {
             base.OnLayout(e);
             if (Controls.Count < 14)
+            {
                 return;
+            }
             const int gap = 4;
             float w = (ClientSize.Width - gap) / 4f, h = (ClientSize.Height - gap) / (float)Rows.Length;
             int i = 0;
@@ -64,7 +68,9 @@ namespace TellaRel.UserControls
             {
                 int span = 4 / Rows[r].Length;
                 for (int c = 0; c < Rows[r].Length; c++)
+                {
                     Controls[i++].Bounds = new Rectangle(gap + (int)(c * span * w), gap + (int)(r * h), (int)(span * w) - gap, (int)h - gap);
+                }
             }
         }
 
@@ -72,7 +78,9 @@ namespace TellaRel.UserControls
         {
             TextBoxBase box = FocusedBox(FindForm() ?? (Control)this);
             if (box == null || box.ReadOnly)
+            {
                 return;
+            }
             string key = ((Control)sender).Text;
             if (key == Clear)
             {
@@ -82,7 +90,9 @@ namespace TellaRel.UserControls
             if (key == Back)
             {
                 if (box.SelectionLength == 0 && box.SelectionStart > 0)
+                {
                     box.Select(box.SelectionStart - 1, 1);
+                }
                 key = "";
             }
             box.SelectedText = key;
@@ -93,10 +103,14 @@ namespace TellaRel.UserControls
             foreach (Control c in parent.Controls)
             {
                 if (c is TextBoxBase && c.Focused)
+                {
                     return (TextBoxBase)c;
+                }
                 TextBoxBase inner = FocusedBox(c);
                 if (inner != null)
+                {
                     return inner;
+                }
             }
             return null;
         }
@@ -138,15 +152,23 @@ namespace TellaRel.UserControls
                 base.OnPaint(e);
                 Color back = owner.btnBackColor;
                 if (press)
+                {
                     back = Color.FromArgb(62, 173, 250);
+                }
                 if (back.A > 0)
+                {
                     using (SolidBrush brush = new SolidBrush(back))
                         e.Graphics.FillRectangle(brush, ClientRectangle);
+                }
                 if (owner.btnBackStyle != BorderStyle.None)
+                {
                     ControlPaint.DrawBorder(e.Graphics, ClientRectangle, Color.Gray, ButtonBorderStyle.Solid);
+                }
                 Color fore = owner.btnForeColor;
                 if (fore.A == 0)
+                {
                     fore = back.A > 0 && back.GetBrightness() < 0.5f ? Color.White : Color.Black;
+                }
                 TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, fore,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             }

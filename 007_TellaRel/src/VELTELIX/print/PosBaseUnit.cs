@@ -17,7 +17,9 @@ namespace VELTELIX.print
         {
             int len = 0;
             foreach (char c in s ?? "")
+            {
                 len += CharLen(c);
+            }
             return len;
         }
 
@@ -37,7 +39,9 @@ namespace VELTELIX.print
         {
             int len = 0;
             for (subIndex = 0; subIndex < s.Length && len + CharLen(s[subIndex]) <= width; subIndex++)
+            {
                 len += CharLen(s[subIndex]);
+            }
             return s.Substring(0, subIndex);
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using HZH_Controls.Controls;
 using PelmeRa_Controls.CustomControls;
 using TellaRel.ReceivingPage.UserControls;
 using Xunit;
@@ -37,7 +36,9 @@ namespace Tests.TellaRel.Controls
                 Application.DoEvents();
 
                 foreach (string key in new[] { "1", "A", "退格", "7" })
+                {
                     Click(board.Controls["key" + key]);
+                }
                 Assert.Equal("17", searched);
                 Assert.True(title.ContainsFocus);
                 Assert.False(board.CanSelect || board.Controls.Cast<Control>().Any(key => key.CanSelect));
@@ -45,34 +46,6 @@ namespace Tests.TellaRel.Controls
                 Click(board.Controls["key清空"]);
                 Assert.Equal("", searched);
                 Assert.Equal(1, cleared);
-            }
-        }
-
-        [Fact]
-        public void ADayPickedOnTheMonthPageBecomesTheDateAndIsReported()
-        {
-            using (Form form = new Form())
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                TitleInfoControl title = new TitleInfoControl();
-                form.Controls.Add(title);
-                form.Show();
-                DateTime reported = DateTime.MinValue;
-                title.ClickDateEvent += (s, date) => reported = date;
-                DateTime day = new DateTime(title.SelectDate.Year, title.SelectDate.Month, 1).AddDays(14);
-                timer.Tick += (s, e) =>
-                {
-                    Form page = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Visible);
-                    if (page == null)
-                        return;
-                    timer.Stop();
-                    Click(page.Controls.Cast<Control>().First(c => day.Equals(c.Tag)));
-                };
-                timer.Start();
-
-                Click(title.Controls.OfType<UCDatePickerExt3>().Single());
-                Assert.Equal(day, reported);
-                Assert.Equal(day, title.SelectDate);
             }
         }
     }

@@ -40,7 +40,9 @@ namespace Tests.TellaRel.Delivery
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form == null)
+                {
                     return;
+                }
                 timer.Stop();
                 try { work(form); }
                 catch (Exception ex) { failure = ex; }
@@ -61,7 +63,9 @@ namespace Tests.TellaRel.Delivery
                 var failure = When<DeliveryList>(list => { try { work(list); } finally { list.Close(); } });
                 menu.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "配送单").PerformClick();
                 if (failure() != null)
+                {
                     throw new Exception("in the delivery list", failure());
+                }
             }
         }
 
@@ -71,7 +75,9 @@ namespace Tests.TellaRel.Delivery
             using (Terminal t = Terminal.Start())
             {
                 for (int i = 1; i <= 8; i++)
+                {
                     t.Server.Store.Execute("insert into DeliverySheet values (@s, '001', '004', date('now', 'localtime'), '1001', '0', '2')", "@s", "PS004000" + i);
+                }
                 FromMenu("1001", "123", list =>
                 {
                     var up = F<Control>(list, "kmBtnUp");

@@ -46,7 +46,9 @@ namespace Tests.TellaRel.Print
         public PrintTests()
         {
             if (Directory.Exists(Dir))
+            {
                 Directory.Delete(Dir, true);
+            }
             Directory.CreateDirectory(Dir);
             Environment.SetEnvironmentVariable("PRINTER_PORT_DIR", Dir);
             Environment.SetEnvironmentVariable("POS_AD_PRINT_FILE", ScalePrinted);
@@ -65,7 +67,9 @@ namespace Tests.TellaRel.Print
         static void Set(params string[] idsAndValues)
         {
             for (int i = 0; i < idsAndValues.Length; i += 2)
+            {
                 BufferList.UpdateSessting(idsAndValues[i], idsAndValues[i + 1], true, "", "", "");
+            }
         }
 
         /// <summary>Runs a print, closing the message boxes it shows; returns their texts.</summary>
@@ -78,7 +82,9 @@ namespace Tests.TellaRel.Print
                 {
                     Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                     if (box == null)
+                    {
                         return;
+                    }
                     texts.Add(box.Controls.OfType<Label>().First().Text);
                     box.DialogResult = DialogResult.OK;
                 };
@@ -103,12 +109,20 @@ namespace Tests.TellaRel.Print
                 {
                     int w = b[i + 6] | b[i + 7] << 8, bands = 0;
                     for (int j = i + 3; j < b.Length && b[j] == 0x1B && b[j + 1] == 0x2A; j += 6 + 3 * w)
+                    {
                         bands++;
+                    }
                     var image = new Bitmap(w, bands * 24);
                     for (int band = 0; band < bands; band++)
+                    {
                         for (int x = 0; x < w; x++)
+                        {
                             for (int k = 0; k < 24; k++)
+                            {
                                 image.SetPixel(x, band * 24 + k, (b[i + 8 + band * (6 + 3 * w) + 3 * x + k / 8] & 128 >> k % 8) != 0 ? Color.Black : Color.White);
+                            }
+                        }
+                    }
                     images?.Add(image);
                     lines.Add("[image " + w + "x" + image.Height + "]");
                     i += 3 + bands * (6 + 3 * w);
@@ -127,7 +141,9 @@ namespace Tests.TellaRel.Print
                 else
                 {
                     if (b[i] != '\r')
+                    {
                         text.Add(b[i]);
+                    }
                     i++;
                 }
             }
@@ -150,12 +166,16 @@ namespace Tests.TellaRel.Print
             Assert.Empty(Run(print));
             string pdf = null;
             for (int i = 0; i < 300 && (pdf == null || Shell("lpstat -o PDF") != ""); i++, Thread.Sleep(100))
+            {
                 pdf = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault();
+            }
             Assert.NotNull(pdf);
             string prefix = Path.Combine(Dir, Path.GetFileNameWithoutExtension(pdf));
             Shell("pdfimages -png '" + pdf + "' '" + prefix + "'");
             foreach (string png in Directory.GetFiles(Dir, Path.GetFileName(prefix) + "-*.png").OrderBy(f => f))
+            {
                 images.Add(new Bitmap(png));
+            }
             string text = Shell("pdftotext -layout '" + pdf + "' -");
             File.Delete(pdf);
             return text;
@@ -263,7 +283,9 @@ namespace Tests.TellaRel.Print
                 pb.ExecPrint();
             }, new List<Bitmap>());
             foreach (string line in new[] { "采购收货单", "总部配送中心", "单据编号:SQ0010001", "操 作 人:张伟", "[100001]西红柿", "[6901234500011]鲜鸡蛋30枚", "合计数量: 32.5", "合计金额: 442.50" })
+            {
                 Assert.Contains(line, text);
+            }
         }
 
         [Fact]

@@ -92,7 +92,9 @@ namespace Tests.TellaRel.Receiving
             waiting.ForEach(w => w.Dispose());
             waiting.Clear();
             if (failure != null)
+            {
                 ExceptionDispatchInfo.Capture(failure).Throw();
+            }
         }
 
         /// <summary>Runs act on the next T the code shows (a modal dialog runs its own loop).</summary>
@@ -104,7 +106,9 @@ namespace Tests.TellaRel.Receiving
             {
                 T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null)
+                {
                     return;
+                }
                 waiting.Remove(timer);
                 timer.Dispose();
                 try
@@ -137,7 +141,9 @@ namespace Tests.TellaRel.Receiving
             {
                 Control hit = match(c) ? c : Find(c, match);
                 if (hit != null)
+                {
                     return hit;
+                }
             }
             return null;
         }

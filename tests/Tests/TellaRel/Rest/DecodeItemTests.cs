@@ -19,20 +19,6 @@ namespace Tests.TellaRel.Rest
         /// <summary>
         /// Runs act on the dialog of type T once the code shows it.
         /// </summary>
-        private static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                act(form);
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void AThirteenDigitWeightLabelGivesTheItemItsWeightAndAmount()
         {
@@ -89,7 +75,7 @@ namespace Tests.TellaRel.Rest
             using (Terminal.Start())
             {
                 int offered = 0, found = 0;
-                WhenShown<selectItem>(f =>
+                Terminal.WhenShown<selectItem>(f =>
                 {
                     offered = f.Items.Count;
                     f.Search("XJ");
@@ -100,11 +86,11 @@ namespace Tests.TellaRel.Rest
                 Assert.Equal(new[] { 7, 2 }, new[] { offered, found });
 
                 Terminal.Scalar("insert into Item(Id, ItemName, BarCode, UnitId, ValuationFlag, RetailPrice) values('300001', '黄瓜礼盒', '100002', '02', '2', 30)");
-                WhenShown<selectItemBlock>(f => ((Button)f.Controls.OfType<FlowLayoutPanel>().Single().Controls[1]).PerformClick());
+                Terminal.WhenShown<selectItemBlock>(f => ((Button)f.Controls.OfType<FlowLayoutPanel>().Single().Controls[1]).PerformClick());
                 Item chosen = new DecodeNormalItem("100002").GetItemInfo(true);
                 Assert.Equal(new object[] { "300001", 30.0 }, new object[] { chosen.Id, chosen.ItemSellprice });
 
-                WhenShown<selectItemBlock>(f => f.CancelButton.PerformClick());
+                Terminal.WhenShown<selectItemBlock>(f => f.CancelButton.PerformClick());
                 Assert.Equal("", Assert.Throws<ExceptionInfo>(() => new DecodeNormalItem("100002").GetItemInfo(true)).Message);
             }
         }

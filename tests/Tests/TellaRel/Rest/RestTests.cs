@@ -22,7 +22,9 @@ namespace Tests.TellaRel.Rest
             string lodop = AppDomain.CurrentDomain.BaseDirectory + "Interop.Lodop.dll";
             bool copied = !File.Exists(lodop);
             if (copied)
+            {
                 File.Copy(Path.Combine(Path.GetDirectoryName(typeof(LodopPrint).Assembly.Location), "Interop.Lodop.dll"), lodop);
+            }
             try
             {
                 string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "InvoicePrint" + DateTime.Now.ToString("yyMMdd") + ".log");
@@ -37,7 +39,9 @@ namespace Tests.TellaRel.Rest
             finally
             {
                 if (copied)
+                {
                     File.Delete(lodop);
+                }
             }
         }
 

@@ -38,7 +38,9 @@ namespace Tests.TellaRel.Settings
             {
                 FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
                 if (f != null)
+                {
                     return f.GetValue(o);
+                }
             }
             throw new MissingFieldException(name);
         }
@@ -69,11 +71,17 @@ namespace Tests.TellaRel.Settings
             Control c = ((Dictionary<string, Control>)Get(page, "fields"))[id];
             ComboBox box = c as ComboBox;
             if (c is CheckBox)
+            {
                 ((CheckBox)c).Checked = value == "1";
+            }
             else if (box != null && box.DropDownStyle == ComboBoxStyle.DropDownList)
+            {
                 box.SelectedValue = value;
+            }
             else
+            {
                 c.Text = value;
+            }
         }
 
         static string Setting(string id)
@@ -216,7 +224,9 @@ namespace Tests.TellaRel.Settings
                 PrintSetting print = Page<PrintSetting>(menu, 2, "fPrintSetting");
                 foreach (string[] pair in new[] { new[] { "PrintType", "1" }, new[] { "Retail_IsUsingCmdPrint", "1" }, new[] { "Retail_CmdPrint_Type", "1" },
                     new[] { "Retail_CmdPrint_Port", "LPT2" }, new[] { "Retail_CmdPrint_PrintWidth", "80" }, new[] { "Print_Cut", "1" }, new[] { "Sheet_Print_Type", "1" } })
+                {
                     Set(print, pair[0], pair[1]);
+                }
                 Assert.Equal(new[] { "请设置单据的指令打印机和端口" }, Ok(menu));
                 Set(print, "Sheet_CmdPrint_Type", "1");
                 Set(print, "Sheet_CmdPrint_Port", "COM2");

@@ -53,29 +53,14 @@ namespace Tests.TellaRel.Sheet
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<Control>(root, name), new object[] { EventArgs.Empty });
         }
 
-        static Timer WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                act(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
         static void SetNumber(string value)
         {
-            WhenShown<InputNumber>(f => { Find<Control>(f, "ucQuantityTxt").Text = value; Click(f, "lblOk"); });
+            Terminal.WhenShown<InputNumber>(f => { Find<Control>(f, "ucQuantityTxt").Text = value; Click(f, "lblOk"); });
         }
 
         static void Choose(Form page, string supplier)
         {
-            WhenShown<SelectSupplier>(f => { f.Filter = supplier; f.Choose(); });
+            Terminal.WhenShown<SelectSupplier>(f => { f.Filter = supplier; f.Choose(); });
             Click(page, "btnSupplierId");
         }
 
@@ -106,7 +91,7 @@ namespace Tests.TellaRel.Sheet
             {
                 menu.Show();
                 string shown = null;
-                WhenShown<Sheet_SupplierDeliveryReceivingInfo>(p =>
+                Terminal.WhenShown<Sheet_SupplierDeliveryReceivingInfo>(p =>
                 {
                     shown = p.Power.CanApprove + " " + Find<Control>(p, "btnSaveAndApprove").Enabled + " " + Find<pageBorder>(p, "pageBorder").labStrText;
                     p.Close();
@@ -155,7 +140,7 @@ namespace Tests.TellaRel.Sheet
                 Choose(page, "S001");
                 Add(page, "16901234500049");
                 string offered = null;
-                using (WhenShown<selectItem>(f => { offered = string.Join(" ", f.Items.Select(i => i.BarCode)); f.Choose(0); }))
+                using (Terminal.WhenShown<selectItem>(f => { offered = string.Join(" ", f.Items.Select(i => i.BarCode)); f.Choose(0); }))
                     Add(page, "690123450004");
                 Assert.Equal("16901234500049 6901234500042", offered);
                 // The carton: unit 箱 of 24 at its retail price, bought at 24 times the item's purchase price.
@@ -205,7 +190,7 @@ namespace Tests.TellaRel.Sheet
                 {
                     Assert.Equal(2, Lines(page).Count);
                     Assert.False(Find<Control>(page, "btnChangePrice").Visible);
-                    using (WhenShown<InputNumber>(f => { Find<Control>(f, "ucQuantityTxt").Text = "60"; Click(f, "lblOk"); }))
+                    using (Terminal.WhenShown<InputNumber>(f => { Find<Control>(f, "ucQuantityTxt").Text = "60"; Click(f, "lblOk"); }))
                         Assert.False(Find<LeftItemList>(page, "leftItemList1").UpdatePrice());
                     Assert.Equal(50.0, Lines(page)[1].PurchasePrice);
                     page.Close();
@@ -280,7 +265,9 @@ namespace Tests.TellaRel.Sheet
             {
                 foreach (var s in new[] { "PrintType", "1", "Retail_WeighScale_Type", "0", "Retail_IsUsingCmdPrint", "1", "Retail_CmdPrint_Type", "1", "Retail_CmdPrint_Port", "LPT1", "Print_Cut", "0" }
                     .Select((v, i) => new { v, i }).GroupBy(x => x.i / 2, x => x.v))
+                {
                     BufferList.UpdateSessting(s.First(), s.Last(), true, "", "", "");
+                }
                 new AppStartUtil().LoadPosInfo();
                 var texts = Terminal.AnswerDialogs(DialogResult.OK);
                 Click(page, "btnPrint");
@@ -291,7 +278,9 @@ namespace Tests.TellaRel.Sheet
                 Click(page, "btnPrint");
                 string printed = Encoding.UTF8.GetString(File.ReadAllBytes(Path.Combine(dir, "LPT1")));
                 foreach (string line in new[] { "采购收货单", "[100001]西红柿", "1.25", "合计数量: 2.25", "合计金额: 9.25" })
+                {
                     Assert.Contains(line, printed);
+                }
                 page.Close();
             }
             Directory.Delete(dir, true);

@@ -282,7 +282,9 @@ namespace TellaRel.Pick.PickSetting
             if (!res)
             {
                 if (str.Length > 0)
+                {
                     MessageHelper.ShowInfo(str);
+                }
                 return;
             }
 

@@ -75,17 +75,25 @@ namespace TellaRel.Pick.SheetInfo
         {
             string path = DraftPath(fileName);
             if (!File.Exists(path))
+            {
                 return;
+            }
             try
             {
                 XElement root = XElement.Load(path);
                 foreach (XElement field in root.Elements("Field"))
+                {
                     foreach (Control control in panel.Controls.Find((string)field.Attribute("Name"), true))
+                    {
                         control.Text = (string)field.Attribute("Value");
+                    }
+                }
                 XElement items = root.Element("ArrayOfSheetDetailItem");
                 leftItemList.Items.Clear();
                 if (items != null)
+                {
                     leftItemList.Items.AddRange((List<SheetDetailItem>)XmlTypeUtil.Deserialize(typeof(List<SheetDetailItem>), items.ToString()));
+                }
                 leftItemList.ReSetItemList(false);
                 isUpdateDraft = false;
             }
@@ -130,7 +138,9 @@ namespace TellaRel.Pick.SheetInfo
         public bool RemoveItemList()
         {
             if (ItemListAll.Count > 0 && leftItemList.SumQty() == 0 && leftItemList.SumAmt() == 0)
+            {
                 return MessageHelper.ShowYesNo("整单数量和金额为0，是否保存") != DialogResult.Yes;
+            }
             return false;
         }
 

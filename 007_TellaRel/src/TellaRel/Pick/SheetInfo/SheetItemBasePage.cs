@@ -1,12 +1,9 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CybeLix;
 using PelmeRa_Controls.CustomControls;
 using PelmeRa_Model;
 using PriroVex;
-using Quanerel.Core;
 using TellaRel.UserControls.function;
 using TellaRel.UserControls.SheetInfo;
 
@@ -92,31 +89,15 @@ namespace TellaRel.Pick.SheetInfo
         {
             SheetAgent.isLeave = true;
             if (SheetAgent.isUpdateDraft)
+            {
                 SaveDraft();
+            }
             base.OnFormClosing(e);
         }
 
         private void LoadPower()
         {
-            FuncPower fp = new FuncPower();
-            if (FrmPickMenuNew.isInternet)
-            {
-                try
-                {
-                    DataTable dt = new SysClient().GetFunPower(SheetAgent.FuncId, User.oper.Id);
-                    if (dt != null && dt.Rows.Count > 0)
-                    {
-                        fp.CanSave = BaseUtil.VarToStr(dt.Rows[0]["CanSave"]) == "1";
-                        fp.CanApprove = BaseUtil.VarToStr(dt.Rows[0]["CanApprove"]) == "1";
-                        fp.CanPrint = BaseUtil.VarToStr(dt.Rows[0]["CanPrint"]) == "1";
-                    }
-                }
-                catch (Exception ex)
-                {
-                    LogRecorder.AddExceptionRec("获取权限异常", "LoadPower", "", ex.Message, ex);
-                    MessageHelper.ShowInfo(ex.Message);
-                }
-            }
+            FuncPower fp = FrmPickMenuNew.GetFuncPower(SheetAgent.FuncId);
             Power = fp;
             btnSaveAndApprove.Enabled = fp.CanApprove;
             btnPrint.Enabled = fp.CanPrint;
@@ -146,7 +127,9 @@ namespace TellaRel.Pick.SheetInfo
         private void btnSaveAndApprove_Click(object sender, EventArgs e)
         {
             if (SheetAgent.ApproveFlag || SheetAgent.RemoveItemList() || !Validation())
+            {
                 return;
+            }
             if (MessageHelper.ShowYesNo("确定保存并审核吗") == DialogResult.Yes)
             {
                 if (SaveAndApprove())

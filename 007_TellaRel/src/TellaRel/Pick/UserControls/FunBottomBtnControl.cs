@@ -50,7 +50,9 @@ namespace TellaRel.Pick.UserControls
             {
                 EventHandler handler = click();
                 if (handler != null)
+                {
                     handler(this, e);
+                }
             };
             Controls.Add(btn);
             return btn;

@@ -71,7 +71,9 @@ namespace TellaRel.Pick.UserControls
             btn.ClickEnent += (s, m) =>
             {
                 if (!can())
+                {
                     return;
+                }
                 startIndex += step;
                 SetItemList();
             };

@@ -75,20 +75,26 @@ namespace TellaRel.Pick.UserControls
             SaveParts();
             ShowParts();
             if (ClickEvent != null)
+            {
                 ClickEvent(parts[parts.Count - 1], parts.Count);
+            }
         }
 
         private void InputPart()
         {
             FuctionForm.InputNumber frm = new FuctionForm.InputNumber("W");
             if (frm.ShowDialog() == DialogResult.OK)
+            {
                 AddPart(Quanerel.Core.BaseUtil.VarToFloat(frm.InputValue));
+            }
         }
 
         internal void RemoveLastPart()
         {
             if (parts.Count == 0)
+            {
                 return;
+            }
             parts.RemoveAt(parts.Count - 1);
             SaveParts();
             ShowParts();
@@ -116,7 +122,9 @@ namespace TellaRel.Pick.UserControls
         {
             partList.Items.Clear();
             for (int i = 0; i < parts.Count; i++)
+            {
                 partList.Items.Add(string.Format("第{0}份  {1:f3}kg", i + 1, parts[i]));
+            }
             sumLabel.Text = string.Format("  共{0}份  合计 {1:f3}kg  配送 {2:0.###}", parts.Count, parts.Sum(), store.PsQty);
         }
 
@@ -140,14 +148,20 @@ namespace TellaRel.Pick.UserControls
         private void SaveParts()
         {
             if (string.IsNullOrEmpty(BufferList.MultiplePickingFile))
+            {
                 return;
+            }
             XElement root = ReadFile();
             XElement node = StoreNode(root);
             if (node != null)
+            {
                 node.Remove();
+            }
             if (parts.Count > 0)
+            {
                 root.Add(new XElement("store", new XAttribute("FlowId", store.FlowId.ToString(CultureInfo.InvariantCulture)),
                     parts.Select(p => new XElement("part", p.ToString(CultureInfo.InvariantCulture)))));
+            }
             root.Save(BufferList.MultiplePickingFile);
         }
     }

@@ -68,7 +68,9 @@ namespace TellaRel.UserControls.SheetInfo
         {
             string code = txtCode.Text.Trim();
             if (code.Length == 0 || (BeforeAdd != null && !BeforeAdd()))
+            {
                 return;
+            }
             Item item;
             try
             {
@@ -77,7 +79,9 @@ namespace TellaRel.UserControls.SheetInfo
             catch (ExceptionInfo ex)
             {
                 if (ex.Message != "")
+                {
                     MessageHelper.ShowInfo(ex.Message);
+                }
                 txtCode.SelectAll();
                 return;
             }
@@ -99,7 +103,9 @@ namespace TellaRel.UserControls.SheetInfo
         {
             DecodeItems fresh = null;
             if (code.StartsWith("2") && code.All(char.IsDigit))
+            {
                 fresh = code.Length == 13 ? new Decode13FreshItem(code) : code.Length == 18 ? new Decode18FreshItem(code) : null;
+            }
             return fresh?.GetItemInfo(false, showGrade, search, "", func)
                 ?? new DecodeNormalItem(code) { IsSearchBarcodeUnit = searchBarcodeUnit }.GetItemInfo(false, showGrade, search, "", func);
         }

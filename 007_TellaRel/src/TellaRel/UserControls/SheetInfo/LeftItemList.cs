@@ -57,7 +57,9 @@ namespace TellaRel.UserControls.SheetInfo
             string[] headers = { "序号", "商品", "数量", "进价", "金额", "" };
             int[] weights = { 8, 40, 14, 14, 14, 10 };
             for (int i = 0; i < headers.Length; i++)
+            {
                 grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = headers[i], FillWeight = weights[i], SortMode = DataGridViewColumnSortMode.NotSortable });
+            }
             grid.CellClick += Grid_CellClick;
             Controls.Add(grid);
             Controls.Add(lblTotal);
@@ -70,9 +72,13 @@ namespace TellaRel.UserControls.SheetInfo
         public SheetDetailItem AddItem(Item item)
         {
             if (FreshPurchasePriceRaiseRateFlag && item.IsFresh)
+            {
                 item.PurchasePrice = Math.Round(item.PurchasePrice * (1 + FreshPurchasePriceRaiseRate / 100), 2);
+            }
             if (BaseUtil.IsEmpty(item.InputValue))
+            {
                 item.InputValue = Math.Round(item.ItemQty == 0 ? 1 : item.ItemQty, ItemInputFormatNum).ToString();
+            }
             SheetDetailItem line = new SheetDetailItem(item, Items.Count);
             Items.Add(line);
             ReSetItemList(false);
@@ -86,14 +92,20 @@ namespace TellaRel.UserControls.SheetInfo
         public void ReSetItemList(bool clear)
         {
             if (clear)
+            {
                 Items.Clear();
+            }
             int current = grid.CurrentCell == null ? 0 : grid.CurrentCell.RowIndex;
             grid.Rows.Clear();
             foreach (SheetDetailItem line in Items)
+            {
                 grid.Rows.Add(line.SeqNum, line.ItemName, line.InputNum, line.PurchasePrice.ToString("0.00"),
                     LineAmt(line).ToString("0.00"), CanDelete ? "删除" : "");
+            }
             if (Items.Count > 0)
+            {
                 grid.CurrentCell = grid.Rows[Math.Min(current, Items.Count - 1)].Cells[1];
+            }
             ShowTotal();
         }
 
@@ -114,10 +126,14 @@ namespace TellaRel.UserControls.SheetInfo
         {
             SheetDetailItem line = ItemPriceCanInput ? Selected() : null;
             if (line == null)
+            {
                 return false;
+            }
             string value = Input("P", line.PurchasePrice.ToString());
             if (value == null)
+            {
                 return false;
+            }
             line.PurchasePrice = Math.Round(BaseUtil.VarToFloat(value), 4);
             ReSetItemList(false);
             return true;
@@ -130,10 +146,14 @@ namespace TellaRel.UserControls.SheetInfo
         {
             SheetDetailItem line = ItemNumCanInput ? Selected() : null;
             if (line == null)
+            {
                 return false;
+            }
             string value = Input("Q", line.InputNum);
             if (value == null)
+            {
                 return false;
+            }
             line.InputNum = Math.Round(BaseUtil.VarToFloat(value), ItemInputFormatNum).ToString();
             ReSetItemList(false);
             return true;
@@ -169,23 +189,33 @@ namespace TellaRel.UserControls.SheetInfo
         private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= Items.Count)
+            {
                 return;
+            }
             grid.CurrentCell = grid.Rows[e.RowIndex].Cells[1];
             bool changed = false;
             if (e.ColumnIndex == ColQty && ItemNumCanInput)
+            {
                 changed = UpdateQty();
+            }
             else if (e.ColumnIndex == ColPrice && ItemPriceCanInput)
+            {
                 changed = UpdatePrice();
+            }
             else if (e.ColumnIndex == ColDelete && CanDelete && MessageHelper.ShowYesNo("确定删除 " + Items[e.RowIndex].ItemName + " 吗") == DialogResult.Yes)
             {
                 Items.RemoveAt(e.RowIndex);
                 for (int i = 0; i < Items.Count; i++)
+                {
                     Items[i].SeqNum = i + 1;
+                }
                 ReSetItemList(false);
                 changed = true;
             }
             if (changed)
+            {
                 ItemsChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 }

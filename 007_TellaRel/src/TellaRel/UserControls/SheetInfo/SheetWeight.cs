@@ -33,10 +33,14 @@ namespace TellaRel.UserControls.SheetInfo
         {
             base.OnLoad(e);
             if (DesignMode)
+            {
                 return;
+            }
             scaleType = BufferList.GetSysSettingById("Retail_WeighScale_Type").Value;
             if (string.IsNullOrEmpty(scaleType) || scaleType == "0")
+            {
                 return;
+            }
             weightCalculateFactory.UIControl(scaleType, new Dictionary<string, string>());
             timer.Start();
         }
@@ -55,7 +59,9 @@ namespace TellaRel.UserControls.SheetInfo
             }
             // 没有读数时保留上一次显示的重量
             if (result.ContainsKey("IsNoData") && BaseUtil.VarToBool(result["IsNoData"]))
+            {
                 return;
+            }
             double weight = BaseUtil.VarToFloat(BaseUtil.VarToStr(result["Weight"]).Replace(" kg", "").Trim());
             weightLabel.Text = BaseUtil.VarToBool(result["IsOverLoad"]) ? "┏━┓" : BaseUtil.VarToBool(result["IsBelowLoad"]) ? "┗━┛" : weight.ToString("0.000");
         }
@@ -63,7 +69,9 @@ namespace TellaRel.UserControls.SheetInfo
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 timer.Dispose();
+            }
             base.Dispose(disposing);
         }
     }

@@ -80,7 +80,9 @@ namespace TellaRel.UserControls.TextBox
         private void ShowWatermark()
         {
             if (showingWatermark || box.TextLength > 0 || box.Focused || watermark.Length == 0)
+            {
                 return;
+            }
             showingWatermark = true;
             box.ForeColor = SystemColors.GrayText;
             box.Text = watermark;
@@ -89,7 +91,9 @@ namespace TellaRel.UserControls.TextBox
         private void HideWatermark()
         {
             if (!showingWatermark)
+            {
                 return;
+            }
             showingWatermark = false;
             box.Text = "";
             SetColor();
@@ -98,15 +102,21 @@ namespace TellaRel.UserControls.TextBox
         private void Box_Enter(object sender, EventArgs e)
         {
             if (showingWatermark)
+            {
                 HideWatermark();
+            }
             else
+            {
                 BeginInvoke(new Action(box.SelectAll));
+            }
         }
 
         private void Box_TextChanged(object sender, EventArgs e)
         {
             if (showingWatermark)
+            {
                 return;
+            }
             string pattern = FormatNum > 0 ? @"^\d*(\.\d{0," + FormatNum + @"})?$" : @"^\d*$";
             if (!Regex.IsMatch(box.Text, pattern))
             {
