@@ -293,6 +293,7 @@ namespace TellaRel.Pick
             // 
             // txtBranchName
             // 
+            this.txtBranchName.AutoSize = true;
             this.txtBranchName.Font = new System.Drawing.Font("宋体", 14F);
             this.txtBranchName.Location = new System.Drawing.Point(108, 17);
             this.txtBranchName.Name = "txtBranchName";

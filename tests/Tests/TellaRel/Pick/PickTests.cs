@@ -248,6 +248,53 @@ namespace Tests.TellaRel.Pick
         }
 
         [Fact]
+        public void AutoWeighingAsksToStartPickingBeforeAnyStoreIsClaimed()
+        {
+            Set("Fresh_Auto_Weighing", "1");
+            FromMenu("按商品拣货", f =>
+            {
+                List<string> texts = Terminal.AnswerDialogs(DialogResult.OK, DialogResult.OK), quantity = null;
+                Tap(f, "OutStockBtn");
+                Tap(f, "MultipleBtn");
+                Input("2", () => quantity = Terminal.AnswerDialogs(DialogResult.OK));
+                Tap(f, "QuantityLostBtn");
+                Pump(200);
+                Assert.Equal(new[] { "请点击开始拣货", "请点击开始拣货", "请点击开始拣货" }, texts.Concat(quantity));
+                Assert.Equal("0", Line("PickState", 1));
+            });
+        }
+
+        [Fact]
+        public void LabelsPickedByStoreAndBySheetPrintTheStoresRoute()
+        {
+            string printed = Path.Combine(Dir, "scale.txt");
+            Environment.SetEnvironmentVariable("POS_AD_PRINT_FILE", printed);
+            Set("PrintType", "1", "Retail_IsUsingCmdPrint", "1", "Retail_CmdPrint_Type", "1", "Retail_CmdPrint_PrintWidth", "58");
+            new AppStartUtil().LoadPosInfo();
+            try
+            {
+                foreach (string tile in new[] { "按门店拣货", "按单拣货" })
+                {
+                    FromMenu(tile, f =>
+                    {
+                        Input("2");
+                        Tap(f, "QuantityLostBtn");
+                        for (int i = 0; i < 100 && !File.Exists(printed); i++)
+                            Pump(50);
+                        Pump(300);
+                        Assert.Contains("路线:[L1]东线", File.ReadAllText(printed));
+                        File.Delete(printed);
+                    });
+                }
+            }
+            finally
+            {
+                BufferList.isPosPrint = false;
+                Environment.SetEnvironmentVariable("POS_AD_PRINT_FILE", null);
+            }
+        }
+
+        [Fact]
         public void PickByStoreAndBySheetChooseTheStoreOrSheetAndPickItsItems()
         {
             Set("Pick_Shijin", "1");
@@ -420,13 +467,28 @@ namespace Tests.TellaRel.Pick
                     OnDialog<PickBranchDetails>(d =>
                     {
                         Assert.Equal(new[] { "002", "003", "005" }, Get<DataGridView>(d).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["BranchId"].Value));
+                        Heading(d, "西红柿");
                         d.Close();
                     });
                     l.ShowDetails(l.Rows.FindIndex(r => r.DataId == "100001"));
+                    OnDialog<PickItemDetails>(d => { Heading(d, "东湖店"); d.Close(); });
+                    using (var byStore = new FrmPickList(PickTypeEnum.PickByBranch))
+                    {
+                        byStore.Show();
+                        byStore.ShowDetails(byStore.Rows.FindIndex(r => r.DataId == "002"));
+                    }
                     l.Close();
                 });
                 Tap(f, "拣货清单");
             });
+        }
+
+        /// <summary>The detail dialog's heading holds the name and is tall enough to show its line.</summary>
+        static void Heading(Form details, string name)
+        {
+            Label heading = Get<Label>(details, "txtBranchName");
+            Assert.Equal(name, heading.Text);
+            Assert.True(heading.Height >= heading.PreferredHeight, "heading too low to show its text");
         }
 
         [Fact]

@@ -708,7 +708,7 @@ namespace TellaRel.Pick.UserControls
 
         protected void funBtnControl_ClickWeighEvent(object sender, float Weigh)
         {
-            if (fSelectItem == null) return;
+            if (fSelectItem == null || !OkVerify()) return;
             float isSubtract = 0;
             if (pickMainControl.TareWeigh > 0 && MessageHelper.ShowYesNo("是否需要去掉皮重?") == DialogResult.Yes)
             {
@@ -734,7 +734,7 @@ namespace TellaRel.Pick.UserControls
 
         protected void funBtnControl_OutStockBtnEvent(object sender, EventArgs e)
         {
-            if (fSelectItem == null) return;
+            if (fSelectItem == null || !OkVerify()) return;
             pickMainControl.PickingWeight = 0;
             StoreEntity StEntity = fSelectItem.StoreInfo[fSelectStore];
             // Out of stock records nothing picked, so DiffQty is the whole ordered quantity, saved
@@ -747,7 +747,7 @@ namespace TellaRel.Pick.UserControls
 
         protected void funBtnControl_MultipleBtnEvent(object sender,EventArgs e)
         {
-            if (fSelectItem == null) return;
+            if (fSelectItem == null || !OkVerify()) return;
             StoreEntity storeEntity = fSelectItem.StoreInfo[fSelectStore];
             string title = $"{fSelectItem.PicEntity.ItemName}[{storeEntity.BranchId}-{storeEntity.BranchName}]";
 

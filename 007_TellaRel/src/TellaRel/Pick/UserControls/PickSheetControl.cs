@@ -22,6 +22,7 @@ namespace TellaRel.Pick.UserControls
             pickMainControl.InitData();
             //加载数据
             InitPickData();
+            Waylist = ServiceOpertion.GetDeliveryWayData();
             if (PickEntity != null && PickEntity.Count > 0)
             {
                 List<PickBranchItem> obss = null;

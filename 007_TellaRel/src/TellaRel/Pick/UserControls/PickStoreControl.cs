@@ -35,6 +35,7 @@ namespace TellaRel.Pick.UserControls
         {
             pickMainControl.InitData();
             InitPickData();
+            Waylist = ServiceOpertion.GetDeliveryWayData();
             List<PickBranchItem> listdata = null;
             if (PickEntity != null&&PickEntity.Count>0)
             {
