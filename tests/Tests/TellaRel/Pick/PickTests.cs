@@ -45,7 +45,9 @@ namespace Tests.TellaRel.Pick
             Environment.SetEnvironmentVariable("PRINTER_PORT_DIR", Dir);
             string parts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MultiplePickingFile");
             if (Directory.Exists(parts))
+            {
                 Directory.Delete(parts, true);
+            }
             terminal = Terminal.Start();
             BufferList.isPosPrint = false;
             Set("Retail_WeighScale_Type", Toledo);
@@ -66,13 +68,17 @@ namespace Tests.TellaRel.Pick
         static void Set(params string[] idsAndValues)
         {
             for (int i = 0; i < idsAndValues.Length; i += 2)
+            {
                 BufferList.UpdateSessting(idsAndValues[i], idsAndValues[i + 1], true, "", "", "");
+            }
         }
 
         static void Pump(int ms)
         {
             for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(10))
+            {
                 Application.DoEvents();
+            }
         }
 
         /// <summary>Puts a load (kg) on the scale and lets the screen read it.</summary>
@@ -118,7 +124,9 @@ namespace Tests.TellaRel.Pick
             {
                 T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
                 if (form == null)
+                {
                     return;
+                }
                 timer.Stop();
                 try
                 {
@@ -161,7 +169,9 @@ namespace Tests.TellaRel.Pick
                 Tap(menu, tile);
             }
             if (failure != null)
+            {
                 ExceptionDispatchInfo.Capture(failure).Throw();
+            }
         }
 
         static List<string> Unpicked(PickForm f)
@@ -280,7 +290,9 @@ namespace Tests.TellaRel.Pick
                         Input("2");
                         Tap(f, "QuantityLostBtn");
                         for (int i = 0; i < 100 && !File.Exists(printed); i++)
+                        {
                             Pump(50);
+                        }
                         Pump(300);
                         Assert.Contains("路线:[L1]东线", File.ReadAllText(printed));
                         File.Delete(printed);
@@ -530,7 +542,9 @@ namespace Tests.TellaRel.Pick
                     Input("9.5");
                     Tap(f, "QuantityLostBtn");
                     for (int i = 0; i < 100 && !File.Exists(port); i++)
+                    {
                         Pump(50);
+                    }
                     Pump(300);
                     string label = File.ReadAllText(port);
                     Assert.Contains("机构:[003]西城店", label);
@@ -538,7 +552,9 @@ namespace Tests.TellaRel.Pick
                     File.Delete(port);
                     Tap(f, "换箱");
                     for (int i = 0; i < 100 && !File.Exists(port); i++)
+                    {
                         Pump(50);
+                    }
                     Pump(300);
                     Assert.Contains("箱码:01", File.ReadAllText(port));
                 });

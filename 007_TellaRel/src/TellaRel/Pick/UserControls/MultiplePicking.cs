@@ -57,11 +57,6 @@ namespace TellaRel.Pick.UserControls
         }
 
         /// <summary>
-        /// 各份重量（kg）
-        /// </summary>
-        internal IList<double> Parts { get { return parts.AsReadOnly(); } }
-
-        /// <summary>
         /// 记一份；秤上没有货（重量不大于 0）时不记
         /// </summary>
         internal void AddPart(double weight)
