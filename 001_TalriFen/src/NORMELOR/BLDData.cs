@@ -408,14 +408,13 @@ namespace TalriFen.NORMELOR
                     return _price;
                 }
 
-                if(_unitPrice > 0)
+                if(_unitPrice > 0 && _weight >= 0)
                 {
-                    // Weight may still be the -10 sentinel here, which would give a negative
-                    // price.
+                    // Weight must be set here; the -10 sentinel falls through and gives zero.
                     return Math.Round(_unitPrice * _weight,2);
                 }
                 
-                if(_unitPriceUnit.UnitPrice > 0)
+                if(_unitPriceUnit.UnitPrice > 0 && _weight >= 0)
                 {
                     // Example: 2.50 per 100 g on 0.5 kg gives 2.50 / 100 * 1000 * 0.5 = 12.50. A
                     // Unit of 0 would divide by zero.
