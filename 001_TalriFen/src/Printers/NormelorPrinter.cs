@@ -710,9 +710,12 @@ namespace TalriFen.Printers
 		}
 		public void PrintImageOnLabel(string ImgFile, bool b)
 		{
-			// Loads the layout by file name. Its result code is not checked, so a failed load
-			// leaves the previous element list in use.
-			this.SetLabelLayout("ImgLabel50x40.xml");
+			// Loads the layout by file name. A failed load prints nothing, rather than the previous
+			// element list.
+			if (this.SetLabelLayout("ImgLabel50x40.xml") != 0)
+			{
+				return;
+			}
 			this.SetBitMap(ImgFile);
 			this.PrintBLD();
 		}
