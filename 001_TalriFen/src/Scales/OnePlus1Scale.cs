@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace TalriFen.Scales
@@ -117,7 +118,7 @@ namespace TalriFen.Scales
             string[] infoArray = info.Split(',');
             if (infoArray.Length >= 6)
             {
-                netWeight = Double.Parse(infoArray[4]);
+                netWeight = Double.Parse(infoArray[4], CultureInfo.InvariantCulture);
                 // The "->0<-" zero marker takes precedence over the status letter.
                 if (infoArray[2] == "->0<-")
                 {
@@ -136,7 +137,7 @@ namespace TalriFen.Scales
                     state = 4; /* UndLd: 4*/
                 }
                 // Tare is reported as a positive value.
-                tare = Math.Abs(Double.Parse(infoArray[5]));
+                tare = Math.Abs(Double.Parse(infoArray[5], CultureInfo.InvariantCulture));
             }
             return state;
         }
@@ -161,7 +162,7 @@ namespace TalriFen.Scales
             string[] infoArray = info.Split(',');
             // Unlike ParseWeightInfo, this keeps the sign and throws when fewer than six fields
             // are returned.
-            tare = Double.Parse(infoArray[5]);
+            tare = Double.Parse(infoArray[5], CultureInfo.InvariantCulture);
             return _resultCode = (1 == _resultCode ? 0 : 1);
         }
     }
