@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO.Ports;
 using System.Threading;
 
@@ -86,26 +87,24 @@ namespace CalculateWeightScale
             Thread.Sleep(500);
 
             string receiveStr = SerialPortCurrentInstance.ReadExisting();
-            // An empty read leaves weightOut at -1 and falls through to the generic connection
-            // message.
-            if (string.IsNullOrEmpty(receiveStr))
+            // Only the last '\r'-separated segment of at least three characters is parsed, and its
+            // last three characters are the decimals: "01250" gives "01" + "." + "250", which is
+            // 1.250. A read without such a segment, empty or a trailing '\r' alone, leaves
+            // weightOut at -1 and falls through to the generic connection message.
+            string[] recand = receiveStr.Split('\r');
+            string robj = Array.FindLast(recand, s => s.Length >= 3);
+            if (robj == null)
             {
                 weightOut = -1;
             }
             else
             {
-                // Only the text after the last '\r' is parsed, and its last three characters are
-                // the decimals: "01250" gives "01" + "." + "250", which is 1.250. Fewer than three
-                // characters there throws.
-                string[] recand = receiveStr.Split('\r');
-                string robj = recand[recand.Length - 1];
-
                 Log.WriteLog("AcsAB", "返回重量：" + robj);
                 string weightInt = robj.Substring(0, robj.Length - 3);
                 string weightFloat = robj.Substring(weightInt.Length, 3);
                 robj = weightInt + "." + weightFloat;
 
-                decimal goodsWeight = Convert.ToDecimal(robj);
+                decimal goodsWeight = Convert.ToDecimal(robj, CultureInfo.InvariantCulture);
 
                 weightOut = WeightOut = goodsWeight;
                 Log.WriteLog("AcsAB", "取重：" + robj);
