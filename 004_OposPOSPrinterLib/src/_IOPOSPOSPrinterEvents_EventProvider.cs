@@ -261,6 +261,20 @@ namespace OposPOSPrinterLib
 
         public void Dispose()
         {
+            lock (this)
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    foreach (_IOPOSPOSPrinterEvents_SinkHelper Helper in m_aEventSinkHelpers)
+                    {
+                        m_ConnectionPoint.Unadvise(Helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(
+                        m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
 
