@@ -97,9 +97,9 @@ namespace CybeLix
             StringBuilder sb = new StringBuilder();
             foreach (string key in postData.Keys)
             {
-                // Keys and values are not URL-encoded. The leading '&' on each pair is trimmed
+                // Keys and values are URL-encoded. The leading '&' on each pair is trimmed
                 // afterwards, so {a=1, b=2} becomes "a=1&b=2".
-                sb.AppendFormat("&{0}={1}", key, postData.Get(key));
+                sb.AppendFormat("&{0}={1}", System.Net.WebUtility.UrlEncode(key), System.Net.WebUtility.UrlEncode(postData.Get(key)));
             }
             byte[] requestBytes = System.Text.Encoding.UTF8.GetBytes(sb.ToString().Trim(new char[] { '&' }));
 
