@@ -412,13 +412,14 @@ namespace CybeLix
 		}
 		/// <summary>
 		/// Five parameters are signed in the fixed order loginKey, ID, Name, BranchId, BranchName.
-		/// The query below repeats that order exactly. Name and BranchName go in unescaped.
+		/// The query below repeats that order exactly. Name and BranchName are escaped in the query
+		/// and signed as raw text.
 		/// </summary>
 		public bool CheckYsLogion(string loginKey, string ID, string Name, string BranchId, string BranchName)
 		{
 			string url = ClientGlobal.BaseAddress;
 			string sign = SignHelper.Sign($"{""}loginKey={loginKey}&ID={ID}&Name={Name}&BranchId={BranchId}&BranchName={BranchName}");
-			string resultJson = HttpUtility.Get($"{url}/posapi/Vip/CheckYsLogion?loginKey={loginKey}&ID={ID}&Name={Name}&BranchId={BranchId}&BranchName={BranchName}&sign={sign}");
+			string resultJson = HttpUtility.Get($"{url}/posapi/Vip/CheckYsLogion?loginKey={loginKey}&ID={ID}&Name={Uri.EscapeDataString(Name ?? "")}&BranchId={BranchId}&BranchName={Uri.EscapeDataString(BranchName ?? "")}&sign={sign}");
 
 			// A bool Data that is absent or null in the reply is left at false by
 			// NullValueHandling.Ignore. A false result is therefore returned both for "no" and for
