@@ -131,14 +131,14 @@ namespace PriroVex.Entity
                 if (_updateCommand == null)
                 {
                     _updateCommand = new SQLiteCommand(PosDataConn as SQLiteConnection);
-                    // The update writes only the columns listed. DutyTimeFlag, DutyTime, PickType
-                    // and StoneWeightDiff keep whatever the last insert stored. If no row has this
+                    // The update writes only the columns listed. If no row has this
                     // Id, nothing changes and no error is raised.
                     _updateCommand.CommandText = @"update Branch set Name=@Name,
                                                             ParentId=@ParentId,Property=@Property,
                                                             SavingCardFlag=@SavingCardFlag,POSFlag=@POSFlag,DefaultPOSStorage=@DefaultPOSStorage,
                                                             UseFlag=@UseFlag,ReceiptPrintFlag=@ReceiptPrintFlag,SystemId=@SystemId,ManageScope=@ManageScope,
                                                             DeliveryBranchId=@DeliveryBranchId,Other2=@Other2,LeagueCreditLine=@LeagueCreditLine,UnionPayFlag=@UnionPayFlag,
+                                                            DutyTimeFlag=@DutyTimeFlag,DutyTime=@DutyTime,PickType=@PickType,StoneWeightDiff=@StoneWeightDiff,
                                                             EInvoiceUrl=@EInvoiceUrl,RequestBeginTime=@RequestBeginTime,RequestEndTime=@RequestEndTime,MnemonicCode=@MnemonicCode 
                                                         where Id=@Id;";
                     _updateCommand.Parameters.Add(new SQLiteParameter("@Id", BaseUtil.VarToStr(this.Entity.BranchId)));
@@ -155,6 +155,10 @@ namespace PriroVex.Entity
                     _updateCommand.Parameters.Add(new SQLiteParameter("@DeliveryBranchId", BaseUtil.VarToStr(this.Entity.DeliveryBranchId)));
                     _updateCommand.Parameters.Add(new SQLiteParameter("@Other2", BaseUtil.VarToStr(this.Entity.Other2)));
                     _updateCommand.Parameters.Add(new SQLiteParameter("@LeagueCreditLine", BaseUtil.VarToFloat(this.Entity.LeagueCreditLine)));
+                    _updateCommand.Parameters.Add(new SQLiteParameter("@DutyTimeFlag", BaseUtil.VarToStr(this.Entity.DutyTimeFlag)));
+                    _updateCommand.Parameters.Add(new SQLiteParameter("@DutyTime", BaseUtil.VarToStr(this.Entity.DutyTime)));
+                    _updateCommand.Parameters.Add(new SQLiteParameter("@PickType", BaseUtil.VarToStr(this.Entity.PickType)));
+                    _updateCommand.Parameters.Add(new SQLiteParameter("@StoneWeightDiff", BaseUtil.VarToStr(this.Entity.StoneWeightDiff)));
                     _updateCommand.Parameters.Add(new SQLiteParameter("@UnionPayFlag", BaseUtil.VarToStr(this.Entity.UnionPayFlag)));
                     _updateCommand.Parameters.Add(new SQLiteParameter("@EInvoiceUrl", BaseUtil.VarToStr(this.Entity.EInvoiceUrl)));
                     _updateCommand.Parameters.Add(new SQLiteParameter("@RequestBeginTime", BaseUtil.VarToStr(this.Entity.RequestBeginTime)));
