@@ -254,6 +254,19 @@ namespace TellaRel.Pick.UserControls
             this.TakeWeightBtn.Enabled = en;
         }
 
+        private readonly Dictionary<Control, int> baseHeights = new Dictionary<Control, int>();
+
+        private int BaseHeight(Control ctrl)
+        {
+            int h;
+            if (!baseHeights.TryGetValue(ctrl, out h))
+            {
+                h = ctrl.Height;
+                baseHeights[ctrl] = h;
+            }
+            return h;
+        }
+
         /// <summary>
         /// 重设布局
         /// </summary>
@@ -261,10 +274,10 @@ namespace TellaRel.Pick.UserControls
         {
             // Every button's height is summed, hidden tare buttons included, so space is still
             // reserved for them and the visible buttons never move up into their place.
-            int ctrlHeigth = this.FirstTareWeighBtn.Height + this.TwoTareWeighBtn.Height
-                + this.CustTareWeighBtn.Height
-                + this.ZeroBtn.Height + this.QuantityLostBtn.Height + this.OutStockBtn.Height
-                + this.MultipleBtn.Height + this.TakeWeightBtn.Height;
+            int ctrlHeigth = BaseHeight(this.FirstTareWeighBtn) + BaseHeight(this.TwoTareWeighBtn)
+                + BaseHeight(this.CustTareWeighBtn)
+                + BaseHeight(this.ZeroBtn) + BaseHeight(this.QuantityLostBtn) + BaseHeight(this.OutStockBtn)
+                + BaseHeight(this.MultipleBtn) + BaseHeight(this.TakeWeightBtn);
 
             // 间距
             int interval = (this.Height - ctrlHeigth) / 8;
@@ -289,51 +302,50 @@ namespace TellaRel.Pick.UserControls
             this.FirstTareWeighBtn.Top = 0;
             this.FirstTareWeighBtn.Left = left;
             this.FirstTareWeighBtn.Width = width;
-            // The extra height is added to the button's current height rather than to its designer
-            // height.
-            this.FirstTareWeighBtn.Height += lastIntervals;
+            // The extra height is added to the button's designer height.
+            this.FirstTareWeighBtn.Height = BaseHeight(this.FirstTareWeighBtn) + lastIntervals;
 
             // 第二个皮按钮
             this.TwoTareWeighBtn.Top = this.FirstTareWeighBtn.Bottom + interval;
             this.TwoTareWeighBtn.Left = left;
             this.TwoTareWeighBtn.Width = width;
-            this.TwoTareWeighBtn.Height += lastIntervals;
+            this.TwoTareWeighBtn.Height = BaseHeight(this.TwoTareWeighBtn) + lastIntervals;
 
             // 自定义皮按钮
             this.CustTareWeighBtn.Top = this.TwoTareWeighBtn.Bottom + interval;
             this.CustTareWeighBtn.Left = left;
             this.CustTareWeighBtn.Width = width;
-            this.CustTareWeighBtn.Height += lastIntervals;
+            this.CustTareWeighBtn.Height = BaseHeight(this.CustTareWeighBtn) + lastIntervals;
 
             // 置零皮按钮
             this.ZeroBtn.Top = this.CustTareWeighBtn.Bottom + interval;
             this.ZeroBtn.Left = left;
             this.ZeroBtn.Width = width;
-            this.ZeroBtn.Height += lastIntervals;
+            this.ZeroBtn.Height = BaseHeight(this.ZeroBtn) + lastIntervals;
 
             // 数量按钮
             this.QuantityLostBtn.Top = this.ZeroBtn.Bottom + interval;
             this.QuantityLostBtn.Left = left;
             this.QuantityLostBtn.Width = width;
-            this.QuantityLostBtn.Height += lastIntervals;
+            this.QuantityLostBtn.Height = BaseHeight(this.QuantityLostBtn) + lastIntervals;
 
             // 缺货
             this.OutStockBtn.Top = this.QuantityLostBtn.Bottom + interval;
             this.OutStockBtn.Left = left;
             this.OutStockBtn.Width = width;
-            this.OutStockBtn.Height += lastIntervals;
+            this.OutStockBtn.Height = BaseHeight(this.OutStockBtn) + lastIntervals;
 
             // 多拣
             this.MultipleBtn.Top = this.OutStockBtn.Bottom + interval;
             this.MultipleBtn.Left = left;
             this.MultipleBtn.Width = width;
-            this.MultipleBtn.Height += lastIntervals;
+            this.MultipleBtn.Height = BaseHeight(this.MultipleBtn) + lastIntervals;
 
             // 取重
             this.TakeWeightBtn.Top = this.MultipleBtn.Bottom + interval;
             this.TakeWeightBtn.Left = left;
             this.TakeWeightBtn.Width = width;
-            this.TakeWeightBtn.Height += lastIntervals;
+            this.TakeWeightBtn.Height = BaseHeight(this.TakeWeightBtn) + lastIntervals;
         }
     }
 }
