@@ -75,9 +75,11 @@ namespace TellaRel.Pick.UserControls
             CalcItemSize();
             fCurrentPage = 0;
 
+            DisposeItemControls();
             this.ListLitemCtrl.Controls.Clear();
             if (listdata == null || listdata.Count == 0)
             {
+                fTotlePage = 0;
                 return;
             }
             // The decimal cast keeps the fraction so a partial page counts. For example, 23 orders
@@ -306,6 +308,7 @@ namespace TellaRel.Pick.UserControls
             fTotlePage = (int)Math.Ceiling((decimal)(PickItemList.Count) / fPageSize);
             #region 根据总的拣货单列表刷新出当前界面上的空间列表
             List<PickItemData> copyItemDatas = PickItemList;
+            DisposeItemControls();
             ListLitemCtrl.Controls.Clear();
             int si = fCurrentPage * fPageSize;//开始index
             int y = 0;//上一控件的Bottom值
@@ -378,7 +381,7 @@ namespace TellaRel.Pick.UserControls
         private void InitListItemCtrl(int index = 0)
         {
             List<PickItemData> copyItemDatas = PickItemList;
-         
+            DisposeItemControls();
             this.ListLitemCtrl.Controls.Clear();
             int si = fCurrentPage * fPageSize;//开始index
             int y = 0;//上一控件的Bottom值
@@ -442,6 +445,17 @@ namespace TellaRel.Pick.UserControls
             control.Tag = entity;
             control.TabIndex = index;
             return control;
+        }
+
+        /// <summary>
+        /// 释放列表里的控件（清空列表前调用）
+        /// </summary>
+        private void DisposeItemControls()
+        {
+            foreach (Control old in ListLitemCtrl.Controls.Cast<Control>().ToList())
+            {
+                old.Dispose();
+            }
         }
 
         private void PickItemListControls_Resize(object sender, EventArgs e)
