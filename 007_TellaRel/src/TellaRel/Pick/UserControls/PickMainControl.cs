@@ -23,7 +23,7 @@ namespace TellaRel.Pick.UserControls
             set
             {
                 fWeight = value;
-                SetLableText(WeightLable, UnitConvert(fWeight).ToString("f3") + GetUnit());
+                SetLableText(WeightLable, (IsShijin ? fWeight * 2 : fWeight).ToString("f3") + GetUnit());
                 LayoutWeight();
                 this.Invalidate();
             }
@@ -40,7 +40,7 @@ namespace TellaRel.Pick.UserControls
             set
             {
                 fTareWeigh = value;
-                TareWeighLable.Text = "皮重：" + UnitConvert(fTareWeigh).ToString("f3") + GetUnit();
+                TareWeighLable.Text = "皮重：" + (IsShijin ? fTareWeigh * 2 : fTareWeigh).ToString("f3") + GetUnit();
                 LayoutTareWeigh();
                 this.Invalidate();
             }
