@@ -70,9 +70,11 @@ namespace TellaRel.ReceivingPage.UserControls
             CalcItemSize();
             fCurrentPage = 0;
 
+            DisposeItemControls();
             ListLitemCtrl.Controls.Clear();
             if (listdata == null || listdata.Count == 0)
             {
+                fTotlePage = 0;
                 return;
             }
 
@@ -184,6 +186,7 @@ namespace TellaRel.ReceivingPage.UserControls
         private void InitListItemCtrl()
         {
             var listData = ItemList;
+            DisposeItemControls();
             ListLitemCtrl.Controls.Clear();
             var temIndex = fCurrentPage * fPageSize;
             int top = 0;
@@ -259,6 +262,17 @@ namespace TellaRel.ReceivingPage.UserControls
         {
             LayoutCtrl();
 
+        }
+
+        /// <summary>
+        /// 释放列表里的控件（清空列表前调用）
+        /// </summary>
+        private void DisposeItemControls()
+        {
+            foreach (Control old in ListLitemCtrl.Controls.Cast<Control>().ToList())
+            {
+                old.Dispose();
+            }
         }
 
         private void control_ClickEvent(object sender)
