@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.IO.Ports;
 using System.Threading;
@@ -208,7 +209,7 @@ namespace CalculateWeightScale
 
                         string weight = weightInt1+"."+weightSmall1 + weightSmall2 + weightSmall3;
 
-                        WeightOut = Convert.ToDecimal(weight);
+                        WeightOut = Convert.ToDecimal(weight, CultureInfo.InvariantCulture);
 
                     }
                 }

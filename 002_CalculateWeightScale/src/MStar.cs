@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace CalculateWeightScale
@@ -163,7 +164,7 @@ namespace CalculateWeightScale
                 // which the check below reports. invalidRead is not inspected.
                 if (result == 0)
                 {
-                    WeightOut = Convert.ToDecimal(weight);
+                    WeightOut = Convert.ToDecimal(weight, CultureInfo.InvariantCulture);
                 }
                 else
                 {

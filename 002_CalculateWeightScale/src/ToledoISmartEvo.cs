@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -275,15 +276,15 @@ namespace CalculateWeightScale
                         errMsg = errMsg + "\n Tare_weight：" + System.Text.ASCIIEncoding.Default.GetString(status, 9, 7);
                         Log.WriteLog("ToledoISmartEvo", "GetWeightFromScale 返回取重明细数据："+errMsg );
                         string weightStatus = System.Text.ASCIIEncoding.Default.GetString(status, 1, 7);
-                        // Convert.ToDecimal parses with the current culture; text that does not
+                        // Convert.ToDecimal parses with the invariant culture; text that does not
                         // parse throws, which the catch below turns into an error message while
                         // weightOut keeps -1.
-                        weightOut = Convert.ToDecimal(weightStatus);
+                        weightOut = Convert.ToDecimal(weightStatus, CultureInfo.InvariantCulture);
 
                         string tareWeightStatus = System.Text.ASCIIEncoding.Default.GetString(status, 9, 7);
                         // If the tare text fails to parse, weightOut has already been set, so the
                         // call can report a weight with tare still 0.
-                        tareWeight = Convert.ToDecimal(tareWeightStatus);
+                        tareWeight = Convert.ToDecimal(tareWeightStatus, CultureInfo.InvariantCulture);
                         break;
                     default:
                         errMsg = "失败";
@@ -521,7 +522,7 @@ namespace CalculateWeightScale
                         string weightStatus = System.Text.ASCIIEncoding.Default.GetString(getResult);
                         // On success the weight is parsed from the same buffer sent to the scale;
                         // a parse failure lands in the catch with weightOut still -1.
-                        weightOut = Convert.ToDecimal(weightStatus);
+                        weightOut = Convert.ToDecimal(weightStatus, CultureInfo.InvariantCulture);
                         break;
                     default:
                         errMsg = "失败";
@@ -592,7 +593,7 @@ namespace CalculateWeightScale
                         string weightStatus = System.Text.ASCIIEncoding.Default.GetString(getResult);
                         // If the buffer does not hold parseable numeric text, Convert throws and
                         // the catch reports it while weightOut keeps -1.
-                        weightOut = Convert.ToDecimal(weightStatus);
+                        weightOut = Convert.ToDecimal(weightStatus, CultureInfo.InvariantCulture);
                         break;
                     default:
                         errMsg = "失败";
@@ -662,7 +663,7 @@ namespace CalculateWeightScale
                     case 240:
                         errMsg = "成功--";
                         string weightStatus = System.Text.ASCIIEncoding.Default.GetString(getResult);
-                        weightOut = Convert.ToDecimal(weightStatus);
+                        weightOut = Convert.ToDecimal(weightStatus, CultureInfo.InvariantCulture);
                         break;
                     default:
                         errMsg = "失败";
@@ -778,10 +779,10 @@ namespace CalculateWeightScale
                         string weightStatus = System.Text.ASCIIEncoding.Default.GetString(status, 1, 7);
                         // A parse failure here leaves weightOut -1 and is reported through
                         // ErrorMessage.
-                        weightOut = Convert.ToDecimal(weightStatus);
+                        weightOut = Convert.ToDecimal(weightStatus, CultureInfo.InvariantCulture);
 
                         string tareWeightStatus = System.Text.ASCIIEncoding.Default.GetString(status, 9, 7);
-                        TareWeight = Convert.ToDecimal(tareWeightStatus);
+                        TareWeight = Convert.ToDecimal(tareWeightStatus, CultureInfo.InvariantCulture);
                         break;
                     default:
                         errMsg = "失败";

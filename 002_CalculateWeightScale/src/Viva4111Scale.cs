@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.IO.Ports;
@@ -310,7 +311,7 @@ namespace CalculateWeightScale
                             Weight = weightInt1 + "." + weightInt2;
                             if (!string.IsNullOrEmpty(Weight))
                             {                     
-                                WeightOut = Convert.ToDecimal(Weight);
+                                WeightOut = Convert.ToDecimal(Weight, CultureInfo.InvariantCulture);
                             }
                             break;
                         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace TalriFen.Scales
@@ -146,7 +147,7 @@ namespace TalriFen.Scales
 
             // Tare falls back to 0 when fewer than three fields come back. A non-numeric field
             // throws.
-            tare = statusArray.Length < 3 ? 0 : Double.Parse(statusArray[2]);
+            tare = statusArray.Length < 3 ? 0 : Double.Parse(statusArray[2], CultureInfo.InvariantCulture);
 
             if (_scale.ResultCodeExtended == WEIGHT_UNDERFLOW)
             {
@@ -162,7 +163,7 @@ namespace TalriFen.Scales
             else 
             {
                 // Throws if the status string has fewer than four fields.
-                weight = (double)Convert.ToDouble(statusArray[3]);
+                weight = (double)Convert.ToDouble(statusArray[3], CultureInfo.InvariantCulture);
 
                 // A weight that repeats the previous reading is reported as state 3 at zero and 0
                 // otherwise. The device's own state is used only when the weight changes.
@@ -209,7 +210,7 @@ namespace TalriFen.Scales
             // overflow code, or -999; a successful call yields 0.
             if (index+1 <= statusArray.Length)
             {
-                output = Convert.ToDouble(statusArray[index]);
+                output = Convert.ToDouble(statusArray[index], CultureInfo.InvariantCulture);
             }
             else if(_scale.ResultCode != 0)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text;
@@ -359,7 +360,7 @@ namespace TalriFen.Scales
                     // Toggles the stored tare: if none was set, it parses the first 7 payload
                     // characters as the tare; otherwise it clears it. A payload shorter than 7
                     // characters throws here.
-                    _tare = (0 == _tare) ? double.Parse(recInfo.Substring(0, 7)) : 0;
+                    _tare = (0 == _tare) ? double.Parse(recInfo.Substring(0, 7), CultureInfo.InvariantCulture) : 0;
                 }
             }
 
