@@ -119,9 +119,9 @@ namespace CybeLix
             // The six values are signed in exactly the order they appear in the URL. Adding,
             // renaming or reordering a parameter must change both strings together.
             string sign = SignHelper.Sign(string.Format("{0}operId={1}&operBranchId={2}&branchId={3}&sheetType={4}&searchBranchId={5}&searchBranchName={6}", string.Empty, operId, operBranchId, branchId, sheetType, searchBranchId, searchBranchName));
-            // Values are inserted without URL escaping. A name containing &, = or spaces would
-            // split the query differently from the signed text.
-            string url = string.Format("{0}/posapi/Branch/GetDCBranchListByParam?operId={1}&operBranchId={2}&branchId={3}&sheetType={4}&searchBranchId={5}&searchBranchName={6}&sign={7}", baseAddress, operId, operBranchId, branchId, sheetType, searchBranchId, searchBranchName, sign);
+            // The typed search values are escaped in the query and signed as raw text, so a name
+            // containing &, = or spaces reaches the server whole.
+            string url = string.Format("{0}/posapi/Branch/GetDCBranchListByParam?operId={1}&operBranchId={2}&branchId={3}&sheetType={4}&searchBranchId={5}&searchBranchName={6}&sign={7}", baseAddress, operId, operBranchId, branchId, sheetType, Uri.EscapeDataString(searchBranchId ?? ""), Uri.EscapeDataString(searchBranchName ?? ""), sign);
             string response = HttpUtility.Get(url, 30000);
             var settings = new JsonSerializerSettings
             {

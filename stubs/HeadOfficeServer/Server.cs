@@ -143,7 +143,8 @@ namespace HeadOfficeServer
 
         /// <summary>
         /// The client signs the query text as written before "&amp;sign=" (raw values, in URL order);
-        /// the wire carries it percent-escaped, so it is unescaped before the sign is checked.
+        /// the wire carries each value percent-escaped, so the pairs are split first, each is
+        /// unescaped, and the sign is checked on the unescaped pairs joined again.
         /// </summary>
         private void ReadSignedQuery(string path, string query, Call call)
         {
@@ -152,13 +153,14 @@ namespace HeadOfficeServer
             {
                 throw new ApiException(20, "sign missing");
             }
-            string text = Uri.UnescapeDataString(query.Substring(0, Math.Max(at - 1, 0)));
+            string[] pairs = query.Substring(0, Math.Max(at - 1, 0)).Split('&').Select(Uri.UnescapeDataString).ToArray();
+            string text = string.Join("&", pairs);
             bool secret = path.StartsWith("/posapi/Sys/") || path.StartsWith("/posapi/Supplier/");
             if (!string.Equals(SignHelper.Sign((secret ? KeySecret : "") + text), query.Substring(at + 5), StringComparison.OrdinalIgnoreCase))
             {
                 throw new ApiException(20, "sign check failed");
             }
-            foreach (string pair in text.Split('&').Where(p => p.Length > 0))
+            foreach (string pair in pairs.Where(p => p.Length > 0))
             {
                 int eq = pair.IndexOf('=');
                 call.Query[eq < 0 ? pair : pair.Substring(0, eq)] = eq < 0 ? "" : pair.Substring(eq + 1);
