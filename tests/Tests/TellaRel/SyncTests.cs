@@ -38,6 +38,10 @@ namespace Tests.TellaRel
                 Assert.Equal(0L, Terminal.Scalar("select count(*) from TareSetting where Id='1'"));
                 Assert.Equal(0L, Terminal.Scalar("select count(*) from PickingItem where PickingNo='P01'"));
                 Assert.Equal(0, t.Sync(false));
+
+                t.Server.Store.Execute("update Branch set StoneWeightDiff='0.08', PickType='1' where Id='00109'");
+                Assert.Equal(1, t.Sync(false));
+                Assert.Equal("0.08 1", Terminal.Scalar("select StoneWeightDiff||' '||PickType from Branch where Id='00109'"));
             }
         }
 

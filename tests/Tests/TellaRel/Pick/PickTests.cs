@@ -359,7 +359,7 @@ namespace Tests.TellaRel.Pick
         {
             User.oper = new PelmeRa_BLL.OperatorBLL().Login("1002", "456");
             User.userId = User.oper.Id;
-            Set("System_Pick_Type", "1");
+            Set("System_Pick_Type", "1", "Pick_Shijin", "1");
             FromMenu("按商品拣货", f =>
             {
                 Assert.Equal(9, Unpicked(f).Count);
@@ -386,6 +386,9 @@ namespace Tests.TellaRel.Pick
                 OnDialog<SelectPickTypeForm>(d => { Tap(d, "标品"); Tap(d, "确 定"); });
                 Tap(f, "PickTypeSelectBtn");
                 Assert.Equal(new[] { "200002", "200004" }, Unpicked(f));
+                Load(1.5);
+                Assert.Equal("3.000斤", Text(f, "WeightLable"));
+                Load(0);
                 OnDialog<SelectPickTypeForm>(d => { Tap(d, "生鲜+标品"); Tap(d, "确 定"); });
                 Tap(f, "PickTypeSelectBtn");
 
@@ -421,6 +424,10 @@ namespace Tests.TellaRel.Pick
                 Tap(f, "预置筐");
                 Assert.Equal("1,3", BufferList.GetSysSettingById("Pick_TareSettingSelect").Value);
                 Assert.Equal("塑料筐 0.5kg", Text(f, "FirstTareWeighBtn"));
+                var buttons = Get<FunBtnControl>(f);
+                f.Height += 400;
+                f.Height -= 400;
+                Assert.InRange(Get<Control>(buttons, "TakeWeightBtn").Bottom, 0, buttons.Height);
                 var main = Get<PickMainControl>(f);
                 Tap(f, "FirstTareWeighBtn");
                 Tap(f, "TwoTareWeighBtn");
