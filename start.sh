@@ -12,4 +12,4 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/18080) 2>/dev/null; then
   sleep 2
 fi
 stubs/cups-pdf/start-cups.sh  # the driver printer: CUPS and its PDF queue
-cd 007_TellaRel/bin/Debug && mono TellaRel.exe "$@"
+cd TellaRel/bin/Debug && mono TellaRel.exe "$@"

@@ -1,4 +1,4 @@
-// Stand-in for the head-office API: the endpoints TellaRel reaches through 006_CybeLix, and no
+// Stand-in for the head-office API: the endpoints TellaRel reaches through CybeLix, and no
 // others. Each one works on the store (Store.cs); request and reply shapes are CybeLix's DTOs.
 using System;
 using System.Collections.Generic;

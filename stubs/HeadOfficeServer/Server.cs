@@ -1,4 +1,4 @@
-// Stand-in for the head-office API server that 006_CybeLix calls (the real one can't be had).
+// Stand-in for the head-office API server that CybeLix calls (the real one can't be had).
 // It serves, on 127.0.0.1, the endpoints the program reaches (Endpoints.cs), over the store in
 // Store.cs. Every reply is CybeLix's envelope {Code, Message, Data}: 10 is success; a bad sign
 // is 20, a missing record 30, an unknown endpoint 40, a refused or failed request 50.

@@ -1,6 +1,6 @@
 // Stand-in for the OPOS control objects' common part (device life cycle and result codes). On
 // Windows the control objects are COM objects from the vendor; Mono has no COM, so these managed
-// classes take their names and keep the state that the drivers in 001_TalriFen ask for.
+// classes take their names and keep the state that the drivers in TalriFen ask for.
 using System;
 using System.IO;
 

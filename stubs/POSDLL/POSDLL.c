@@ -1,4 +1,4 @@
-/* Stand-in for SNBC's POSDLL.dll, the BTP-S80 receipt printer's library (001_TalriFen's
+/* Stand-in for SNBC's POSDLL.dll, the BTP-S80 receipt printer's library (TalriFen's
    SNBCPrinter and SNBCCashDrawer), built by build.sh as libPOSDLL.so. POS_Open "connects" by
    opening the file named by POSDLL_FILE (posdll-printer.txt in the working directory when unset)
    for appending, and what is printed goes there as text: a cut as "-- cut --", a bitmap as

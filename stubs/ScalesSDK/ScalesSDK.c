@@ -1,4 +1,4 @@
-/* Stand-in for the 1+1 scale's ScalesSDK.dll (001_TalriFen's OnePlus1Scale), built by build.sh as
+/* Stand-in for the 1+1 scale's ScalesSDK.dll (TalriFen's OnePlus1Scale), built by build.sh as
    libScalesSDK.so. The gross weight in kilograms is read from the file named by SCALE_WEIGHT_FILE
    (scale-weight.txt in the working directory when unset; no file means an empty scale), for
    example "1.250". OPO_GetResult answers "3,STATUS,ZERO,KG,NET,TARE,GROSS": 3 decimals; status S
