@@ -170,14 +170,14 @@ namespace TalriFen.Printers
 			});
 			// Expects the second hardware-info field to read "PRINTERTYPE=ticket" or
 			// "PRINTERTYPE=label", which give 1 and 2. Anything else gives 3.
-			string a = (array.Length > 1 && array[0] == "PRINTERTYPE") ? array[1] : "unknown";
-			if ("ticket" == a)
+			string printerType = (array.Length > 1 && array[0] == "PRINTERTYPE") ? array[1] : "unknown";
+			if ("ticket" == printerType)
 			{
 				result = 1;
 			}
 			else
 			{
-				if ("label" == a)
+				if ("label" == printerType)
 				{
 					result = 2;
 				}
@@ -186,9 +186,9 @@ namespace TalriFen.Printers
 		}
 		private string GetHardwareInfo(int idx)
 		{
-			int num = 1;
+			int data = 1;
 			string text = "";
-			this._printer.DirectIO(40, ref num, ref text);
+			this._printer.DirectIO(40, ref data, ref text);
 			string[] array = text.Split(new char[]
 			{
 				','
@@ -207,55 +207,55 @@ namespace TalriFen.Printers
 				{
 					this._printer.PageModePrint(Convert.ToInt32(OPOSPOSPrinterConstants.PTR_PM_CANCEL));
 				}
-				int num = Convert.ToInt32(mode);
+				int data = Convert.ToInt32(mode);
 				string text = "";
-				this._printer.DirectIO(19, ref num, ref text);
+				this._printer.DirectIO(19, ref data, ref text);
 			}
 			return this._printer.ResultCode;
 		}
 		public override int SetPaperType(int paperType)
 		{
-			int num = paperType;
+			int data = paperType;
 			string text = "";
-			this._printer.DirectIO(49, ref num, ref text);
+			this._printer.DirectIO(49, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int SetPaperWidth(int width)
 		{
 			// The width is scaled by 8 before it goes to the device, e.g. 58 becomes 464.
-			int num = width * 8;
+			int data = width * 8;
 			string text = "";
-			this._printer.DirectIO(38, ref num, ref text);
+			this._printer.DirectIO(38, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int LearningMode()
 		{
-			int num = 0;
+			int data = 0;
 			string text = "";
-			this._printer.DirectIO(1, ref num, ref text);
+			this._printer.DirectIO(1, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int SetLabelOffset(int offsetValue)
 		{
 			// The offset is scaled by 8, e.g. 3 becomes 24.
-			int num = offsetValue * 8;
+			int data = offsetValue * 8;
 			string text = "";
-			this._printer.DirectIO(41, ref num, ref text);
+			this._printer.DirectIO(41, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int SetReversingDistance(int length)
 		{
 			// The length is scaled by 80, e.g. 3 becomes 240.
-			int num = 80 * length;
+			int data = 80 * length;
 			string text = "";
-			this._printer.DirectIO(23, ref num, ref text);
+			this._printer.DirectIO(23, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int CheckPrinterHeadTemperature()
 		{
-			int num = 0;
+			int data = 0;
 			string text = "";
-			this._printer.DirectIO(15, ref num, ref text);
+			this._printer.DirectIO(15, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override int CheckHealth()
@@ -270,9 +270,9 @@ namespace TalriFen.Printers
 		}
 		public override int FeedLine()
 		{
-			int num = 0;
+			int data = 0;
 			string text = "";
-			this._printer.DirectIO(25, ref num, ref text);
+			this._printer.DirectIO(25, ref data, ref text);
 			return this._printer.ResultCode;
 		}
 		public override unsafe int PrintText(byte* pTextByte, int fontSize, int fontType, int fontStyle)
@@ -365,25 +365,25 @@ namespace TalriFen.Printers
 			// Every buffered line ends in "\n", so the split always yields one more, empty element
 			// that prints as a trailing blank line. An empty buffer still sends one prefix and one
 			// blank line.
-			string[] array = this._preText.ToString().Split(new char[]
+			string[] lines = this._preText.ToString().Split(new char[]
 			{
 				'\n'
 			});
-			int num = 0;
-			while (num < array.Length)
+			int lineIndex = 0;
+			while (lineIndex < lines.Length)
 			{
 				System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-				int num2;
+				int linesInChunk;
 				// Sends the buffer in chunks of at most 110 lines (MAX_LINE_PER_PRINT). Each chunk
 				// starts with its own font prefix, so font size does not depend on earlier chunks.
 				// 250 lines go out as 110 + 110 + 30.
-				for (num2 = 0; num2 < 110; num2++)
+				for (linesInChunk = 0; linesInChunk < 110; linesInChunk++)
 				{
-					if (num >= array.Length)
+					if (lineIndex >= lines.Length)
 					{
 						break;
 					}
-					stringBuilder.AppendLine(array[num++]);
+					stringBuilder.AppendLine(lines[lineIndex++]);
 				}
 				stringBuilder.Insert(0, this.GetPrefix(this._fontSize));
 				this._printer.PrintNormal(0, stringBuilder.ToString());
@@ -447,20 +447,20 @@ namespace TalriFen.Printers
 		}
 		public override int SetLabelLayout(string lable_layout_xml)
 		{
-			int num = 0;
+			int data = 0;
 			string text = lable_layout_xml;
-			this._printer.DirectIO(4, ref num, ref text);
+			this._printer.DirectIO(4, ref data, ref text);
 			// Stops at a failed layout load, so _elements keeps the previous layout's element
 			// list.
 			if (this._printer.ResultCode != 0)
 			{
 				return this._printer.ResultCode;
 			}
-			num = 0;
+			data = 0;
 			text = "";
 			// Asks the device for the element IDs of the loaded layout as a comma-separated list,
 			// then enters page mode so label fields can be filled.
-			this._printer.DirectIO(5, ref num, ref text);
+			this._printer.DirectIO(5, ref data, ref text);
 			this._elements = text;
 			this._printer.PageModePrint(Convert.ToInt32(OPOSPOSPrinterConstants.PTR_PM_PAGE_MODE));
 			return this._printer.ResultCode;
@@ -500,7 +500,7 @@ namespace TalriFen.Printers
 		{
 			try
 			{
-				char c = Convert.ToChar(27);
+				char esc = Convert.ToChar(27);
 				this._printer.PageModePrint(Convert.ToInt32(OPOSPOSPrinterConstants.PTR_PM_PAGE_MODE));
 				if (this._printer.ResultCode == 0)
 				{
@@ -508,53 +508,52 @@ namespace TalriFen.Printers
 					// element list prints nothing.
 					if (this._elements.Trim().Length != 0)
 					{
-						string[] array = this._elements.Split(new char[]
+						string[] elementIds = this._elements.Split(new char[]
 						{
 							','
 						});
-						string[] array2 = array;
-						for (int i = 0; i < array2.Length; i++)
+						for (int i = 0; i < elementIds.Length; i++)
 						{
-							string text = array2[i];
+							string elementId = elementIds[i];
 							// Each element must be an integer. Convert.ToInt32 throws on any other
 							// token, and the catch below rethrows it.
-							int num = Convert.ToInt32(text);
-							string text2 = string.Empty;
-							int num2 = 21;
-							int num3;
-							switch (num)
+							int fieldId = Convert.ToInt32(elementId);
+							string fieldText = string.Empty;
+							int barcodeDataLength = 21;
+							int fieldIndex;
+							switch (fieldId)
 							{
 							case 1:
-								// -10.0 means the value is not set. The field tag is still sent,
-								// as an empty string, so that layout slot gets output even when it
-								// has no value.
-								if (product.Weight != -10.0)
+								// NO_SHOWN_VALUE means the value is not set. The field tag is still
+								// sent, as an empty string, so that layout slot gets output even when
+								// it has no value.
+								if (product.Weight != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[1; " + product.Weight.ToString("N3");
+									fieldText = "^[1; " + product.Weight.ToString("N3");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 5:
-								if (product.UnitPrice != -10.0)
+								if (product.UnitPrice != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[5; " + product.UnitPrice.ToString("N2");
+									fieldText = "^[5; " + product.UnitPrice.ToString("N2");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 7:
-								// Price reports 0, not -10.0, when no price is set.
+								// Price reports 0, not NO_SHOWN_VALUE, when no price is set.
 								if (product.Price > 0)
 								{
-									text2 = "^[7; " + product.Price.ToString("N2");
+									fieldText = "^[7; " + product.Price.ToString("N2");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 9:
-								if (product.Tare != -10.0)
+								if (product.Tare != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[9; " + product.Tare.ToString("F2");
+									fieldText = "^[9; " + product.Tare.ToString("F2");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 11:
 								this._printer.PrintNormal(0, "^[11; " + product.PluNum);
@@ -563,25 +562,25 @@ namespace TalriFen.Printers
 								this._printer.PrintNormal(0, "^[16; 123456789");
 								break;
 							case 21:
-								if (product.UnitPriceUnit.UnitPrice != -10.0)
+								if (product.UnitPriceUnit.UnitPrice != Product.NO_SHOWN_VALUE)
 								{
-									text2 = product.UnitPriceUnit.ToPrintStr();
+									fieldText = product.UnitPriceUnit.ToPrintStr();
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 31:
-								this._printer.PrintNormal(0, "^[31;" + c + "|*35Rs204h030w300a-2t-13dWelcome to XYZe");
+								this._printer.PrintNormal(0, "^[31;" + esc + "|*35Rs204h030w300a-2t-13dWelcome to XYZe");
 								// The count after "|*" is the length of the parameter text plus
 								// the barcode. "Rs110h000w000a-2t-13d" is 21 characters, so a
 								// 13-digit barcode gives 21 + 13 = 34. The base must change if
 								// that parameter text changes.
-								num2 += product.Barcode1.Length;
+								barcodeDataLength += product.Barcode1.Length;
 								this._printer.PrintNormal(0, string.Concat(new object[]
 								{
 									"^[31;",
-									c,
+									esc,
 									"|*",
-									num2,
+									barcodeDataLength,
 									"Rs110h000w000a-2t-13d",
 									product.Barcode1,
 									"e"
@@ -589,15 +588,15 @@ namespace TalriFen.Printers
 								break;
 							case 32:
 								// Uses the same length rule as field 31, 21 + Barcode2 length.
-								// num2 is reset to 21 for each element, so the two barcodes never
-								// add up.
-								num2 += product.Barcode2.Length;
+								// barcodeDataLength is reset to 21 for each element, so the two
+								// barcodes never add up.
+								barcodeDataLength += product.Barcode2.Length;
 								this._printer.PrintNormal(0, string.Concat(new object[]
 								{
 									"^[32;",
-									c,
+									esc,
 									"|*",
-									num2,
+									barcodeDataLength,
 									"Rs110h000w000a-2t-13d",
 									product.Barcode2,
 									"e"
@@ -610,72 +609,72 @@ namespace TalriFen.Printers
 								}
 								break;
 							case 51:
-								this._printer.PrintNormal(0, "^[51;" + c + "|1B");
+								this._printer.PrintNormal(0, "^[51;" + esc + "|1B");
 								break;
 							case 52:
-								this._printer.PrintNormal(0, "^[52;" + c + "|2B");
+								this._printer.PrintNormal(0, "^[52;" + esc + "|2B");
 								break;
 							case 53:
-								this._printer.PrintNormal(0, "^[53;" + c + "|3B");
+								this._printer.PrintNormal(0, "^[53;" + esc + "|3B");
 								break;
 							case 73:
 								this._printer.PrintNormal(0, product.ArticleText.ToPrintStr());
 								break;
 							case 92:
-								if (product.NetWeight != -10.0)
+								if (product.NetWeight != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[92; " + product.NetWeight.ToString("F2");
+									fieldText = "^[92; " + product.NetWeight.ToString("F2");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 218:
-								if (product.Mass != -10.0)
+								if (product.Mass != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[218; " + product.Mass.ToString("N2");
+									fieldText = "^[218; " + product.Mass.ToString("N2");
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 220:
-								if (product.Piece != -10)
+								if (product.Piece != Product.NO_SHOWN_VALUE)
 								{
-									text2 = "^[220; " + product.Piece;
+									fieldText = "^[220; " + product.Piece;
 								}
-								this._printer.PrintNormal(0, text2);
+								this._printer.PrintNormal(0, fieldText);
 								break;
 							case 227:
-								this._printer.PrintNormal(0, "^[227;" + c + "|1B");
+								this._printer.PrintNormal(0, "^[227;" + esc + "|1B");
 								break;
 							case 236:
 								this._printer.PrintNormal(0, string.Concat(new object[]
 								{
 									"^[236;",
-									c,
+									esc,
 									"|*30Rs204h300w300a-2t-13d21TestOKe"
 								}));
 								break;
 							default:
-								num3 = 0;
+								fieldIndex = 0;
 								// Text and date field IDs map by offset into TxtFields and
 								// DateFields. The ID is written back before ToPrintStr so the
 								// output carries the slot number. An ID inside a range needs an
 								// array entry at that offset.
-								if (num >= BLDField.MIN_TEXT_FILED_ID && num <= BLDField.MAX_TEXT_FILED_ID)
+								if (fieldId >= BLDField.MIN_TEXT_FILED_ID && fieldId <= BLDField.MAX_TEXT_FILED_ID)
 								{
-									num3 = num - BLDField.MIN_TEXT_FILED_ID;
-									product.TxtFields[num3].ID = num;
-									this._printer.PrintNormal(0, product.TxtFields[num3].ToPrintStr());
+									fieldIndex = fieldId - BLDField.MIN_TEXT_FILED_ID;
+									product.TxtFields[fieldIndex].ID = fieldId;
+									this._printer.PrintNormal(0, product.TxtFields[fieldIndex].ToPrintStr());
 								}
-								if (num >= BLDField.MIN_DATE_FILED_ID && num <= BLDField.MAX_DATE_FILED_ID)
+								if (fieldId >= BLDField.MIN_DATE_FILED_ID && fieldId <= BLDField.MAX_DATE_FILED_ID)
 								{
-									num3 = num - BLDField.MIN_DATE_FILED_ID;
-									product.DateFields[num3].ID = num;
-									string text3 = product.DateFields[num3].ToPrintStr();
+									fieldIndex = fieldId - BLDField.MIN_DATE_FILED_ID;
+									product.DateFields[fieldIndex].ID = fieldId;
+									string dateText = product.DateFields[fieldIndex].ToPrintStr();
 									// A date field that renders to null or empty is not sent at
 									// all. Unset numeric fields are different, since they still
 									// send an empty string.
-									if (!string.IsNullOrEmpty(text3))
+									if (!string.IsNullOrEmpty(dateText))
 									{
-										this._printer.PrintNormal(0, text3);
+										this._printer.PrintNormal(0, dateText);
 									}
 								}
 								break;
@@ -721,26 +720,25 @@ namespace TalriFen.Printers
 		}
 		internal void PrintBLD()
 		{
-			char c = Convert.ToChar(27);
-			string[] array = this._elements.Split(new char[]
+			char esc = Convert.ToChar(27);
+			string[] elementIds = this._elements.Split(new char[]
 			{
 				','
 			});
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < elementIds.Length; i++)
 			{
-				string text = array2[i];
-				int num = Convert.ToInt32(text);
-				switch (num)
+				string elementId = elementIds[i];
+				int fieldId = Convert.ToInt32(elementId);
+				switch (fieldId)
 				{
 				case 51:
-					this._printer.PrintNormal(0, "^[51;" + c + "|1B");
+					this._printer.PrintNormal(0, "^[51;" + esc + "|1B");
 					break;
 				case 73:
-					this._printer.PrintNormal(0, "^[73; " + c + "|45fTApple");
+					this._printer.PrintNormal(0, "^[73; " + esc + "|45fTApple");
 					break;
 				case 227:
-					this._printer.PrintNormal(0, "^[227;" + c + "|1B");
+					this._printer.PrintNormal(0, "^[227;" + esc + "|1B");
 					break;
 				}
 			}
@@ -749,8 +747,8 @@ namespace TalriFen.Printers
 		internal int GetMaxDotsPerLine()
 		{
 			string text = "";
-			int num = 0;
-			this._printer.DirectIO(3, ref num, ref text);
+			int data = 0;
+			this._printer.DirectIO(3, ref data, ref text);
 			// The reply must be numeric, otherwise Convert.ToInt32 throws FormatException.
 			return Convert.ToInt32(text);
 		}
