@@ -395,8 +395,8 @@ namespace CalculateWeightScale
             }
             // BeginPrint(0) prints the text just set; 240 from both calls means success.
             printResult = BeginPrint(0);
-            string str1 = string.Format("打印文本执行情况:打印文本设置执行:{0},打印文本打印执行:{1}", setResult, printResult).ToString();
-            Log.WriteLog("ToledoISmartEvo", "ScalePrintInfo " + str1);
+            string textLog = string.Format("打印文本执行情况:打印文本设置执行:{0},打印文本打印执行:{1}", setResult, printResult);
+            Log.WriteLog("ToledoISmartEvo", "ScalePrintInfo " + textLog);
 
             // Any return other than 240 from either step is reported as a failure.
             if (setResult != 240 || printResult != 240)
@@ -413,8 +413,8 @@ namespace CalculateWeightScale
                 // overwrites messageOut with the same text as a text failure.
                 int setOPrintPic = PrintBitmapFile(temp,labelAngle);
                 int printOPrintPic = BeginPrint(7);
-                string str2 = string.Format("打印图片执行情况:打印图片设置执行:{0},打印图片打印执行:{1}", setOPrintPic, printOPrintPic).ToString();
-                Log.WriteLog("ToledoISmartEvo", "ScalePrintInfo " + str2);
+                string bitmapLog = string.Format("打印图片执行情况:打印图片设置执行:{0},打印图片打印执行:{1}", setOPrintPic, printOPrintPic);
+                Log.WriteLog("ToledoISmartEvo", "ScalePrintInfo " + bitmapLog);
 
                 if (setOPrintPic != 240 || printOPrintPic != 240)
                 {

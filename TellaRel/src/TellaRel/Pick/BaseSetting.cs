@@ -217,8 +217,8 @@ namespace TellaRel.Pick
             {
                 string key = table.Rows[i]["Id"].ToString();
                 // Display text is "[Id]Name", e.g. "[A1]North".
-                string str2 = "[" + key + "]" + table.Rows[i]["Name"].ToString();
-                list.Add(new KeyValuePair<string, string>(key, str2));
+                string display = "[" + key + "]" + table.Rows[i]["Name"].ToString();
+                list.Add(new KeyValuePair<string, string>(key, display));
             }
             // Binding may raise SelectedValueChanged, which rebuilds the storage list and replaces
             // the POS number from the server.
@@ -238,16 +238,16 @@ namespace TellaRel.Pick
             {
                 table = rows.CopyToDataTable<DataRow>();
             }
-            List<KeyValuePair<string, string>> list2 = new List<KeyValuePair<string, string>>();
+            List<KeyValuePair<string, string>> storages = new List<KeyValuePair<string, string>>();
             Branch branch = new BranchBLL().Load(User.posBranchId);
-            list2.Add(new KeyValuePair<string, string>(branch.Id, "[" + branch.Id + "]" + branch.Name));
+            storages.Add(new KeyValuePair<string, string>(branch.Id, "[" + branch.Id + "]" + branch.Name));
             for (int j = 0; j < table.Rows.Count; j++)
             {
                 string key = table.Rows[j]["Id"].ToString();
-                string str4 = "[" + key + "]" + table.Rows[j]["Name"].ToString();
-                list2.Add(new KeyValuePair<string, string>(key, str4));
+                string display = "[" + key + "]" + table.Rows[j]["Name"].ToString();
+                storages.Add(new KeyValuePair<string, string>(key, display));
             }
-            this.cbPosStorage.DataSource = list2;
+            this.cbPosStorage.DataSource = storages;
             this.SysSettingBaseView.Storages = User.posStorageId;
             // A value that matches no key leaves no storage selected until the stored id is
             // applied.
@@ -287,8 +287,8 @@ namespace TellaRel.Pick
                 table = rows.CopyToDataTable<DataRow>();
             }            
             List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
-            Branch branch2 = new BranchBLL().Load(BaseUtil.VarToStr(this.cbBranchId.SelectedValue));
-            list.Add(new KeyValuePair<string, string>(branch2.Id, "[" + branch2.Id + "]" + branch2.Name));
+            Branch branch = new BranchBLL().Load(BaseUtil.VarToStr(this.cbBranchId.SelectedValue));
+            list.Add(new KeyValuePair<string, string>(branch.Id, "[" + branch.Id + "]" + branch.Name));
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 list.Add(new KeyValuePair<string, string>(table.Rows[i]["Id"].ToString(), "[" + table.Rows[i].Field<string>("Id") + "]" + table.Rows[i].Field<string>("Name")));
@@ -299,18 +299,18 @@ namespace TellaRel.Pick
 
             this.txtPosId.Text = string.Empty;
             // SingleOrDefault throws if two rows share the same id.
-            DataRow row1 = (from a in this.dtBranch.AsEnumerable()
+            DataRow branchRow = (from a in this.dtBranch.AsEnumerable()
                             where a["id"].ToString().Trim().Equals(BranchId.Trim())
                             select a).SingleOrDefault();
-            bool flag = BaseUtil.VarToStr(row1["Property"], "0").Trim().Equals("1");
-            string str4 = BaseUtil.VarToStr(row1["StoneWeightDiff"], "0");
+            bool isDistributionCentre = BaseUtil.VarToStr(branchRow["Property"], "0").Trim().Equals("1");
+            string stoneWeightDiff = BaseUtil.VarToStr(branchRow["StoneWeightDiff"], "0");
             // Offline, the POS number box stays empty.
             if (FrmPickMenuNew.isInternet)
             {
                 try
                 {
-                    CybeLix.BranchClient client2 = new CybeLix.BranchClient();
-                    this.txtPosId.Text = client2.SearchPos(BranchId, macstr);
+                    CybeLix.BranchClient client = new CybeLix.BranchClient();
+                    this.txtPosId.Text = client.SearchPos(BranchId, macstr);
                 }
                 catch (Exception) 
                 {

@@ -130,11 +130,11 @@ namespace TellaRel.Utils
 
         }
 
-        public static void SwapIntData(ref int obj1, ref int obj2)
+        public static void SwapIntData(ref int first, ref int second)
         {
-            int temp = obj1;
-            obj1 = obj2;
-            obj2 = temp;
+            int temp = first;
+            first = second;
+            second = temp;
         }
     }
 }

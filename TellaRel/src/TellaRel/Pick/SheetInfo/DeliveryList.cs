@@ -83,22 +83,22 @@ namespace TellaRel.Pick.SheetInfo
 
             // The keys "0", "1" and "2" must match the PickFlag switch in SetItemList. Index 0
             // makes "2" the initial pick filter.
-            var list1 = new List<KeyValuePair<string, string>>();
-            list1.Add(new KeyValuePair<string, string>("2", "已拣货"));
-            list1.Add(new KeyValuePair<string, string>("1", "部分拣货"));
-            list1.Add(new KeyValuePair<string, string>("0", "未拣货"));
+            var pickFlags = new List<KeyValuePair<string, string>>();
+            pickFlags.Add(new KeyValuePair<string, string>("2", "已拣货"));
+            pickFlags.Add(new KeyValuePair<string, string>("1", "部分拣货"));
+            pickFlags.Add(new KeyValuePair<string, string>("0", "未拣货"));
             cbPickFlag.ValueMember = "Key";
             cbPickFlag.DisplayMember = "Value";
-            cbPickFlag.DataSource = list1;
+            cbPickFlag.DataSource = pickFlags;
             cbPickFlag.SelectedIndex = 0;
 
             // Index 0 makes "0" the initial approve filter, so unapproved sheets load first.
-            var list2 = new List<KeyValuePair<string, string>>();
-            list2.Add(new KeyValuePair<string, string>("0", "未审核"));
-            list2.Add(new KeyValuePair<string, string>("1", "已审核"));
+            var approveFlags = new List<KeyValuePair<string, string>>();
+            approveFlags.Add(new KeyValuePair<string, string>("0", "未审核"));
+            approveFlags.Add(new KeyValuePair<string, string>("1", "已审核"));
             cbApproveFlag.ValueMember = "Key";
             cbApproveFlag.DisplayMember = "Value";
-            cbApproveFlag.DataSource = list2;
+            cbApproveFlag.DataSource = approveFlags;
             cbApproveFlag.SelectedIndex = 0;
 
             btnApprove.Visible = Power.CanApprove;
