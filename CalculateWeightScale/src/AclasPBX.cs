@@ -91,7 +91,7 @@ namespace CalculateWeightScale
             string fullWmessage = string.Empty;
             this.BaudRate = Convert.ToInt32(comParams[0].ToString());
             this.DataBits = Convert.ToInt32(comParams[1].ToString());
-            this.PortName = Convert.ToString(comParams[2].ToString());
+            this.PortName = comParams[2].ToString();
             // The port is always closed and reopened, so each reading starts a fresh session with
             // the parameters just parsed.
             this.Close();

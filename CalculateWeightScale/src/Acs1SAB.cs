@@ -76,7 +76,7 @@ namespace CalculateWeightScale
             //对串口参数进行赋值
             BaudRate = Convert.ToInt32(comParams[0].ToString());
             DataBits = Convert.ToInt32(comParams[1].ToString());
-            PortName = Convert.ToString(comParams[2].ToString());
+            PortName = comParams[2].ToString();
 
             //存储过程中不需要返回停止位参数，字符任务是8位，停止位1
             StopBits = StopBits.One;

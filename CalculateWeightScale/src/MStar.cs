@@ -151,7 +151,7 @@ namespace CalculateWeightScale
                 // Only the first three comParams entries are used here, and stop bits and parity
                 // are not passed to the native library.
                 DataBits = Convert.ToInt32(comParams[1].ToString());
-                PortName = Convert.ToString(comParams[2].ToString());
+                PortName = comParams[2].ToString();
 
                 Open();
                 double weight = 0;

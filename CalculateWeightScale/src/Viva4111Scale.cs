@@ -130,43 +130,43 @@ namespace CalculateWeightScale
                 //对串口参数进行赋值
                 BaudRate = Convert.ToInt32(comParams[0].ToString());
                 DataBits = Convert.ToInt32(comParams[1].ToString());
-                PortName = Convert.ToString(comParams[2].ToString());
+                PortName = comParams[2].ToString();
 
                 //获取停止符参数并进行赋值
-                if (Convert.ToString(comParams[3].ToString()) == "0")
+                if (comParams[3].ToString() == "0")
                 {
                     StopBits = StopBits.None;
                 }
-                else if (Convert.ToString(comParams[3].ToString()) == "1")
+                else if (comParams[3].ToString() == "1")
                 {
                     StopBits = StopBits.One;
                 }
-                else if (Convert.ToString(comParams[3].ToString()) == "2")
+                else if (comParams[3].ToString() == "2")
                 {
                     StopBits = StopBits.OnePointFive;
                 }
-                else if (Convert.ToString(comParams[3].ToString()) == "3")
+                else if (comParams[3].ToString() == "3")
                 {
                     StopBits = StopBits.Two;
                 }
                 //获取校验位并赋值
-                if (Convert.ToString(comParams[4].ToString()) == "0")
+                if (comParams[4].ToString() == "0")
                 {
                     MyParity = Parity.None;
                 }
-                else if (Convert.ToString(comParams[4].ToString()) == "1")
+                else if (comParams[4].ToString() == "1")
                 {
                     MyParity = Parity.Odd;
                 }
-                else if (Convert.ToString(comParams[4].ToString()) == "2")
+                else if (comParams[4].ToString() == "2")
                 {
                     MyParity = Parity.Even;
                 }
-                else if (Convert.ToString(comParams[4].ToString()) == "3")
+                else if (comParams[4].ToString() == "3")
                 {
                     MyParity = Parity.Mark;
                 }
-                else if (Convert.ToString(comParams[4].ToString()) == "4")
+                else if (comParams[4].ToString() == "4")
                 {
                     MyParity = Parity.Space;
                 }

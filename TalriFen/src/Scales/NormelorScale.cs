@@ -163,7 +163,7 @@ namespace TalriFen.Scales
             else 
             {
                 // Throws if the status string has fewer than four fields.
-                weight = (double)Convert.ToDouble(statusArray[3], CultureInfo.InvariantCulture);
+                weight = Convert.ToDouble(statusArray[3], CultureInfo.InvariantCulture);
 
                 // A weight that repeats the previous reading is reported as state 3 at zero and 0
                 // otherwise. The device's own state is used only when the weight changes.
