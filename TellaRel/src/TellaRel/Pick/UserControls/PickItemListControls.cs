@@ -481,7 +481,7 @@ namespace TellaRel.Pick.UserControls
             InitListItemCtrl(0);
         }
 
-        private void LastPageBtn_Click(object sender, EventArgs e)
+        private void NextPageBtn_Click(object sender, EventArgs e)
         {
             // Stops at the last page. A page change selects the new page's first order.
             if (fCurrentPage >= fTotlePage - 1)
@@ -505,8 +505,8 @@ namespace TellaRel.Pick.UserControls
             this.PrePageBtn.Left = 3;
             this.PrePageBtn.Top = (BtnPanle.Height - this.PrePageBtn.Size.Height) / 2;
 
-            this.LastPageBtn.Left = this.BtnPanle.Width - this.LastPageBtn.Width - 3;
-            this.LastPageBtn.Top = this.PrePageBtn.Top;
+            this.NextPageBtn.Left = this.BtnPanle.Width - this.NextPageBtn.Width - 3;
+            this.NextPageBtn.Top = this.PrePageBtn.Top;
         }
         #endregion
 

@@ -15,7 +15,7 @@ namespace TellaRel.ReceivingPage.UserControls
         private System.ComponentModel.IContainer components = null;
         private Panel ListLitemCtrl;
         private RadiusButton PrePageBtn;
-        private RadiusButton LastPageBtn;
+        private RadiusButton NextPageBtn;
         private Panel BtnPanle;
 
         public List<SelectModel> ItemList { get; set; }
@@ -289,7 +289,7 @@ namespace TellaRel.ReceivingPage.UserControls
             InitListItemCtrl();
         }
 
-        private void LastPageBtn_Click(object sender, EventArgs e)
+        private void NextPageBtn_Click(object sender, EventArgs e)
         {
             if (fCurrentPage >= fTotlePage - 1) return;
             fCurrentPage++;
@@ -305,8 +305,8 @@ namespace TellaRel.ReceivingPage.UserControls
             BtnPanle.Height = this.Height - ListLitemCtrl.Height;
             PrePageBtn.Left = 5;
             PrePageBtn.Top = (BtnPanle.Height - PrePageBtn.Size.Height) / 2;
-            LastPageBtn.Left = BtnPanle.Width- LastPageBtn.Width-10;
-            LastPageBtn.Top = PrePageBtn.Top;
+            NextPageBtn.Left = BtnPanle.Width- NextPageBtn.Width-10;
+            NextPageBtn.Top = PrePageBtn.Top;
         }
 
 
@@ -336,7 +336,7 @@ namespace TellaRel.ReceivingPage.UserControls
             this.ListLitemCtrl = new System.Windows.Forms.Panel();
             this.BtnPanle = new System.Windows.Forms.Panel();
             this.PrePageBtn = new PelmeRa_Controls.CustomControls.RadiusButton();
-            this.LastPageBtn = new PelmeRa_Controls.CustomControls.RadiusButton();
+            this.NextPageBtn = new PelmeRa_Controls.CustomControls.RadiusButton();
             this.BtnPanle.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -354,7 +354,7 @@ namespace TellaRel.ReceivingPage.UserControls
             // 
             this.BtnPanle.BackColor = System.Drawing.Color.Transparent;
             this.BtnPanle.Controls.Add(this.PrePageBtn);
-            this.BtnPanle.Controls.Add(this.LastPageBtn);
+            this.BtnPanle.Controls.Add(this.NextPageBtn);
             this.BtnPanle.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.BtnPanle.Location = new System.Drawing.Point(0, 686);
             this.BtnPanle.Margin = new System.Windows.Forms.Padding(0);
@@ -389,32 +389,32 @@ namespace TellaRel.ReceivingPage.UserControls
             this.PrePageBtn.UseVisualStyleBackColor = false;
             this.PrePageBtn.Click += new System.EventHandler(this.PrePageBtn_Click);
             // 
-            // LastPageBtn
+            // NextPageBtn
             // 
-            this.LastPageBtn.BackColor = System.Drawing.Color.Transparent;
-            this.LastPageBtn.BorderWidth = 1;
-            this.LastPageBtn.BtnBackColor = System.Drawing.Color.FromArgb(41, 46, 58);
-            this.LastPageBtn.BtnBorderColor = System.Drawing.Color.FromArgb(82, 90, 106);
-            this.LastPageBtn.BtnForeColor = System.Drawing.Color.White;
-            this.LastPageBtn.EnableBackColor = System.Drawing.Color.LightGray;
-            this.LastPageBtn.EnableForeColor = System.Drawing.Color.White;
-            this.LastPageBtn.FlatAppearance.BorderSize = 0;
-            this.LastPageBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.LastPageBtn.Font = new System.Drawing.Font("黑体", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.LastPageBtn.ForeColor = System.Drawing.Color.Black;
-            this.LastPageBtn.HoverBackColor = System.Drawing.SystemColors.MenuHighlight;
-            this.LastPageBtn.HoverForeColor = System.Drawing.Color.White;
-            this.LastPageBtn.IsMultiLine = false;
-            this.LastPageBtn.Location = new System.Drawing.Point(106, 18);
-            this.LastPageBtn.Name = "LastPageBtn";
-            this.LastPageBtn.PressBackColor = System.Drawing.SystemColors.MenuHighlight;
-            this.LastPageBtn.PressForeColor = System.Drawing.Color.White;
-            this.LastPageBtn.Radius = 2;
-            this.LastPageBtn.Size = new System.Drawing.Size(90, 40);
-            this.LastPageBtn.TabIndex = 6;
-            this.LastPageBtn.Text = "下一页";
-            this.LastPageBtn.UseVisualStyleBackColor = false;
-            this.LastPageBtn.Click += new System.EventHandler(this.LastPageBtn_Click);
+            this.NextPageBtn.BackColor = System.Drawing.Color.Transparent;
+            this.NextPageBtn.BorderWidth = 1;
+            this.NextPageBtn.BtnBackColor = System.Drawing.Color.FromArgb(41, 46, 58);
+            this.NextPageBtn.BtnBorderColor = System.Drawing.Color.FromArgb(82, 90, 106);
+            this.NextPageBtn.BtnForeColor = System.Drawing.Color.White;
+            this.NextPageBtn.EnableBackColor = System.Drawing.Color.LightGray;
+            this.NextPageBtn.EnableForeColor = System.Drawing.Color.White;
+            this.NextPageBtn.FlatAppearance.BorderSize = 0;
+            this.NextPageBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.NextPageBtn.Font = new System.Drawing.Font("黑体", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.NextPageBtn.ForeColor = System.Drawing.Color.Black;
+            this.NextPageBtn.HoverBackColor = System.Drawing.SystemColors.MenuHighlight;
+            this.NextPageBtn.HoverForeColor = System.Drawing.Color.White;
+            this.NextPageBtn.IsMultiLine = false;
+            this.NextPageBtn.Location = new System.Drawing.Point(106, 18);
+            this.NextPageBtn.Name = "NextPageBtn";
+            this.NextPageBtn.PressBackColor = System.Drawing.SystemColors.MenuHighlight;
+            this.NextPageBtn.PressForeColor = System.Drawing.Color.White;
+            this.NextPageBtn.Radius = 2;
+            this.NextPageBtn.Size = new System.Drawing.Size(90, 40);
+            this.NextPageBtn.TabIndex = 6;
+            this.NextPageBtn.Text = "下一页";
+            this.NextPageBtn.UseVisualStyleBackColor = false;
+            this.NextPageBtn.Click += new System.EventHandler(this.NextPageBtn_Click);
             // 
             // SheetItemListControls
             // 
