@@ -46,6 +46,11 @@ namespace VELTELIX.print
                 }
                 foreach (var item in portNames)
                 {
+                    // The kitchen port prints only ExecCookPrint's document.
+                    if (item.Key != "Print")
+                    {
+                        continue;
+                    }
                     try
                     {
                         if (item.Key == "CookPrint" && !PosPrint.isCookPrint)
@@ -436,6 +441,11 @@ namespace VELTELIX.print
                 }
                 foreach (var item in portNames)
                 {
+                    // The receipt port gets no kitchen ticket.
+                    if (item.Key != "CookPrint")
+                    {
+                        continue;
+                    }
                     try
                     {
                         if (item.Key == "CookPrint" && !PosPrint.isCookPrint)

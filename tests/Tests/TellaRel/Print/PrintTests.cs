@@ -318,6 +318,26 @@ namespace Tests.TellaRel.Print
             // A port that cannot be opened prints nothing and says so.
             Set("Retail_CmdPrint_Port", "none/LPT2");
             Assert.Equal("指令打印错误([Print, none/LPT2])端口打不开，打印失败！", Run(() => FactoryPrint.GetPrintObj("").ExecPrint()).Single());
+
+            // With a kitchen port beside it, a ticket goes to the receipt port only and a kitchen
+            // ticket to the kitchen port only.
+            Set("Retail_CmdPrint_Port", "LPT1", "Retail_CmdPrint_Port2", "LPT2");
+            PosPrint.isCookPrint = true;
+            try
+            {
+                Assert.Empty(Run(() => FactoryPrint.GetPrintObj("").ExecPrint()));
+                Assert.False(File.Exists(Path.Combine(Dir, "LPT2")));
+                var p = new PosPrint();
+                new XElement("root", p.CreatNewNode("厨房单", "8")).Save(p.PrintXmlNameCook.Replace("CookPrintXml.xml", "CookPrintXml(100001#690).xml"));
+                int printed = Port("LPT1").Count;
+                Assert.Empty(Run(() => FactoryPrint.GetPrintObj("").ExecCookPrint("100001", "690")));
+                Assert.Contains("厨房单", Port("LPT2"));
+                Assert.Equal(printed, Port("LPT1").Count);
+            }
+            finally
+            {
+                PosPrint.isCookPrint = false;
+            }
         }
 
         [Fact]
