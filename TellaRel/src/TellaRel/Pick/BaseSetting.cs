@@ -70,6 +70,20 @@ namespace TellaRel.Pick
             {
                 return false;
             }
+            //商品展示列数量
+            if (this.ShowItemColNumeric.Value >= 3)
+            {
+                if (BufferList.ScreenRange.Width < 1366)
+                {
+                    showMessage = "当前分辨率下不适合使用三列商品显示";
+                    return false;
+                }
+            }
+            if (this.ShowItemColNumeric.Value>3)
+            {
+                showMessage = "不允许设置超过3列的商品";
+                return false;
+            }
             string message = string.Empty;            
             // Only a changed POS number or storage is sent to the server; otherwise the server
             // step is skipped.
@@ -118,20 +132,6 @@ namespace TellaRel.Pick
             BufferList.UpdateSessting("Retail_POSStorageId", BaseUtil.VarToStr(this.cbPosStorage.SelectedValue), true, "", "", "");
             BufferList.UpdateSessting("Retail_PosId", this.txtPosId.Text.ToUpper(), true, "", "", "");
 
-            //商品展示列数量
-            if (this.ShowItemColNumeric.Value >= 3)
-            {
-                if (BufferList.ScreenRange.Width < 1366)
-                {
-                    showMessage = "当前分辨率下不适合使用三列商品显示";
-                    return false;
-                }
-            }
-            if (this.ShowItemColNumeric.Value>3)
-            {
-                showMessage = "不允许设置超过3列的商品";
-                return false;
-            }
             BufferList.UpdateSessting("ShowItemListCount", this.ShowItemColNumeric.Value.ToString(), true, "", "", "");
             BufferList.UpdateSessting("Pick_AutoJump", this.AutoJumpCheck.Checked ? "1" : "0", true, "", "", "");
             BufferList.UpdateSessting("Pick_Shijin", this.IsShijinCheckBox.Checked ? "1" : "0", true, "", "", "");
