@@ -179,11 +179,13 @@ namespace Tests.TellaRel.Settings
                 pos.Text = "C3";
                 Assert.Equal("门店对应的POS编号已经存在,请重新设置。", save());
                 Assert.Equal("", Setting("Retail_PosId"));
-                pos.Text = "A1";
+                pos.Text = "B2";
                 ((NumericUpDown)Get(page, "ShowItemColNumeric")).Value = 3;
                 Assert.True(BufferList.ScreenRange.Width < 1366);
                 Assert.Equal("当前分辨率下不适合使用三列商品显示", save());
                 Assert.Equal("", Setting("ShowItemListCount"));
+                Assert.Equal("", Setting("Retail_PosId"));
+                Assert.Equal(0L, t.Server.Store.Scalar("select count(*) from PosRegister where PosId='B2'"));
             }
         }
 
@@ -251,6 +253,8 @@ namespace Tests.TellaRel.Settings
                 Message down = Message.Create(IntPtr.Zero, 0x100, IntPtr.Zero, IntPtr.Zero);
                 Call(menu, "ProcessCmdKey", down, Keys.Control | Keys.Down);
                 Form scale = (Form)Get(menu, "fWeigetSetting");
+                Assert.True(scale.Visible && scale.Parent == Get(menu, "ContenBox"));
+                Call(menu, "ProcessCmdKey", down, Keys.Enter);
                 Assert.True(scale.Visible && scale.Parent == Get(menu, "ContenBox"));
 
                 BaseSetting page = Page<BaseSetting>(menu, 0, "fBaseSetting");

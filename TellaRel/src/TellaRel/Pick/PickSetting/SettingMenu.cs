@@ -89,9 +89,10 @@ namespace TellaRel.Pick.PickSetting
                         break;
                     case Keys.Enter:
                         {
-                            // Enter passes a null sender, which always reopens the basic settings
-                            // page and leaves the highlight unchanged.
-                            eleClick(null, null);
+                            // Enter reopens the highlighted page; with none highlighted, the null
+                            // sender opens the basic settings page.
+                            menuList = flowLayoutPanel1.Controls.Cast<BaseMenuButton>().Where(x => x.Visible == true).ToList();
+                            eleClick(menuList.Where(x => x.BackgroundColor == Color.FromArgb(255, 219, 238, 255)).FirstOrDefault(), null);
                         }
                         break;
                 }
