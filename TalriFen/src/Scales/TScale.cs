@@ -75,7 +75,7 @@ namespace TalriFen.Scales
             SendCommand(TARE_CMD);
 
             // Returns the code recorded by the last tare reply: 0 on success, otherwise the error
-            // byte plus 1.
+            // byte plus 1, or NO_REPLY when no reply came in time.
             return _tareRespoines;
         }
 
@@ -87,7 +87,7 @@ namespace TalriFen.Scales
         {
             SendCommand(GET_TARE_CMD);
             // _tare holds whatever the reply handler stored before WaitOne returned; if the port
-            // is closed, the old value is returned unchanged.
+            // is closed or no reply comes in time, the old value is returned unchanged.
             tare = _tare;
 
             return 0;
@@ -113,11 +113,15 @@ namespace TalriFen.Scales
 
             if (_scalePort != null && _scalePort.IsOpen)
             {
+                _waitHandle.Reset();
                 _scalePort.Write(cmdInfo, 0, cmdInfo.Length);
-                // Blocks until ProcessResponse sets the handle after a checksum-verified reply.
-                // Weight frames never set it, so a lost or corrupt reply leaves the caller waiting
-                // with no timeout.
-                _waitHandle.WaitOne();
+                // Waits until ProcessResponse sets the handle after a checksum-verified reply.
+                // Weight frames never set it, so a reply lost or corrupt past the timeout is
+                // reported as a failed zero or tare.
+                if (!_waitHandle.WaitOne(REPLY_TIMEOUT))
+                {
+                    _zeroRespones = _tareRespoines = NO_REPLY;
+                }
             }
         }
 
@@ -415,6 +419,8 @@ namespace TalriFen.Scales
 
         #region 成员变量
         private const int RECV_BUFFER_SIZE = 120; //重量接收字符缓冲区长度
+        private const int REPLY_TIMEOUT = 3000; //应答等待毫秒数
+        private const byte NO_REPLY = 0xFF; //无应答时的置零、去皮结果
         private const byte REC_DESC_PART_LEN = 5; //描述部分长度
         private const byte CRC_PART_LEN = 2; //校验部分长度
         private const byte EROR_FLAG = 0xC0;		//错误状态标志
