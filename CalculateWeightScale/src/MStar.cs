@@ -54,9 +54,9 @@ namespace CalculateWeightScale
 
                     //根据设置的参数与返回的状态进行串口端口号匹配
                     string portName = PortName.ToUpper();
-                    // Names are upper-cased first, so "com2" maps like "COM2". Only COM1–COM4 are
-                    // mapped, to the zero-based numbers 0–3. Any other name keeps 0 and is passed
-                    // on as COM1's number.
+                    // Names are upper-cased first, so "com2" maps like "COM2". COM1–COM4 map to
+                    // the zero-based numbers 0–3 and any other COMn to n-1; a name with no number
+                    // after its first three characters throws, which the catch below reports.
                     switch (portName)
                     {
                         //win串口端口号从0开始
@@ -71,6 +71,9 @@ namespace CalculateWeightScale
                             break;
                         case "COM4":
                             intPortNum = 3;
+                            break;
+                        default:
+                            intPortNum = Convert.ToInt32(portName.Substring(3)) - 1;
                             break;
                     }
 
