@@ -95,6 +95,7 @@ namespace CalculateWeightScale
             SendDataToScale(orders);
 
             //开始去读电子秤返回的数据
+            WeightOut = -1;
             readThread.Start();
             // Join waits for the reading thread, so WeightOut and MessageOut are final when read
             // below.
