@@ -83,12 +83,9 @@ namespace TellaRel.UpgradeService
                 else
                 {
 
-                    // Versions are flattened to digits, for example "V10.2024.05.01.03" becomes
-                    // 102024050103. A string that fails to parse stays 0.
-                    long ServerVersion = 0; long.TryParse(posUpdaterServerVersion.ServerVersion.ToUpper().Replace("V", "").Replace(".", ""), out ServerVersion);
-                    long ClientVersion = 0; long.TryParse(posUpdaterClientVersion.ClientVersion.ToUpper().Replace("V", "").Replace(".", ""), out ClientVersion);
-                    // Flattening only orders versions whose parts have the same widths.
-                    return ClientVersion < ServerVersion;
+                    // Ordered as NeedUpgrade orders the client's versions; an empty or unknown
+                    // version throws into the catch below, which answers false.
+                    return VersionComparator.Compare(posUpdaterServerVersion.ServerVersion, posUpdaterClientVersion.ClientVersion) > 0;
                 }
             }
             catch (Exception ex)
