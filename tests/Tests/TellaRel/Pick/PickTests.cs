@@ -532,6 +532,18 @@ namespace Tests.TellaRel.Pick
                 Tap(form, "上一页");
                 Assert.Equal("商品34", first(form));
             }
+
+            // A position past the pick list's first page falls back to that page's first item.
+            using (var list = new PickItemListControls(1) { Height = 80 + 3 * 65 })
+            {
+                var items = Enumerable.Range(0, 10).Select(i => new PickItemData { PicEntity = new PickBranchItem { ItemName = "商品" + i },
+                    StoreInfo = new List<StoreEntity> { new StoreEntity { PickState = "0" } } }).ToList();
+                object selected = null;
+                list.SelectItemEvent += (item, index) => selected = item;
+                list.InitListItemData(items, 5);
+                Assert.Equal(3, list.PageSize);
+                Assert.Same(items[0], selected);
+            }
         }
 
         [Fact]

@@ -418,9 +418,9 @@ namespace TellaRel.Pick.UserControls
               
             }
 
-            // index is a position on the page. A value past the list's end falls back to the
-            // first.
-            if (index >= this.PickItemList.Count)
+            // index is a position on the page. A value past the page's last item falls back to
+            // the first.
+            if (index >= this.ListLitemCtrl.Controls.Count)
             {
                 index = 0;
             }
