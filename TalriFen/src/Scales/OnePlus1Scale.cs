@@ -130,7 +130,7 @@ namespace TalriFen.Scales
                 }
                 else if ("F" == infoArray[1])
                 {
-                    state = netWeight < 0 ? 2 : 5; /* OvrLd: 2; ZeroLd: 5*/
+                    state = netWeight < 0 ? 2 : 5; /* FilterResult: Underload 2; Overload 5 */
                 }
                 else if ("U" == infoArray[1])
                 {
